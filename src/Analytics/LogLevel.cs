@@ -1,0 +1,12 @@
+namespace Analytics
+{
+[System.Serializable]
+public enum LogLevel
+{
+    None,
+    CriticalOnly,
+    Debug,
+    All,
+}
+
+}
