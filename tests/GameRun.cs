@@ -1,0 +1,50 @@
+// Test helper: starts the host in this process on a save folder of its own, sends typed
+// commands and reads what they print. The engine stand-in is static, so tests run one at a time.
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public sealed class GameRun : IDisposable
+    {
+        readonly StringWriter output = new StringWriter();
+        readonly TextWriter console = Console.Out;
+        public readonly Session Session = new Session();
+        public readonly string SaveFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>Starts the program from scene 0 on a fresh save; setup may write PlayerPrefs first.</summary>
+        public GameRun(Action setup = null)
+        {
+            Console.SetOut(output);
+            if (setup != null)
+            {
+                EngineHost.SaveFolder = SaveFolder;
+                PlayerPrefs.Reload();
+                setup();
+            }
+            Session.Start(SaveFolder);
+        }
+
+        /// <summary>Runs typed commands, one a line, and returns what they printed.</summary>
+        public string Run(params string[] lines)
+        {
+            int start = output.GetStringBuilder().Length;
+            foreach (string line in lines) Session.Run(line);
+            return output.GetStringBuilder().ToString(start, output.GetStringBuilder().Length - start).Trim();
+        }
+
+        public string Show(string target) { return Session.Show(target); }
+        public string Output { get { return output.ToString(); } }
+
+        public void Dispose()
+        {
+            Console.SetOut(console);
+            try { Directory.Delete(SaveFolder, true); } catch (IOException) { }
+        }
+    }
+}
