@@ -8,6 +8,9 @@ namespace Host
     {
         public static void Register()
         {
+            RegisterWaves();
+            RegisterPlayer();
+            RegisterHome();
         }
     }
 }

@@ -32,9 +32,9 @@ public class AddEffects : MonoBehaviour
     }
 
     void Start() {
+        rb = this.gameObject.GetComponent<Rigidbody>();
         if (typeOfObject == 0)
         {
-            rb = this.gameObject.GetComponent<Rigidbody>();
             thisAnimator = this.gameObject.GetComponent<Animator>();
             statusToShow = true;
         }
@@ -81,8 +81,6 @@ public class AddEffects : MonoBehaviour
 
 	void Update () {
 
-        // A Rigidbody must be set before spinning; type 1 objects only get one through setDir with
-        // kill type 10.
         if(statusToShow){
             Quaternion deltaRotation = Quaternion.Euler(eulerAngleVelocity * Time.deltaTime * 20);
             rb.MoveRotation(rb.rotation * deltaRotation);

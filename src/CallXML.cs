@@ -274,6 +274,14 @@ public class CallXML : MonoBehaviour {
 			creeperInWave = new int [tWaveCount];
 			leechInWave = new int [tWaveCount];
 			pilHeavyInEachWave = new int[tWaveCount];
+			// Counts each wave's enemies into the array of their type, by the spawner's type numbers.
+			int[][] countsByType = { enemysInEachWave, grenadierInEachWave, shieldInEachWave, heavyInEachWave, pilHeavyInEachWave,
+				riderInEachWave, fireManInEachWave, shamblerInWave, creeperInWave, golemInEachWave, tankInWave, leechInWave, ratsInWave };
+			for (int w = 0; w < tWaveCount; w++) {
+				foreach (int type in waveScript.waves[w].enemyType) {
+					countsByType[type][w]++;
+				}
+			}
 		}
 	}
 

@@ -103,10 +103,9 @@ public class DailyRewardScript : MonoBehaviour
                     isBtnClick = true;
                     closeBtn.SetActive(true);
                     dailyRewardAnim.SetTrigger("claim");
-                    // The claim reads RewardDB[dailyRewardCount], one index ahead of the first box
-                    // filled by DataFetch.
-                    PlayerPrefs.SetInt("warBonds", PlayerPrefs.GetInt("warBonds") + StoreJson.Instance.RewardDB[dailyRewardCount].WarbondsCount);
-                    PlayerPrefs.SetInt("soverigns", PlayerPrefs.GetInt("soverigns") + StoreJson.Instance.RewardDB[dailyRewardCount].SovereignsCount);
+                    // The claim reads the reward of the first box filled by DataFetch.
+                    PlayerPrefs.SetInt("warBonds", PlayerPrefs.GetInt("warBonds") + StoreJson.Instance.RewardDB[Mathf.Max(dailyRewardCount - 1, 0)].WarbondsCount);
+                    PlayerPrefs.SetInt("soverigns", PlayerPrefs.GetInt("soverigns") + StoreJson.Instance.RewardDB[Mathf.Max(dailyRewardCount - 1, 0)].SovereignsCount);
                     GoldCountTextBar.text = PlayerPrefs.GetInt("soverigns").ToString();
                     CashCountTextBar.text = PlayerPrefs.GetInt("warBonds").ToString();
                     disableBox.SetActive(false);

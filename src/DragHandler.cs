@@ -58,7 +58,7 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     bool checkObjectNameMatches(string asked)
     {
         bool result = false;
-        string[] messages = { "BarbWire", "Mine", "TankBlocker", "Ixleria3", "Ixleria4", "Ixleria5", "Ixleria6", "Ixleria7", "Ixleria8", "Ixleria9", "SM" };
+        string[] messages = { "BarbWire", "Mine", "TankBlocker", "Spare3", "Spare4", "Spare5", "Spare6", "Spare7", "Spare8", "Spare9", "SM" };
         for (int i=0;i<messages.Length;i++)
         {
             if (asked == messages[i])

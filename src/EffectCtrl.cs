@@ -1523,6 +1523,8 @@ public class EffectCtrl : MonoBehaviour
 			if (!isBSpark)
 			{
 				isBSpark = true;
+				StopCoroutine(hideBulletSparkEffects());
+				StartCoroutine(hideBulletSparkEffects());
 			}
 		}
 		else if (tagName == "Spark")
@@ -2175,6 +2177,12 @@ public class EffectCtrl : MonoBehaviour
 							ragDoll.setWithAnimation(AnimState, dir, typeOfKill);
 						}
 					}
+				}
+				if (!isHideSquadMate)
+				{
+					isHideSquadMate = true;
+					StopCoroutine(hideSquadMate());
+					StartCoroutine(hideSquadMate());
 				}
 			}
 		}

@@ -87,6 +87,7 @@ public class ElderGodController : MonoBehaviour {
 		this.waitForDeath = waitforDeathTemp;
 		//setting the attributes
 		this.health = values[0];
+		this.startHealth = values[0];
 		this.damageCount = values[1];
 		// Truncated to whole seconds, so 2.9 becomes a 2-second delay in NextAttackDelay.
 		this.attackRate = (int)values [4];

@@ -103,7 +103,7 @@ public class EnemyMoveParent : MonoBehaviour {
             // Slots 2, 3, 6 and 7 walk in instead of climbing.
             moveIndex = 11;
 
-            if (Application.loadedLevelName == "Special_WarFactory" || Application.loadedLevelName == "Special_ENEMYHQ")
+            if (Application.loadedLevelName == "Special_WarFactory" || Application.loadedLevelName == "Special_EnemyHQ")
             {
                 warFactoryNormalEn(myGridIndex);
             }
@@ -176,7 +176,7 @@ public class EnemyMoveParent : MonoBehaviour {
             {
                 moveIndex = 11;
 
-                if (Application.loadedLevelName == "Special_WarFactory" || Application.loadedLevelName == "Special_ENEMYHQ")
+                if (Application.loadedLevelName == "Special_WarFactory" || Application.loadedLevelName == "Special_EnemyHQ")
                 {
                     warFactoryNormalEn(gridNo);
                 }else

@@ -420,8 +420,8 @@ public class GameCtrl : ZWarAnalytics
 
     /// <summary>
     /// Index layout used throughout: 4 health, 5 status, 6 XP inside the current level, 7 total
-    /// kills, 8 kills this level, 9 XP level. A KillCount of 500 is a sentinel meaning "reuse the
-    /// stored total kills" instead of a real count.
+    /// kills, 8 kills this level, 9 XP level. A KillCount of 500 is a sentinel meaning a revive: it
+    /// adds no kills and no XP and keeps the stored kills of this level.
     /// </summary>
     public void updateSMHealth(int index, float health, int KillCount)
     {
@@ -431,7 +431,7 @@ public class GameCtrl : ZWarAnalytics
         SquadData localData = gameInData.LoadSquad();
         if (KillCount == 500)
         {
-            KillValue = localData._iSmDetails[index].otherValues[7];
+            KillValue = 0;
 
         }
         else
@@ -479,7 +479,7 @@ public class GameCtrl : ZWarAnalytics
             localData._iSmDetails[index].otherValues[5],
             currentXPCount,
             localData._iSmDetails[index].otherValues[7] + KillValue,
-            KillValue,
+            KillCount == 500 ? localData._iSmDetails[index].otherValues[8] : KillValue,
             currentXPLevel,
             localData._iSmDetails[index].otherValues[10],
             localData._iSmDetails[index].otherValues[11]
@@ -728,6 +728,8 @@ public class GameCtrl : ZWarAnalytics
 
         StoreJson.Instance.ProcessSquadmateNew();
         squadHealthValue = StoreJson.Instance.SquadmateData[0].Health;
+        StoreJson.Instance.ProcessGameDBList();
+        setPlayerHealth(StoreJson.Instance.GameDB[0].playerHealth);
         // The hospital threshold is always 70% of the first squadmate's health from StoreJson.
         // Example: 200 gives 140. It must be set before InitSM, because ResetSMHalth compares
         // against both values.
@@ -782,6 +784,7 @@ public class GameCtrl : ZWarAnalytics
 
     public void setPlayerHealth(float Health)
     {
+        PlayerPrefs.SetFloat("PlayerHealth", Health);
     }
     public void PlayerHealthLowEffect()
     {

@@ -14,8 +14,7 @@ public class GameManager : MonoBehaviour {
     public GameObject enCtrlObj;
 
     /// <summary>
-    /// Keeps the first instance and destroys later copies, but a destroyed copy still runs
-    /// DontDestroyOnLoad and InitGame in this same call.
+    /// Keeps the first instance and destroys later copies before they init.
     /// </summary>
     void Awake()
     {
@@ -26,6 +25,7 @@ public class GameManager : MonoBehaviour {
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
         DontDestroyOnLoad(gameObject);
         InitGame();

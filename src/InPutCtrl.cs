@@ -1066,14 +1066,14 @@ public class InPutCtrl : MonoBehaviour
             }
             else if (option == 1)
             {
-                PlayFabEvent.playfabEventScript.OnEventAmmoSelection(PlayerPrefs.GetString("LevelNameEvent"), "Tracer");
+                PlayFabEvent.playfabEventScript.OnEventAmmoSelection(PlayerPrefs.GetString("LevelNameEvent"), "AP");
                 PlayerPrefs.SetInt("AmmoTutBtn", 1);
                 btnTutBlink.SetTrigger("Stop");
                 ammoTut.SetActive(false);
             }
             else if (option == 0)
             {
-                PlayFabEvent.playfabEventScript.OnEventAmmoSelection(PlayerPrefs.GetString("LevelNameEvent"), "AP");
+                PlayFabEvent.playfabEventScript.OnEventAmmoSelection(PlayerPrefs.GetString("LevelNameEvent"), "Tracer");
                 PlayerPrefs.SetInt("AmmoTutBtn", 1);
                 btnTutBlink.SetTrigger("Stop");
                 ammoTut.SetActive(false);
@@ -1382,9 +1382,7 @@ public class InPutCtrl : MonoBehaviour
                 // filters.
                 squadName[darkenBoxIndex].text = squadNames[SMIndex[i]];
                 sMDetailBox[darkenBoxIndex].SetActive(true);
-                // The portrait is chosen by loop position i, not by squad index. The name above
-                // comes from the squad index.
-                squadImage[imageIndex].sprite = squadSprite[i];
+                squadImage[imageIndex].sprite = squadSprite[SMIndex[i]];
                 XpLevelNo[darkenBoxIndex].text = "XP : " + ctrlScript.SquadXpLevel(SMIndex[i]).ToString();
                 sMIndexArray[imageIndex] = SMIndex[i];
                 imageIndex++;
@@ -1526,7 +1524,7 @@ public class InPutCtrl : MonoBehaviour
             {
                 squadName[darkenBoxIndex].text = squadNames[SMIndex[i]];
                 sMDetailBox[darkenBoxIndex].SetActive(true);
-                squadImage[imageIndex].sprite = squadSprite[i];
+                squadImage[imageIndex].sprite = squadSprite[SMIndex[i]];
                 XpLevelNo[darkenBoxIndex].text = "XP : " + ctrlScript.SquadXpLevel(SMIndex[i]).ToString();
                 sMIndexArray[imageIndex] = SMIndex[i];
                 imageIndex++;

@@ -2277,10 +2277,7 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
                     randTyper = UnityEngine.Random.Range(0, 2);
                     gm = Resources.Load("WaveEditor/" + levelMedium[randTyper], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
-                    // Here the name saved to "LevelList" is from the tough list while the loaded
-                    // prefab is from the medium list, so the two do not match for this wave. The
-                    // same happens in cases 9 and 10.
-                    LevelList.Add("-" + levelTough[randTyper]);
+                    LevelList.Add("-" + levelMedium[randTyper]);
                     gm = Resources.Load("WaveEditor/" + levelBoss[0], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
                     LevelList.Add("-" + levelBoss[0]);
@@ -2334,7 +2331,7 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
                     randTyper = UnityEngine.Random.Range(0, 2);
                     gm = Resources.Load("WaveEditor/" + levelMedium[randTyper], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
-                    LevelList.Add("-" + levelTough[randTyper]);
+                    LevelList.Add("-" + levelMedium[randTyper]);
                     gm = Resources.Load("WaveEditor/" + levelBoss[0], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
                     LevelList.Add("-" + levelBoss[0]);
@@ -2392,7 +2389,7 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
                     randTyper = UnityEngine.Random.Range(0, 2);
                     gm = Resources.Load("WaveEditor/" + levelMedium[randTyper], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
-                    LevelList.Add("-" + levelTough[randTyper]);
+                    LevelList.Add("-" + levelMedium[randTyper]);
                     gm = Resources.Load("WaveEditor/" + levelBoss[0], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
                     LevelList.Add("-" + levelBoss[0]);
@@ -2578,18 +2575,16 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
                 randTyper = UnityEngine.Random.Range(0, 2);
                 gm = Resources.Load("WaveEditor/" + levelMedium[randTyper], typeof(GameObject)) as GameObject;
                 waveList.Add(gm);
-                // In this case several saved names come from the simple list while medium or
-                // mid-boss prefabs are loaded, so "LevelList" and waveList differ here.
-                LevelList.Add("-" + levelSimple[randTyper]);
+                LevelList.Add("-" + levelMedium[randTyper]);
                 if (levelType == 0)
                 {
                     randTyper = UnityEngine.Random.Range(0, 2);
                     gm = Resources.Load("WaveEditor/" + levelMedium[randTyper], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
-                    LevelList.Add("-" + levelSimple[randTyper]);
+                    LevelList.Add("-" + levelMedium[randTyper]);
                     gm = Resources.Load("WaveEditor/" + levelMidBoss[0], typeof(GameObject)) as GameObject;
                     waveList.Add(gm);
-                    LevelList.Add("-" + levelSimple[randTyper]);
+                    LevelList.Add("-" + levelMidBoss[0]);
                 }
                 else
                 {
@@ -2860,9 +2855,54 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
     }
 
 
+    /// <summary>
+    /// Sizes the per-wave counts and lane marks to the wave list, then counts each wave object's
+    /// enemies by the spawner's type and marks the lanes they come from.
+    /// </summary>
     private void AllEnemyCount()
     {
-
+        enemysInEachWave = new int[totalWaveNo];
+        grenadierInEachWave = new int[totalWaveNo];
+        shieldInEachWave = new int[totalWaveNo];
+        heavyInEachWave = new int[totalWaveNo];
+        pilHeavyInEachWave = new int[totalWaveNo];
+        riderInEachWave = new int[totalWaveNo];
+        fireManInEachWave = new int[totalWaveNo];
+        shamblerInWave = new int[totalWaveNo];
+        creeperInWave = new int[totalWaveNo];
+        golemInWave = new int[totalWaveNo];
+        tankInWave = new int[totalWaveNo];
+        leechInWave = new int[totalWaveNo];
+        ratsInWave = new int[totalWaveNo];
+        rifileManPos = new int[totalWaveNo, 3];
+        grenadierPos = new int[totalWaveNo, 3];
+        shieldPos = new int[totalWaveNo, 3];
+        heavyPos = new int[totalWaveNo, 3];
+        pilHeavyPos = new int[totalWaveNo, 3];
+        riderPos = new int[totalWaveNo, 3];
+        fireManPos = new int[totalWaveNo, 3];
+        shamblerPos = new int[totalWaveNo, 3];
+        creeperPos = new int[totalWaveNo, 3];
+        golemPos = new int[totalWaveNo, 3];
+        tankPos = new int[totalWaveNo, 3];
+        leechPos = new int[totalWaveNo, 3];
+        ratPos = new int[totalWaveNo, 3];
+        // Indexed by the spawner's type number, the order EnemyPositionGet uses.
+        int[][] countsByType = new int[][] { enemysInEachWave, grenadierInEachWave, shieldInEachWave, heavyInEachWave,
+            pilHeavyInEachWave, riderInEachWave, fireManInEachWave, shamblerInWave, creeperInWave, golemInWave,
+            tankInWave, leechInWave, ratsInWave };
+        for (int waveno = 0; waveno < totalWaveNo; waveno++)
+        {
+            waveScript = waveList[waveno].GetComponent<WaveSpawner>();
+            foreach (WaveSpawner.Wave wave in waveScript.waves)
+            {
+                for (int i = 0; i < wave.enemyType.Length; i++)
+                {
+                    countsByType[wave.enemyType[i]][waveno]++;
+                    EnemyPositionGet(waveno, wave.enemyType[i], wave.spawnPoint[i]);
+                }
+            }
+        }
     }
     /// <summary>
     /// Folds the nine raw spawn positions into three lanes: 6-8 go to lane 0, 0/1/5 to lane 1 and

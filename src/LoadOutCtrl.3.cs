@@ -78,8 +78,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
                 PrimaryGunName.text = "HOUT ROSS";
                 break;
             case 7:
-                // Cases 6 and 7 both use semiRiffileGunSprite[2]; only the name tells them apart.
-                PrimaryGunImg.sprite = semiRiffileGunSprite[2];
+                PrimaryGunImg.sprite = RiffileSprite[2];
                 PrimaryGunName.text = "MOSIN-NAGANT 1891";
                 break;
             case 8:

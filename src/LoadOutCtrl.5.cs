@@ -542,8 +542,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
                         temp.gunImage.sprite = subMachineGunSprite[i];
                         temp.originalGunNo = i;
                         temp.gunType = 3;
-                        // Rows 0-2 map to gunNo 1, 8 and 11. currentGunIndex 11 is not tested
-                        // below, so row 2 never shows as equipped.
+                        // Rows 0-2 map to gunNo 1, 8 and 11.
                         if (i == 0)
                         {
                             temp.gunNo = 1;
@@ -568,7 +567,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
                             EqipeBtn.SetActive(false);
                             homeUICtrl.blockSwipeArea(false);
                         }
-                        else if (allSMs._iSmDetails[SMNo].currentGunIndex == 8 && i == 1)
+                        else if (allSMs._iSmDetails[SMNo].currentGunIndex == 8 && i == 1 || allSMs._iSmDetails[SMNo].currentGunIndex == 11 && i == 2)
                         {
                             temp.equipedObj.SetActive(true);
                             EqipeBtn.SetActive(false);

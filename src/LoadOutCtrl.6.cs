@@ -560,6 +560,37 @@ public partial class LoadOutCtrl : ZWarAnalytics {
                 break;
         }
     }
+
+    public void soundPlayFn(int index)
+    {
+        soundSourceList[index].Play();
+    }
+
+    void SquadEquipDataChanges()
+    {
+        string table;
+        int currentItem, slotType;
+        // The member's items are kept 1-based (0 is none) in equipItemValues 2-7, which
+        // ChangeSMGameData writes as types 0-5; the store rows are 0-based.
+        switch (selectItemType)
+        {
+            case 10: table = "ARMOR"; currentItem = currentArmorIndex; slotType = 0; break;
+            case 11: table = "HELMET"; currentItem = currentHelmetIndex; slotType = 1; break;
+            case 12: table = "MASK"; currentItem = currentMaskIndex; slotType = 2; break;
+            case 13: table = "GRENADE"; currentItem = currentGrenadeIndex; slotType = 3; break;
+            case 2: table = "PISTOLGUNS"; currentItem = currentPistolIndex; slotType = 4; break;
+            case 14: table = "OTHERS"; currentItem = currentBayonetIndex; slotType = 5; break;
+            default: return;
+        }
+        if (currentItem > 0)
+        {
+            int oldCount = Convert.ToInt16(StoreDataBase.Instance.getUserDetilas(table, currentItem - 1, 1));
+            StoreDataBase.Instance.editUserDetilas(table, currentItem - 1, 1, (oldCount - 1).ToString());
+        }
+        int newCount = Convert.ToInt16(StoreDataBase.Instance.getUserDetilas(table, selectItemIndex, 1));
+        StoreDataBase.Instance.editUserDetilas(table, selectItemIndex, 1, (newCount + 1).ToString());
+        ChangeSMGameData(currentSMIndex, selectItemIndex + 1, slotType);
+    }
 	//=============================================================================================
 	#endregion MISC FUNCTIONS
 }

@@ -133,10 +133,9 @@ public partial class LoadOutCtrl : ZWarAnalytics
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         dailyScript = GetComponent<DailyRewardScript>();
         dailyScript.ButtonInitialzation();
-        // The header refreshes after 0.1 s and the squad after 2 s. The delays let Start finish
-        // first, including filling squadNames, which is assigned after this call.
+        // The header refreshes after 0.1 s. The delay lets Start finish first, including filling
+        // squadNames, which is assigned after this call.
         Invoke("HeaderUpdate", 0.1f);
-        Invoke("SMUpdate", 2f);        
         // Tutorial step 2 runs on every visit unless ttLevel is exactly 3.
         if (PlayerPrefs.GetInt("ttLevel") != 3)
         {
@@ -161,6 +160,8 @@ public partial class LoadOutCtrl : ZWarAnalytics
         // The audio sources are collected in Awake so they exist before any Start code plays
         // sounds.
         soundSourceList = SoundObj.GetComponents<AudioSource>();
+        // A new player's squad is made here, before the home's scripts read it in their Start.
+        SMUpdate();
     }
     void Start()
     {

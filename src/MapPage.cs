@@ -414,13 +414,13 @@ public class MapPage : ZWarAnalytics
         {
             tutorialActionInMap(2);
         }
-        // DealaCall later uses this value as an index into LevelName, so it must be within that
-        // array when the call runs.
-        selectLevelNo = action;
+        // DealaCall later uses this value as an index into LevelName; a tap on empty map (100)
+        // names no level, so it leaves the index and the saved name as they are.
+        if (action != 100) selectLevelNo = action;
 
         // The call is by method name, so renaming DealaCall breaks it without a compile error. The
         // one-second delay means that a second tap within that second decides which name is saved.
-        Invoke("DealaCall", 1.0f);
+        if (action != 100) Invoke("DealaCall", 1.0f);
         
     }
   

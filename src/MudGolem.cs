@@ -393,7 +393,7 @@ public class MudGolem : MonoBehaviour {
 		if(myhealth > 0) {
 			animationByName("Catch");
 		}
-		if(enemyType == 1) {
+		if(typeOfEnemy == 1) {
 			attackSound.Play();
 		}
 	}
@@ -425,14 +425,14 @@ public class MudGolem : MonoBehaviour {
 						if((currentLeechAttack == 1 && targetPositionList[0] == 4) || currentLeechAttack == 2) {
 							animname = "catchLeft";
 							animationType = 1;
-							if(enemyType == 1) {
+							if(typeOfEnemy == 1) {
 								attackSound.Play();
 							}
 						}
 					}else if(currentLeechAttack == 1 && targetPositionList[0] != 8) {
 						animname = "catchLeft";
 						animationType = 1;
-						if(enemyType == 1) {
+						if(typeOfEnemy == 1) {
 							attackSound.Play();
 						}
 					}	
@@ -840,7 +840,7 @@ public class MudGolem : MonoBehaviour {
 				callFromLeechParent(2);
 				leechGas.SetActive(false);
 				animationByName("Catch");
-				if(enemyType == 1) {
+				if(typeOfEnemy == 1) {
 					attackSound.Play();
 				}
 				isLeechStopMovemeent = true;

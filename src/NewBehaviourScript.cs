@@ -39,8 +39,8 @@ public class NewBehaviourScript : MonoBehaviour
     void Fire() {
         // The spawn offset uses world axes and does not turn with the cannon.
         Rigidbody2D bullet = Instantiate(bulletPrefab, new Vector3(transform.position.x + xValue, transform.position.y + yValue, transform.position.z), Quaternion.identity);
-        float xVal = gameObject.transform.rotation.x;
-        float yVal = gameObject.transform.rotation.y;
+        float xVal = gameObject.transform.up.x;
+        float yVal = gameObject.transform.up.y;
         Vector2 forceVector = new Vector2(xVal * bulletSpeed, yVal * bulletSpeed);
         bullet.GetComponent<Rigidbody2D>().AddForce(forceVector);
         coolDown = Time.time + attackSpeed;

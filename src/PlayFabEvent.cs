@@ -215,7 +215,7 @@ public class PlayFabEvent : MonoBehaviour
 		{
 			Body = new Dictionary<string, object> {
 		{"LevelName", levelName},
-		{"SquadCount",ammotype }
+		{"AmmoType",ammotype }
 
 			},
 			EventName = versionNo + "Special_Ammo"

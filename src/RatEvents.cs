@@ -248,6 +248,7 @@ public class RatEvents : MonoBehaviour {
 
         health = enemyValueScript.Health;
         ratStatus = 1;
+        isRatReachTunnel = false;
         lastDamage = 0;
         lastBite = 0;
         lastHitDir = Vector3.zero;
@@ -314,12 +315,10 @@ public class RatEvents : MonoBehaviour {
     void OnTriggerEnter (Collider other)
     {
 
-        // isRatReachTunnel is never set to true, so every later tunnel trigger schedules
-        // DellayCall again.
         if (other.gameObject.tag == "Tunnel" && !isRatReachTunnel)
         {
             Invoke("DellayCall", 1f);
-            isRatReachTunnel = false;
+            isRatReachTunnel = true;
         }
     }
     void DellayCall ()

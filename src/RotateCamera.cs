@@ -221,12 +221,10 @@ public class RotateCamera : MonoBehaviour
         // anywhere else.
         if ((transform.eulerAngles.y < (300.0f)) && (transform.eulerAngles.y > (200.0f)))        
         {
-            // This branch leaves the flag false, so it calls SquadHealthSliderFn(0) again on every
-            // call while the view stays in range.
             if (!isSquadSliderFn)
             {
                 gameCtrlScript.SquadHealthSliderFn(0);
-                isSquadSliderFn = false;
+                isSquadSliderFn = true;
             }
         }
         

@@ -155,9 +155,9 @@ public class StoreSquadMateItemsCtrl : MonoBehaviour
                 CommonControlObject.StoreUiCtrl.BuyPanelFn(0, type, 1, 0);
                 break;
             case 17:
-                // Gold reads the shared currency table at index type and passes its sovereigns
-                // count with flag 1.
-                CommonControlObject.StoreUiCtrl.BuyPanelFn(0, StoreJson.Instance.CurrencyPricrData[type].SovereignsCount, 1, 1);
+                // Gold reads the shared currency table at index type and passes its war-bond
+                // price with flag 1, the price the gold rows show.
+                CommonControlObject.StoreUiCtrl.BuyPanelFn(0, (int)StoreJson.Instance.CurrencyPricrData[type].Sovereignsprice, 1, 1);
                 break;
         }
 

@@ -673,7 +673,7 @@ public class StoreSubCategoryCtrl : MonoBehaviour
                         PlayerPrefs.GetInt("warBonds"),
                         PlayerPrefs.GetInt("soverigns"),
                         PlayerPrefs.GetInt("xpLevel"),
-                        "Mosin",
+                        "Springfield",
                         "BOLT_ACTION_RIFLES", 0);
                 }
                 else if (hit.collider.name == "Mauser13m")
@@ -785,7 +785,7 @@ public class StoreSubCategoryCtrl : MonoBehaviour
                     CommonControlObject.StoreUiCtrl.soundSourceList[0].Play();
                     InitialTouch = Time.time;
                     PrevGunSlectedObj = hit.collider.gameObject;
-                    lightMachineGunSet.GetComponent<StoreLightMachineGunCtrl>().BtnClick(0);
+                    lightMachineGunSet.GetComponent<StoreLightMachineGunCtrl>().BtnClick(2);
                     IsTouchEnd = true;
 
 

@@ -45,7 +45,7 @@ public class StoreUICtrl : ZWarAnalytics {
     CommonController CommonControlObject;
 
     StoreSMGTable SMGTableGunScript;
-    StoreFiffleGunTable TableRiffleGunScript;
+    StoreRifleGuns TableRiffleGunScript;
 
     public GameObject DescriptionPopup;
     public Text DescriptionText;
@@ -802,7 +802,7 @@ CommonControlObject.StoreJsonCtrl.lightMachineGunList[no].GunDescription;
         SMGTableGunScript = GunTableScript;
     }
 
-    public void DataFromTableRiffleGun(StoreFiffleGunTable GunTableScript)
+    public void DataFromTableRiffleGun(StoreRifleGuns GunTableScript)
     {
         TableRiffleGunScript = GunTableScript;
     }
@@ -2475,12 +2475,12 @@ getUserDetilas("OTHERS", SelectGunNo, 0));
                     case 0:
                         PlayFabEvent.playfabEventScript.OnEventTutStore("Armoury_Buy",
                                   PlayerPrefs.GetInt("warBonds"), PlayerPrefs.GetInt("soverigns"),
-                                  PlayerPrefs.GetInt("xpLevel"), "AirStrike", "Perks", buyItemCount);
+                                  PlayerPrefs.GetInt("xpLevel"), "FireHowitzer", "Perks", buyItemCount);
                         break;
                     case 1:
                         PlayFabEvent.playfabEventScript.OnEventTutStore("Armoury_Buy",
                             PlayerPrefs.GetInt("warBonds"), PlayerPrefs.GetInt("soverigns"),
-                            PlayerPrefs.GetInt("xpLevel"), "FireHowitzer", "Perks", buyItemCount);
+                            PlayerPrefs.GetInt("xpLevel"), "AirStrike", "Perks", buyItemCount);
                         break;
                     case 2:
                         PlayFabEvent.playfabEventScript.OnEventTutStore("Armoury_Buy",

@@ -152,13 +152,12 @@ public class ZEnEvent : MonoBehaviour
 
     public float Damage(float health, Vector3 hitDir, int damageBy, Vector3 hitPoint)
     {
-        //--For Damage Show
-        healthInSlider();
-
         #region Damage check part for Mission 1
         if (enemyType == 10)
         {
             myhealth -= health;
+            //--For Damage Show
+            healthInSlider();
             EnemyHelathText.text = myhealth.ToString();
             // gameStatus is checked so a second lethal hit on an already dead enemy does nothing
             // more.
@@ -246,6 +245,8 @@ public class ZEnEvent : MonoBehaviour
                 enMoveStatus = 0;
             }
             myhealth -= health;
+            //--For Damage Show
+            healthInSlider();
             EnemyHelathText.text = myhealth.ToString();
             if (myhealth <= 0 && gameStatus == 1)
             {

@@ -1,12 +1,36 @@
-// The Hospital scene (issue 5 fills it).
+// The Hospital scene (14): HospitalCtrl with its camera (CameraInHospital, the main camera that
+// HospitalCtrl's click raycasts from), the eight beds the patients are placed on (the patient
+// prefab is in Prefabs.Home.cs) and the GameData holder.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Host
 {
     public static partial class HospitalScene
     {
+        const int Beds = 8;
+
         public static void Build()
         {
+            var data = SceneBuilder.Root<GameData>("GameData");
+
+            var camGo = new GameObject("HospitalCamera") { tag = "MainCamera" };
+            var cam = camGo.AddComponent<Camera>();
+            SceneBuilder.Add<CameraInHospital>(camGo);
+
+            var ctrlGo = new GameObject("HospitalCtrl");
+            var ctrl = ctrlGo.AddComponent<HospitalCtrl>();
+            ctrl.hospitalCam = cam;
+            SceneBuilder.Fill(ctrl, new Dictionary<string, int> { { "sMBeadPoss", Beds }, { "sMBeadCamPoss", Beds }, { "sMCards", Beds }, { "tutPopup", 5 } });
+            ctrl.gameInData = data;
+            // The cards, popups and tutorial hints start hidden; the code shows them.
+            foreach (GameObject card in ctrl.sMCards) card.SetActive(false);
+            foreach (GameObject hint in ctrl.tutPopup) hint.SetActive(false);
+            ctrl.sMMedicalSheetPopup.gameObject.SetActive(false);
+            ctrl.insufficientPopup.SetActive(false);
+            ctrl.warBondsPopup.SetActive(false);
+            ctrl.cardblockerBtn.SetActive(false);
+            ctrl.andriodBackuppopUp.SetActive(false);
         }
     }
 }

@@ -12,8 +12,10 @@ namespace UnityEngine
     public class Texture2D : Texture { }
     public class Shader : Object
     {
-        public static void EnableKeyword(string keyword) { }
-        public static void DisableKeyword(string keyword) { }
+        static readonly HashSet<string> keywords = new HashSet<string>();
+        public static void EnableKeyword(string keyword) { keywords.Add(keyword); }
+        public static void DisableKeyword(string keyword) { keywords.Remove(keyword); }
+        public static bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
         public static Shader Find(string name) { return new Shader { name = name }; }
     }
     public class Mesh : Object { }
@@ -187,7 +189,9 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        /// <summary>A clone keeps its own parameters, as each instance's animator does.</summary>
+        internal override Object ShallowCopy() { var copy = (Animator)base.ShallowCopy(); copy.parameters = new Dictionary<string, object>(parameters); return copy; }
         string state = "";
         float stateStart;
         public float speed = 1f;

@@ -27,7 +27,7 @@ namespace UnityEngine
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static int loading;
         static object pendingScene;
 
@@ -50,6 +50,8 @@ namespace UnityEngine
         /// <summary>Clears everything: a fresh player, as at the start of the program.</summary>
         public static void Reset()
         {
+            // The previous run's objects end with it, so they compare equal to null afterwards.
+            foreach (GameObject g in live) { foreach (Component c in g.components) c.destroyed = true; g.destroyed = true; }
             live.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); pendingAwake.Clear();
             Errors.Clear(); pendingScene = null; loading = 0; ActiveSceneIndex = -1;
             Time.Reset();
@@ -69,7 +71,12 @@ namespace UnityEngine
         internal static void Register(GameObject go) { if (!go.isAsset) live.Add(go); }
         internal static IEnumerable<GameObject> LiveObjects() { return live.Where(g => !g.destroyed).ToList(); }
 
-        static IEnumerable<MonoBehaviour> Behaviours() { return LiveObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList(); }
+        /// <summary>The live scripts that can receive messages (the engine's own components have none).</summary>
+        static IEnumerable<MonoBehaviour> Behaviours()
+        {
+            return live.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>())
+                .Where(mb => mb.GetType().Assembly != typeof(EngineHost).Assembly).ToList();
+        }
 
         // ---- lifecycle ----
         internal static void ComponentAdded(Component c)
@@ -120,7 +127,7 @@ namespace UnityEngine
         // ---- messages ----
         internal static MethodInfo FindMethod(Type type, string name, int args)
         {
-            string key = type.FullName + "." + name + "/" + args;
+            var key = (type, name, args);
             MethodInfo m;
             if (methods.TryGetValue(key, out m)) return m;
             for (Type t = type; t != null && m == null; t = t.BaseType)

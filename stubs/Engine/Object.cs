@@ -20,7 +20,7 @@ namespace UnityEngine
         public virtual string name { get { return objName; } set { objName = value; } }
         public HideFlags hideFlags { get; set; }
         public int GetInstanceID() { return id; }
-        internal Object ShallowCopy()
+        internal virtual Object ShallowCopy()
         {
             var copy = (Object)MemberwiseClone();
             copy.id = ++nextId;

@@ -154,15 +154,16 @@ namespace Assets.Ixleria_enemy.AI
         {
             GameObject checkedObj = null;
             int squadLooseIndex = myGridIndex;
-			// Slots 0 to 4 and 5 to 8 are treated as two rows. Only the upper row is searched:
-			// first the next slot, then from 8 down to 5.
+			// Slots 0 to 4 and 5 to 8 are treated as two rows. The rat's own row is searched:
+			// first the next slot, then from the row's top slot down to its first.
 			int leftSquadIndex = 4;
 			int rightSquadIndex = 0;
 			if (myGridIndex > 4)
+			{
 				leftSquadIndex = 8;
-			rightSquadIndex = 5;
-			// A rat at index 4 or below with no active slot 5 to 8 is killed; a rat above 8 is
-			// killed as well.
+				rightSquadIndex = 5;
+			}
+			// A rat with no active slot left in its row is killed; a rat above 8 is killed as well.
 			if (squadLooseIndex <= leftSquadIndex)
 			{
 				if(squadLooseIndex<leftSquadIndex)

@@ -1,0 +1,63 @@
+// The player in a battle scene: the camera rig (RotateCamera, InPutCtrl.otherObjs[4]) with the main
+// camera, and the player's gun (ShootCtrl, InPutCtrl.otherObjs[2]) with Optics, TrenchCamera turning
+// it with the view, the four machine-gun models Optics looks into, the hands (AnimatorEvent) and the
+// body (PlayerCtrl on "Player", found by name under the root as the enemies' weapons look for it).
+// The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it.
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class BattleScene
+    {
+        static readonly string[] gunModels = { "Vicker0", "Lewis", "Hotchkiss", "M1909" };
+
+        static partial void AddPlayer()
+        {
+            var gameCtrl = Object.FindObjectOfType<GameCtrl>();
+            var input = Object.FindObjectOfType<InPutCtrl>();
+
+            var camera = SceneBuilder.Root<RotateCamera>("CameraRoot");
+            var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
+            mainCamera.AddComponent<Camera>();
+            mainCamera.transform.SetParent(camera.transform, false);
+
+            var player = new GameObject("PlayerGun");
+            var shoot = player.AddComponent<ShootCtrl>();
+            shoot.gameCtrl = gameCtrl.gameObject;
+            shoot.guns = new GameObject[gunModels.Length];
+            for (int i = 0; i < gunModels.Length; i++)
+            {
+                var gun = new GameObject(gunModels[i]);
+                gun.transform.SetParent(player.transform, false);
+                var sight = new GameObject("nurbsCircle1");
+                sight.transform.SetParent(gun.transform, false);
+                foreach (string part in new[] { "Optics", "OpticsGO", "aimPos" })
+                    new GameObject(part).transform.SetParent(sight.transform, false);
+                new GameObject("GunParticleOnshoot").transform.SetParent(gun.transform, false);
+                shoot.guns[i] = gun;
+            }
+            SceneBuilder.Fill(shoot);
+            shoot.howitzerPoint.position = new Vector3(0f, 60f, -30f);
+            shoot.flarePoint.position = new Vector3(0f, 30f, 40f);
+
+            var optics = SceneBuilder.Add<Optics>(player);
+            optics.camRoot = camera.transform;
+            SceneBuilder.Add<TrenchCamera>(player).isPlayerview = true;
+
+            var hands = new GameObject("Hands");
+            hands.transform.SetParent(player.transform, false);
+            hands.AddComponent<Animator>();
+            SceneBuilder.Add<AnimatorEvent>(hands);
+
+            var body = new GameObject("Player") { tag = "Player" };
+            body.transform.SetParent(player.transform, false);
+            body.AddComponent<BoxCollider>();
+            SceneBuilder.Add<PlayerCtrl>(body).gameCtrl = gameCtrl.gameObject;
+
+            SceneBuilder.Add<SoundCtrlScript>(gameCtrl.gameObject);
+
+            input.otherObjs[2] = player;
+            input.otherObjs[4] = camera.gameObject;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+// The squad in a battle scene: SquadCtrl on the GameCtrl object (GameCtrl.InitSM looks for it
+// there), eight trench slots with their spawn points, the enemy start points ahead of them and the
+// close-combat and pistol colliders the enemies' triggers name "Squad<slot>", and the squad-member
+// prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad", with
+// its gun tip (tagged "Weapon"), tracer and gun audio. The grenade it throws is "Objects/Grenade".
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class BattleScene
+    {
+        const int SquadSlots = 8;
+
+        static partial void AddSquad()
+        {
+            var gameCtrl = Object.FindObjectOfType<GameCtrl>();
+            var squad = SceneBuilder.Add<SquadCtrl>(gameCtrl.gameObject, new Dictionary<string, int> {
+                { "spawnPoint", SquadSlots }, { "EnemyStartPoint", SquadSlots }, { "squadPrefab", 1 },
+                { "squadCQCCollider", SquadSlots }, { "squadPistolCollider", SquadSlots } });
+            for (int i = 0; i < SquadSlots; i++)
+            {
+                Transform spawn = squad.spawnPoint[i];
+                spawn.position = new Vector3(-7f + 2f * i, 0f, 0f);
+                squad.EnemyStartPoint[i].position = new Vector3(spawn.position.x, 0f, 40f);
+                squad.squadCQCCollider[i] = SlotCollider(spawn, i, "cqc", 1.5f);
+                squad.squadPistolCollider[i] = SlotCollider(spawn, i, "PistolCQC", 5f);
+            }
+            squad.playerPoint.transform.position = new Vector3(0f, 1f, -2f);
+            squad.squadPrefab[0] = EngineHost.BuildAsset(SquadMate);
+            EngineHost.Prefabs["Objects/Grenade"] = () => Thrown<Grenade>("Grenade");
+        }
+
+        /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.</summary>
+        static GameObject SlotCollider(Transform spawn, int slot, string tag, float ahead)
+        {
+            var go = new GameObject("Squad" + slot) { tag = tag };
+            go.AddComponent<BoxCollider>().isTrigger = true;
+            go.transform.SetParent(spawn, false);
+            go.transform.localPosition = new Vector3(0f, 0f, ahead);
+            go.SetActive(false);
+            return go;
+        }
+
+        static GameObject SquadMate()
+        {
+            var body = new GameObject("SquadMate") { tag = "Squad" };
+            body.AddComponent<BoxCollider>();
+            body.AddComponent<Animator>();
+            // Made before the placeholders, so SquadCtrl's GetComponentInChildren finds these first.
+            new GameObject("GunAudio").AddComponent<AudioSource>().transform.SetParent(body.transform, false);
+            new GameObject("Tracer").AddComponent<LineRenderer>().transform.SetParent(body.transform, false);
+            var tip = new GameObject("GunTip") { tag = "Weapon" };
+            tip.transform.SetParent(body.transform, false);
+            tip.transform.localPosition = new Vector3(0f, 1.4f, 0.8f);
+            var smEvent = body.AddComponent<SquadEvent>();
+            smEvent.sampleObj = Thrown<ShotGunBulletScript>("Pellet");
+            SceneBuilder.Fill(smEvent, new Dictionary<string, int> { { "maskObj", 4 }, { "squadBodyMesh", 2 }, { "materialType", 2 } });
+            smEvent.grenadeObj.transform.localPosition = new Vector3(0.3f, 1.6f, 0.2f);
+            smEvent.hitEffect.SetActive(false);
+            smEvent.armourHitEffect.SetActive(false);
+            smEvent.acidSmokeEffect.SetActive(false);
+            SceneBuilder.Add<SquadWepon>(body, new Dictionary<string, int> {
+                { "gunPositions", 14 }, { "magPositions", 14 }, { "armorPositions", 4 }, { "helmetPositions", 4 },
+                { "pistolPositions", 2 }, { "pistolMagPositions", 2 }, { "rangeObjects", 14 }, { "burtonMag", 2 } });
+            return body;
+        }
+
+        /// <summary>A thrown object: its script, a rigidbody and a trigger.</summary>
+        static GameObject Thrown<T>(string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.AddComponent<Rigidbody>();
+            go.AddComponent<SphereCollider>().isTrigger = true;
+            SceneBuilder.Add<T>(go);
+            return go;
+        }
+    }
+}
