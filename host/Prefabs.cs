@@ -11,6 +11,8 @@ namespace Host
             RegisterWaves();
             RegisterPlayer();
             RegisterHome();
+            RegisterSquad();
+            RegisterEnemies();
         }
     }
 }

@@ -135,6 +135,15 @@ public class EnemyCtrl : MonoBehaviour
             enDelegate7(1);
         if (typeInLevel(11))
             enDelegate7(2);
+        // The Elder God the scene holds takes the boss values (health, smash damage, speed, range,
+        // attack rate) and, like the bosses made at the pillar, is waited for.
+        ElderGodController elderGod = FindObjectOfType<ElderGodController>();
+        if (elderGod != null)
+        {
+            float[] bossValues = valuesOf(12);
+            waitCount++;
+            elderGod.gameValuesSet(new float[] { bossValues[0], bossValues[1], bossValues[3], bossValues[4], bossValues[10] }, true);
+        }
         StartCoroutine(spawnWave(0));
     }
 
@@ -156,10 +165,6 @@ public class EnemyCtrl : MonoBehaviour
     IEnumerator spawnWave(int wave)
     {
         waveSpawning = true;
-        if (wave > 0)
-        {
-            yield return new WaitForSeconds(waveGap);
-        }
         for (int i = 0; i < enemyTypes.Length; i++)
         {
             int count = wave < countsInWave[i].Length ? countsInWave[i][wave] : 0;
@@ -179,6 +184,19 @@ public class EnemyCtrl : MonoBehaviour
     {
         if (gameStatus != 1 || waveSpawning || waitCount > 0)
             return;
+        waveSpawning = true;
+        StartCoroutine(nextWave());
+    }
+
+    /// <summary>
+    /// A pause after the wave's last enemy (his kill is counted meanwhile), then the next wave, or
+    /// the level is won after the last one.
+    /// </summary>
+    IEnumerator nextWave()
+    {
+        yield return new WaitForSeconds(waveGap);
+        if (gameStatus != 1)
+            yield break;
         currentWave++;
         if (currentWave >= totalWaves)
         {
@@ -799,27 +817,16 @@ public class EnemyCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// A squad member fell: the soldiers who shot at him take the nearest squad member still up,
-    /// or charge when none is.
+    /// A squad member fell: every soldier looks for his target again (the nearest squad member
+    /// still up, or he charges when none is).
     /// </summary>
     public void oneTargetKilled(int indexOfSquad)
     {
-        Transform nextTarget = null;
-        int nextSlot = 100;
-        for (int i = 0; i < 9 && nextTarget == null; i++)
-        {
-            GameObject squadObj = enDelegate3(i);
-            if (squadObj != null && squadObj.activeInHierarchy)
-            {
-                nextTarget = squadObj.transform;
-                nextSlot = i;
-            }
-        }
         for (int i = 0; i < enemyBehaviors.Count; i++)
         {
             if (enemyBehaviors[i].GetEnemyObj().activeSelf)
             {
-                enemyBehaviors[i].EnemyNewTarget(nextTarget, nextSlot, enemyGrids[i] > 4);
+                enemyBehaviors[i].EnemyNewTarget(null, indexOfSquad, false);
             }
         }
     }

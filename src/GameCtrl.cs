@@ -775,6 +775,7 @@ public class GameCtrl : ZWarAnalytics
         enemyScript.setEnemyInGame(showLevel);
         InitData(showLevel);
         gridScript.setGridObjsWithLevel(showLevel);
+        GameplayAnalyticsEvents(2);
     }
 
     public void PlayerShootHitReaction(int HitType)

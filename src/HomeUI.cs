@@ -113,8 +113,8 @@ public class HomeUI : MonoBehaviour
 		if (loadOutAction == 4) {
 			string createSquad = option.Replace ("Squad", string.Empty);
 			int numeber=int.Parse(createSquad);
-			ObjectInUI.callFromHome (1, numeber);
 			ObjectInUI.squadIndex = squadIndex;
+			ObjectInUI.callFromHome (1, numeber);
 			// loadOutAction 5 closes the selection window, so more taps do nothing until
 			// zoomOutInLoadOut sets it back to 4.
 			loadOutAction = 5;

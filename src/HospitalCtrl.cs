@@ -110,6 +110,7 @@ public class HospitalCtrl : MonoBehaviour {
 		ImgeAnim1.SetActive (false);						//Image Anim made In-Active
 		HeaderUpdate ();										//Update the Header GUI
 		StoreJson.Instance.ProcessSquadmate ();				//Pcocess JSOn file of SM data
+		StoreJson.Instance.ProcessPriceList ();				//Currency packs for the war bond buttons
 		Invoke ("ResetSMHalth", 0.4f);						//Squace mate SM Health reset
 		Invoke ("sMUpdate", 0.6f);							//Squad mate Bead instantiate of Hospitalised SM
 		Invoke ("SpriteOff", 1f);							//Squad sprite off

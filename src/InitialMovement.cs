@@ -50,6 +50,7 @@ public class InitialMovement : MonoBehaviour {
     {
         // The nine carriers are made here, so enemyMoveWithParent before Start returns 0.
         enemyCtrlScript = this.gameObject.GetComponent<EnemyCtrl>();
+        StartCoroutine(checkForPillBox());
         if (currentGameLevel != 0)
         {
             for (int i = 0; i < 9; i++)

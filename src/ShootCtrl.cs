@@ -6,8 +6,8 @@ using UnityEngine;
 /// stats: the saved gun (UserData) gives magazine, coolant, range and damage, and the gun's entry in
 /// StoreJson.MachineGunList gives heat per shot, cooling, the overheat delay, the reload time and the
 /// rate of fire. The UI hears of it through GameCtrl.sendMessageToInPut: 3 heat, 4 overheat, 5 reload,
-/// 6 headshot, 8 ammo text, 14 headshot count, 15 kill count, 60/61 the gun's layout, 62 a kill,
-/// 63 special ammo loading, 67 the gun is ready.
+/// 6 headshot, 8 ammo text, 14 headshot count, 15 the player's kill count, 60/61 the gun's layout,
+/// 63 special ammo loading, 67 the gun is ready (EnemyCtrl reports every kill itself, code 62).
 /// </summary>
 public class ShootCtrl : MonoBehaviour {
 	public delegate void OpticsHandler(bool isOpticsOn);
@@ -116,8 +116,8 @@ public class ShootCtrl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The fire button: held down fires at the gun's rate until it is released, the game ends, the
-	/// magazine runs out or the gun overheats.
+	/// The fire button: held down fires at the gun's rate until it is released or the game ends; a
+	/// reload or an overheat turns the buttons off, and firing then needs a new press.
 	/// </summary>
 	public void pointerOptionInputCtrl(bool pressed, bool gameStatus) {
 		bool firing = pressed && gameStatus && !isDead;
@@ -168,6 +168,7 @@ public class ShootCtrl : MonoBehaviour {
 
 		if(heat >= maxHeat) {
 			isOverheated = true;
+			pointerOptionInputCtrl(false, true);
 			sendToUI(4, "0");
 			Invoke("gunCooled", disabledDelay);
 		}
@@ -248,7 +249,6 @@ public class ShootCtrl : MonoBehaviour {
 
 		if(isEnemy && healthLeft <= 0f) {
 			kills++;
-			sendToUI(62, string.Empty);
 			sendToUI(15, kills.ToString());
 			if(tagName == "EHead") {
 				headShots++;
@@ -270,6 +270,7 @@ public class ShootCtrl : MonoBehaviour {
 			return;
 		}
 		isReloading = true;
+		pointerOptionInputCtrl(false, true);
 		sendToUI(5, "0");
 		handAnimator.SetTrigger("Reload");
 		moveMags(false);
@@ -296,6 +297,7 @@ public class ShootCtrl : MonoBehaviour {
 		ammoType = type;
 		if(!isReloading) {
 			isReloading = true;
+			pointerOptionInputCtrl(false, true);
 			sendToUI(63, "0");
 			moveMags(false);
 			Invoke("specialAmmoLoaded", reloadTime);
@@ -373,6 +375,7 @@ public class ShootCtrl : MonoBehaviour {
 	public bool maskAction(bool on) {
 		if(on) {
 			isMaskBusy = true;
+			pointerOptionInputCtrl(false, true);
 			handAnimator.SetTrigger("MaskOn");
 			return true;
 		}

@@ -89,11 +89,13 @@ public class WingedHorrorController : MonoBehaviour
 
     void Awake()
     {
+        // The fly-in (isDumbHorror) needs the player too: AttackInit falls back on it at Start
+        // when no squad member stands yet.
+        mainPlayer = GameObject.Find("4P").transform;
         if (!isDumbHorror)
         {
             var ctrlScriptGameObj = GameObject.FindWithTag("EnemyCtrl");
             ctrlScript = ctrlScriptGameObj.GetComponent<GameCtrl>();
-            mainPlayer = GameObject.Find("4P").transform;
 
             GameObject slider = healthSlider.gameObject;
             sliderAnimator = slider.GetComponent<Animator>();

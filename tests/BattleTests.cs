@@ -1,26 +1,151 @@
+// Battle: the level setup (B1) and the level won or lost (B11), run from the start through the
+// host: sign-in, the trench home (whose loadout makes the squad's records), then the battle scene.
+// The carriers' animation events and the enemies' collisions are fired as the engine would.
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Tests
 {
     public class BattleTests
     {
-        readonly ITestOutputHelper log;
-        public BattleTests(ITestOutputHelper log) { this.log = log; }
-
-        [Fact]
-        public void Explore()
+        /// <summary>Level 0 of Std_Env_1 with three squad members in slots 0-2.</summary>
+        internal static GameRun Battle(Action setup = null)
         {
-            using (var run = new GameRun(() => { PlayerPrefs.SetInt("GamePlayTut", 1); PlayerPrefs.SetInt("levelSelected", 0); PlayerPrefs.SetString("SMOrderList", "x-0,0-1,1-2,2"); }))
+            var run = new GameRun(() =>
             {
-                log.WriteLine(run.Output); log.WriteLine(run.Run("frames 3", "scene", "wait 3", "scene"));
-                UnityEngine.SceneManagement.SceneManager.LoadScene(2);
-                string o = run.Run("frames 3", "scene", "wait 10", "show EnemyCtrl.enemyBehaviors", "show EnemyCtrl.waitCount", "show EnemyCtrl.totalWaves", "show EnemyCtrl.enemyGrids", "show EnemyEvent.gameObject", "show EnemyEvent.transform.position", "show EnemyEvent.transform.parent", "tap EnemyMoveParent.laderAnimatorCall 0", "wait 3", "show EnemyEvent.transform.position", "show EnemyEvent.transform.parent");
-                log.WriteLine(o);
-                log.WriteLine(string.Join("\n", Host.Session.Root));
+                PlayerPrefs.SetInt("GamePlayTut", 1);
+                PlayerPrefs.SetInt("levelSelected", 0);
+                PlayerPrefs.SetString("SMOrderList", "x-0,0-1,1-2,2");
+                if (setup != null) setup();
+            });
+            run.Run("frames 3");
+            SceneManager.LoadScene(2);
+            run.Run("frames 3");
+            return run;
+        }
+
+        internal static EnemyEvent[] Soldiers()
+        {
+            return UnityEngine.Object.FindObjectsOfType<EnemyEvent>();
+        }
+
+        /// <summary>Each carrier's climb ends (its animation event).</summary>
+        internal static void ReleaseCarriers()
+        {
+            foreach (EnemyMoveParent carrier in UnityEngine.Object.FindObjectsOfType<EnemyMoveParent>()) carrier.laderAnimatorCall(0);
+        }
+
+        internal static void Hit(EnemyEvent soldier, float damage)
+        {
+            soldier.Damage(damage, Vector3.forward, 0, soldier.transform.position);
+        }
+
+        /// <summary>Enemies of a lane other than the centre one go through the tunnel.</summary>
+        internal static void Breach(EnemyEvent soldier)
+        {
+            var tunnel = new GameObject("Tunnel") { tag = "Tunnel" }.AddComponent<BoxCollider>();
+            soldier.SendMessage("OnTriggerEnter", tunnel);
+        }
+
+        static int Count(GameRun run, string member)
+        {
+            return int.Parse(run.Show(member));
+        }
+
+        // B1: the level's waves come from its wave object (CallXML's per-wave counts), the nine slot
+        // carriers are made, and the first wave's soldiers ride them in, one slot after another.
+        [Fact]
+        public void LevelSetupSpawnsTheFirstWaveOnTheSlotCarriers()
+        {
+            using (var run = Battle())
+            {
+                Assert.Equal("Std_Env_1", run.Run("scene"));
+                Assert.Equal("[5, 4]", run.Show("CallXML.enemysInEachWave"));
+                Assert.Equal("[0, 2]", run.Show("CallXML.grenadierInEachWave"));
+                Assert.Equal("[0, 1]", run.Show("CallXML.shieldInEachWave"));
+                Assert.Equal(9, UnityEngine.Object.FindObjectsOfType<EnemyMoveParent>().Length);
+                run.Run("wait 8");
+                EnemyEvent[] soldiers = Soldiers();
+                Assert.Equal(5, soldiers.Length);
+                Assert.All(soldiers, s => Assert.Equal("Seat", s.transform.parent.name));
+                Assert.Equal(new[] { 0f, 2.8f, -2.8f, 5.6f, -5.6f }, soldiers.OrderBy(s => s.name).Select(s => (float)Math.Round(s.transform.position.x, 1)));
+                Assert.Equal("5", run.Show("EnemyCtrl.waitCount"));
+                Assert.DoesNotContain(run.Output.Split('\n'), l => l.StartsWith("Exception"));
+            }
+        }
+
+        // B11 won: the second wave comes once the first is down; a pause after the last enemy of
+        // the last wave (his kill counted too) the level is won: the victory page with the level's
+        // rewards, the kills' XP, the map status.
+        [Fact]
+        public void KillingEveryWaveWinsTheLevel()
+        {
+            using (var run = Battle())
+            {
+                for (int round = 0; round < 3 && run.Run("pref GameOver") != "1"; round++)
+                {
+                    run.Run("wait 15");
+                    foreach (EnemyEvent soldier in Soldiers()) Hit(soldier, 1000f);
+                    Assert.Equal("0", run.Run("pref GameOver"));
+                }
+                run.Run("wait 4");
+                Assert.Equal("1", run.Run("pref lastLvlStatus"));
+                Assert.Equal("V I C T O R Y", run.Show("GameEndPage.gameEndTxts[0]"));
+                Assert.Equal("120", run.Show("GameEndPage.gameEndTxts[3]"));
+                Assert.Equal(12, Count(run, "InPutCtrl.enemyKillCount"));
+                Assert.Equal("2", run.Show("EnemyCtrl.currentWave"));
+            }
+        }
+
+        // The next wave waits for the last enemy of this one.
+        [Fact]
+        public void TheNextWaveWaitsForTheLastEnemyOfTheWave()
+        {
+            using (var run = Battle())
+            {
+                run.Run("wait 8");
+                EnemyEvent[] soldiers = Soldiers();
+                foreach (EnemyEvent soldier in soldiers.Skip(1)) Hit(soldier, 1000f);
+                run.Run("wait 5");
+                Assert.Equal("0", run.Show("EnemyCtrl.currentWave"));
+                Assert.Single(Soldiers());
+                Hit(soldiers[0], 1000f);
+                run.Run("wait 5");
+                Assert.Equal("1", run.Show("EnemyCtrl.currentWave"));
+                Assert.NotEmpty(Soldiers());
+            }
+        }
+
+        // B11 lost: the third breach loses the level (defeat page, no rewards); one in the centre
+        // lane loses it at once.
+        [Fact]
+        public void TheThirdBreachLosesTheLevel()
+        {
+            using (var run = Battle())
+            {
+                run.Run("wait 8");
+                EnemyEvent[] sides = Soldiers().Where(s => Math.Abs(s.transform.position.x) > 1f).ToArray();
+                Breach(sides[0]);
+                Breach(sides[1]);
+                run.Run("frames 2");
+                Assert.Equal("0", run.Run("pref GameOver"));
+                Assert.Equal("2", run.Show("EnemyCtrl.breachCount"));
+                Breach(sides[2]);
+                run.Run("frames 2");
+                Assert.Equal("1", run.Run("pref GameOver"));
+                Assert.Equal("0", run.Run("pref lastLvlStatus"));
+                Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
+            }
+            using (var run = Battle())
+            {
+                run.Run("wait 8");
+                Breach(Soldiers().First(s => Math.Abs(s.transform.position.x) < 0.1f));
+                run.Run("frames 2");
+                Assert.Equal("0", run.Run("pref lastLvlStatus"));
+                Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
             }
         }
     }

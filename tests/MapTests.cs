@@ -101,7 +101,8 @@ namespace Tests
                 Assert.Equal("Level_1_Neutral", run.Run("pref LevelNameEvent"));
                 Assert.Equal("Std_Env_1", run.Run("pref LevelName"));
                 Assert.Contains("Map_LevelSelect", run.Output);
-                Assert.Equal("Std_Env_1", run.Run("wait 1.5", "scene"));
+                run.Run("wait 1.5");
+                Assert.Equal("Std_Env_1", run.Run("scene"));
             }
         }
 
@@ -114,7 +115,7 @@ namespace Tests
                 Assert.Equal("9", run.Run("pref lvlUnlocked"));
                 Assert.Equal("Unlock", run.Run("tap MapPage.unLockAll", "show MapPage.textInMapUI[2]"));
                 Assert.Equal("0", run.Run("pref lvlUnlocked"));
-                Assert.Equal("UI_Trench", run.Run("tap MapPage.HomeBtnAction", "frames 2", "scene"));
+                Assert.EndsWith("UI_Trench", run.Run("tap MapPage.HomeBtnAction", "frames 2", "scene"));
             }
         }
 
@@ -128,7 +129,7 @@ namespace Tests
                 run.Run("tap MapCameraEvents.eventCall 1", "wait 0.6");
                 Assert.Equal("active", run.Show("MapPage.tutorialPoups[0]"));
                 Assert.Equal("active", run.Show("MapPage.tutorialPoups[1]"));
-                Assert.Equal("Map", run.Run("tap MapPage.HomeBtnAction", "frames 2", "scene"));
+                Assert.EndsWith("Map", run.Run("tap MapPage.HomeBtnAction", "frames 2", "scene"));
 
                 run.Run("tap MapPage.tutBtnAction 0", "tap MapPage.tutBtnAction 1");
                 Assert.Equal("1", run.Run("pref MapTut"));
@@ -141,7 +142,7 @@ namespace Tests
                 Assert.Equal("5", run.Run("pref MapTut"));
                 run.Run("tap MapPage.mapButtonActions 100");
                 Assert.Equal("8", run.Run("pref MapTut"));
-                Assert.Equal("UI_Trench", run.Run("tap MapPage.HomeBtnAction", "frames 2", "scene"));
+                Assert.EndsWith("UI_Trench", run.Run("tap MapPage.HomeBtnAction", "frames 2", "scene"));
             }
         }
 

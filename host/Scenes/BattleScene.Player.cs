@@ -13,9 +13,6 @@ namespace Host
 
         static partial void AddPlayer()
         {
-            var gameCtrl = Object.FindObjectOfType<GameCtrl>();
-            var input = Object.FindObjectOfType<InPutCtrl>();
-
             var camera = SceneBuilder.Root<RotateCamera>("CameraRoot");
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
             mainCamera.AddComponent<Camera>();
@@ -58,6 +55,17 @@ namespace Host
 
             input.otherObjs[2] = player;
             input.otherObjs[4] = camera.gameObject;
+
+            // What the player's jobs bring up starts hidden, as in the scene: the overheat warning,
+            // the hit effects, the tutorial popups, the revive panel with its boxes and popups.
+            foreach (GameObject shown in new[] { input.otherObjs[1], input.HealthLoseEffct, input.shootHitEffct,
+                input.squadRevivePanel, input.insuffientPopUp, input.videoAddPopup, input.andriodBackuppopUp, input.perksTut, input.ammoTut })
+                shown.SetActive(false);
+            foreach (GameObject[] shown in new[] { input.gameplayTut, input.sMDetailBox, input.CriticalText, input.blinkObj, input.boxOutLine })
+                foreach (GameObject item in shown) item.SetActive(false);
+            foreach (Component item in input.reviveBoxSlider) item.gameObject.SetActive(false);
+            foreach (Component item in input.reviveBoxLabel) item.gameObject.SetActive(false);
+            foreach (Component item in input.HealthText) item.gameObject.SetActive(false);
         }
     }
 }

@@ -2,7 +2,7 @@
 // there), eight trench slots with their spawn points, the enemy start points ahead of them and the
 // close-combat and pistol colliders the enemies' triggers name "Squad<slot>", and the squad-member
 // prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad", with
-// its gun tip (tagged "Weapon"), tracer and gun audio. The grenade it throws is "Objects/Grenade".
+// its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,7 +14,6 @@ namespace Host
 
         static partial void AddSquad()
         {
-            var gameCtrl = Object.FindObjectOfType<GameCtrl>();
             var squad = SceneBuilder.Add<SquadCtrl>(gameCtrl.gameObject, new Dictionary<string, int> {
                 { "spawnPoint", SquadSlots }, { "EnemyStartPoint", SquadSlots }, { "squadPrefab", 1 },
                 { "squadCQCCollider", SquadSlots }, { "squadPistolCollider", SquadSlots } });
@@ -28,7 +27,6 @@ namespace Host
             }
             squad.playerPoint.transform.position = new Vector3(0f, 1f, -2f);
             squad.squadPrefab[0] = EngineHost.BuildAsset(SquadMate);
-            EngineHost.Prefabs["Objects/Grenade"] = () => Thrown<Grenade>("Grenade");
         }
 
         /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.</summary>
@@ -54,7 +52,7 @@ namespace Host
             tip.transform.SetParent(body.transform, false);
             tip.transform.localPosition = new Vector3(0f, 1.4f, 0.8f);
             var smEvent = body.AddComponent<SquadEvent>();
-            smEvent.sampleObj = Thrown<ShotGunBulletScript>("Pellet");
+            smEvent.sampleObj = Pellet();
             SceneBuilder.Fill(smEvent, new Dictionary<string, int> { { "maskObj", 4 }, { "squadBodyMesh", 2 }, { "materialType", 2 } });
             smEvent.grenadeObj.transform.localPosition = new Vector3(0.3f, 1.6f, 0.2f);
             smEvent.hitEffect.SetActive(false);
@@ -66,13 +64,13 @@ namespace Host
             return body;
         }
 
-        /// <summary>A thrown object: its script, a rigidbody and a trigger.</summary>
-        static GameObject Thrown<T>(string name) where T : Component
+        /// <summary>The shotgun pellet SquadEvent.ShootNow clones nine of.</summary>
+        static GameObject Pellet()
         {
-            var go = new GameObject(name);
+            var go = new GameObject("Pellet");
             go.AddComponent<Rigidbody>();
             go.AddComponent<SphereCollider>().isTrigger = true;
-            SceneBuilder.Add<T>(go);
+            go.AddComponent<ShotGunBulletScript>();
             return go;
         }
     }

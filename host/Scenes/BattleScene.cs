@@ -61,8 +61,6 @@ namespace Host
             enemyCtrl.enemyPrefab[8] = EngineHost.BuildAsset(Tank);
             enemyCtrl.enemyPrefab[9] = EngineHost.BuildAsset(() => Zombie("Shambler"));
             enemyCtrl.enemyPrefab[10] = EngineHost.BuildAsset(() => Zombie("Creeper"));
-            enemyCtrl.starVampirePrefab = null;
-            enemyCtrl.wingedHorrorPrefab = null;
 
             var carriers = SceneBuilder.Add<InitialMovement>(root, new Dictionary<string, int> { { "pillboxs", 0 }, { "helpersPrefab", 1 } });
             carriers.helpersPrefab[0] = EngineHost.BuildAsset(Carrier);
@@ -70,9 +68,9 @@ namespace Host
             AddSquad();
             AddPlayer();
             AddEndPage();
+            Prefabs.AddEnemyKinds(enemyCtrl, effects, carriers);
 
-            GameObject player = GameObject.Find("Player");
-            enemyCtrl.playerPoint = player != null ? player.transform : enemyCtrl.pillarPoint;
+            enemyCtrl.playerPoint = GameObject.Find("Player").transform;
         }
 
         static partial void AddSquad();

@@ -1,8 +1,8 @@
 // The grid before battle, scenes 3 (UI) and 8 (FrenchTown_GridView): Inventory with its grids
 // (the defence grid "row,column" 5x10, the squad-member defence slots "5,position" and the squad
-// slots "S,position", each a Slot), the inventory slots holding the draggable items (named by item
-// type), the wave preview rows (enemyDetailScript), the roster (InventerySMList with TrenchUI and
-// its draggable portraits "10"), EnLevelDetailsInUI with CallXML, and the GameData holder.
+// slots "S,position", each a Slot, and the bin), the inventory slots holding the draggable items
+// (named by item type), the wave preview rows (enemyDetailScript), the roster (InventerySMList with
+// TrenchUI and its draggable portraits "10"), EnLevelDetailsInUI with CallXML, and the GameData holder.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -77,7 +77,10 @@ namespace Host
                 { "Enemy_CtgryLeftImage", 6 }, { "Enemy_CtgryRightImage", 6 }, { "Enemy_CtgryMidImage", 6 }, { "enemyImage", 9 }, { "enemyWhiteImage", 9 },
             });
             inventory.gameInData = gameData;
+            // The roster and the bin sit under the Inventory, which their items tell of drags and drops.
             inventory.roster = roster.gameObject;
+            roster.transform.SetParent(inventory.transform, false);
+            Slots(inventory.transform, 2, new[] { "Bin" });
             var grid = new List<string>();
             for (int row = 0; row < 5; row++) grid.AddRange(Names(row.ToString(), 10));
             Slots(inventory.slots, 0, grid.ToArray());

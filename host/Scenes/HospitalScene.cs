@@ -23,6 +23,8 @@ namespace Host
             ctrl.hospitalCam = cam;
             SceneBuilder.Fill(ctrl, new Dictionary<string, int> { { "sMBeadPoss", Beds }, { "sMBeadCamPoss", Beds }, { "sMCards", Beds }, { "tutPopup", 5 } });
             ctrl.gameInData = data;
+            // The bars count 0 to 10.
+            foreach (UnityEngine.UI.Slider bar in new[] { ctrl.healthSlider, ctrl.sanitySlider, ctrl.playerXPSlider }) bar.maxValue = 10;
             // The cards, popups and tutorial hints start hidden; the code shows them.
             foreach (GameObject card in ctrl.sMCards) card.SetActive(false);
             foreach (GameObject hint in ctrl.tutPopup) hint.SetActive(false);

@@ -68,6 +68,8 @@ namespace Host
             loadout.helmetListPrefab = Row<EquipmentListPrefab>("HelmetListPrefab");
             loadout.pistolGunPrefab = Row<EquipmentListPrefab>("PistolGunPrefab");
             env.LoadoutCtrlScript = loadout;
+            // The bars count 0 to 10.
+            foreach (Slider bar in new[] { loadout.healthSlider, loadout.sanitySlider, loadout.xPSlider, loadout.playerXPSlider }) bar.maxValue = 10;
 
             // The roster panel (objectsInUI[7]): InventerySMList fills its boxes through TrenchUI.
             var rosterGo = home.objectsInUI[7];
@@ -78,6 +80,7 @@ namespace Host
             roster.gameInData = data;
             roster.truchUiScript = trench;
             roster.sMInduvidualList.SetActive(false);
+            roster.healthSlider.maxValue = 10;
             for (int i = 0; i < Squad; i++)
             {
                 roster.sMListBox[i].SetActive(false);

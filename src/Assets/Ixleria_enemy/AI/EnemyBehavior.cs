@@ -29,6 +29,9 @@ namespace Assets.Ixleria_enemy.AI
         private int needToAttack = 1;
         private int shotsInClip;
         private bool isCharging;
+        private bool isStanding;
+        private bool crossedRange;
+        private bool needNewTarget;
         private bool isCQC;
         private bool isSpecialEnemy;
         private Vector3 obstaclePos;
@@ -98,10 +101,12 @@ namespace Assets.Ixleria_enemy.AI
         }
 
         /// <summary>
-        /// The squad member in the soldier's lane, else the nearest lane with one, else the player.
+        /// The squad member in the soldier's lane, else the nearest lane with one; with the whole
+        /// squad down he charges, shooting at the player.
         /// </summary>
         private void findShootTarget()
         {
+            needNewTarget = false;
             int[] lanes = { myGridIndex, myGridIndex - 1, myGridIndex + 1, 0, 1, 2, 3, 4, 5, 6, 7, 8 };
             foreach (int lane in lanes)
             {
@@ -116,6 +121,7 @@ namespace Assets.Ixleria_enemy.AI
                 }
             }
             shootTarget = playerTrans;
+            isCharging = true;
             eventScript.ShootPositionChange(100, false);
         }
 
@@ -181,15 +187,6 @@ namespace Assets.Ixleria_enemy.AI
             new Bullet(shootTarget.position, 45f, gunEnd, grenadeObj, onTarget, grenadeInnerDamage, grenadeOuterDamage, grenadeRadius);
         }
 
-        private void stopWalking()
-        {
-            if (walkActive == 1)
-            {
-                walkActive = 0;
-                eventScript.walkStatus(0);
-                eventScript.callAnimation(5);
-            }
-        }
         #endregion
 
         #region IEnemyAI methods
@@ -213,6 +210,8 @@ namespace Assets.Ixleria_enemy.AI
                 walkActive = 1;
                 shotsInClip = 0;
                 isCharging = false;
+                isStanding = false;
+                crossedRange = false;
                 isCQC = false;
                 lastAttackTime = Time.time;
                 obstaclePos = Vector3.zero;
@@ -254,19 +253,36 @@ namespace Assets.Ixleria_enemy.AI
                 return;
             if (atObstacle())
                 return;
+            if (needNewTarget || !targetAlive())
+            {
+                findShootTarget();
+            }
             if (myObj.transform.position.y < -5f)
             {
                 eventScript.EnemyPossCheck(0);
                 myObj.transform.position = new Vector3(myObj.transform.position.x, groundHeight, myObj.transform.position.z);
             }
-            if (!isCharging && enemyType != 4 && targetAlive() && distanceToTarget() <= weaponRange)
+            // The grenadier closes in to his throwing range.
+            float stopRange = enemyType == 1 ? grenadeRange : weaponRange;
+            if (!isCharging && enemyType != 4 && distanceToTarget() <= stopRange)
             {
-                if (walkActive == 1)
+                if (!isStanding)
                 {
-                    eventScript.enemyCrossedRange(enemyType);
+                    isStanding = true;
+                    if (!crossedRange)
+                    {
+                        crossedRange = true;
+                        eventScript.enemyCrossedRange(enemyType);
+                    }
+                    eventScript.callAnimation(5);
                 }
-                stopWalking();
                 return;
+            }
+            if (isStanding)
+            {
+                isStanding = false;
+                eventScript.callAnimation(6);
+                eventScript.walkStatus(1);
             }
             if (walkActive != 1)
                 return;
@@ -291,23 +307,16 @@ namespace Assets.Ixleria_enemy.AI
                 return;
             if (Time.time - lastAttackTime < timeBetweenAttacks)
                 return;
+            // At an obstacle his wire or blocker animation does the work.
             if (atObstacle())
-            {
-                lastAttackTime = Time.time;
-                eventScript.callAnimation(1);
                 return;
-            }
             if (isCQC)
             {
                 lastAttackTime = Time.time;
                 eventScript.callAnimation(9);
                 return;
             }
-            if (!targetAlive())
-            {
-                findShootTarget();
-            }
-            if (walkActive == 1 || !targetAlive())
+            if (!isStanding || !targetAlive())
                 return;
             lastAttackTime = Time.time;
             eventScript.changeShootingAngle(shootTarget.position - gunEnd.position, gunEnd, true);
@@ -394,21 +403,14 @@ namespace Assets.Ixleria_enemy.AI
         }
 
         /// <summary>
-        /// A new shooting target; type 100 means straight ahead, and a null target sends him
-        /// charging to his target point.
+        /// A new shooting target; type 100 means straight ahead. A null target means the squad
+        /// member in slot type fell: he looks for his target again on his next move.
         /// </summary>
         public void newTarget(Transform target, int type, bool isLeftDirection)
         {
             if (target == null)
             {
-                shootTarget = playerTrans;
-                isCharging = true;
-                if (statusValue == 1 && myObj.activeSelf)
-                {
-                    walkActive = 1;
-                    eventScript.callAnimation(6);
-                    eventScript.walkStatus(1);
-                }
+                needNewTarget = true;
                 return;
             }
             shootTarget = target;

@@ -18,7 +18,6 @@ namespace Assets.SolvaVel.AI
         /// The slot's enemy start point: the member looks and throws there while it has no target.
         /// </summary>
         GameObject sraightLook;
-        Transform playerPoint;
         Transform gunTip;
         AudioSource gunAudio;
         LineRenderer lineRender;
@@ -62,7 +61,6 @@ namespace Assets.SolvaVel.AI
             this.gunAudio = gunAudio;
             lineRender = laserLine;
             sraightLook = enemyStartPoint;
-            this.playerPoint = playerPoint;
             this.itemValues = itemValues;
             this.pistolValues = pistolValues;
             clipSize = (int)shootValues[0];
@@ -73,17 +71,7 @@ namespace Assets.SolvaVel.AI
             weponScript = smObj.GetComponent<SquadWepon>();
             findGun();
 
-            // Armour and helmet add their health on top of the member's own for the battle.
-            float health = shootValues[4];
-            if (itemValues[2] > 0)
-            {
-                health += EnmyJsonValue.instance.ArmourData[(int)itemValues[2] - 1].Health;
-            }
-            if (itemValues[3] > 0)
-            {
-                health += EnmyJsonValue.instance.HelmetData[(int)itemValues[3] - 1].Health;
-            }
-            eventScript.setSquadValues(gunIndex, health, shootValues[11], gunAudio, itemValues[4], smNo, shootValues[10], shootValues[11], gunTip, clipSize, gunDamage, behaviorCount, itemValues[6], itemValues[7], pistolValues[4]);
+            eventScript.setSquadValues(gunIndex, shootValues[4], shootValues[11], gunAudio, itemValues[4], smNo, shootValues[10], shootValues[11], gunTip, clipSize, gunDamage, behaviorCount, itemValues[6], itemValues[7], pistolValues[4]);
         }
 
         /// <summary>
