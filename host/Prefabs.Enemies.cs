@@ -1,7 +1,8 @@
 // The other enemy kinds' parts and the battle hazards.
 // By path, for Resources.Load: the tank's missile "Objects/Missile" (Missile) and the blast it
 // leaves, "Objects/LGrenadeTank"; the howitzer shell's blast, "Objects/HowitzerC" (Grenade blasts,
-// largerOne 1, as "Objects/LGrenade").
+// largerOne 1, as "Objects/LGrenade"); the barriers, mines and flame thrower GridCtrl places,
+// "Obstacles/<name>".
 // AddEnemyKinds, called by BattleScene.Build once the squad and the player are in: the ragdolls
 // EffectCtrl pools by index (RagDoll; the rat's AddEffects), the squad ragdoll the mud golem and
 // the leech catch (SquadRagDollNew), the star vampire and the winged horror EnemyCtrl makes at the
@@ -31,6 +32,38 @@ namespace Host
             };
             EngineHost.Prefabs["Objects/LGrenadeTank"] = () => Grenade("LGrenadeTank", 1);
             EngineHost.Prefabs["Objects/HowitzerC"] = () => Grenade("HowitzerC", 1);
+            foreach (string wire in new[] { "BarbWire", "BarbWireLeft", "BarbWireCenter", "BarbWireRight" })
+                EngineHost.Prefabs["Obstacles/" + wire] = () => Obstacle(wire, "BarbWire", 1);
+            EngineHost.Prefabs["Obstacles/TankBlocker"] = () => Obstacle("TankBlocker", "TankBlocker", 0);
+            EngineHost.Prefabs["Obstacles/Mine"] = () =>
+            {
+                var mine = new GameObject("Mine");
+                mine.AddComponent<SphereCollider>().isTrigger = true;
+                mine.AddComponent<Mine>();
+                return mine;
+            };
+            EngineHost.Prefabs["Obstacles/FireThrower"] = FireThrower;
+        }
+
+        /// <summary>A barrier the grid places (GridCtrl): Obstacle with its tag and collider.</summary>
+        static GameObject Obstacle(string name, string tag, int type)
+        {
+            var obstacle = new GameObject(name) { tag = tag };
+            obstacle.AddComponent<BoxCollider>();
+            obstacle.AddComponent<Obstacle>().typeOfObj = type;
+            return obstacle;
+        }
+
+        /// <summary>The squad's flame thrower on a support slot (AutoFireThrower): the flame, its
+        /// particles and animator, and the burning trigger (FireWeapon, sparing the player).</summary>
+        static GameObject FireThrower()
+        {
+            var thrower = new GameObject("FireThrower");
+            var flames = SceneBuilder.Add<AutoFireThrower>(thrower, new Dictionary<string, int> { { "flameObjParticle", 2 } });
+            flames.collider.AddComponent<BoxCollider>().isTrigger = true;
+            flames.collider.AddComponent<FireWeapon>().weponIndex = 1;
+            flames.collider.transform.localPosition = new Vector3(0f, 1f, 4f);
+            return thrower;
         }
 
         /// <summary>The enemy kinds' parts in a battle scene (see the top of the file).</summary>
@@ -179,7 +212,7 @@ namespace Host
         /// <summary>The winged horror, or its fly-in (isDumbHorror, flying its path backwards): the
         /// animator child that relays the spit event, the tail, the mouth, the health bar, and its
         /// waypoints: the circling ones (the last is the strike point, the fifth and the eleventh
-        /// where it decides), the dive down on the left and up on the right.</summary>
+        /// where it decides), the dive down on the left and up on the right, whose first leg it takes in a curve.</summary>
         static GameObject WingedHorror(bool dumb)
         {
             var root = new GameObject(dumb ? "DumbWingedHorror" : "WingedHorror") { tag = "WingedHorror" };
@@ -207,10 +240,10 @@ namespace Host
                 string tag = i == 4 ? "MakeADecision" : i == 10 ? "MakeBDecision" : "Untagged";
                 Waypoint(path, "Point" + i, new Vector3(12f * Mathf.Sin(angle), 0f, 8f * Mathf.Cos(angle)), tag);
             }
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 4; i++)
             {
-                Waypoint(path, "Down" + i, new Vector3(-8f + 2f * i, -3f * i, -10f - 5f * i));
-                Waypoint(path, "Up" + i, new Vector3(8f - 2f * i, -3f * i, -10f - 5f * i));
+                Waypoint(path, "Down" + i, new Vector3(-8f + i, -0.5f * i, -10f - 5f * i), i == 0 ? "turn" : "Untagged");
+                Waypoint(path, "Up" + i, new Vector3(8f - i, -0.5f * i, -10f - 5f * i), i == 0 ? "rightTurn" : "Untagged");
             }
             return root;
         }

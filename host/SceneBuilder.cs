@@ -56,8 +56,18 @@ namespace Host
                 }
         }
 
+        /// <summary>Whether the engine keeps a field of this type in a scene: plain values, engine objects
+        /// and types marked Serializable.</summary>
+        static bool Kept(Type t)
+        {
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(UnityEngine.Object).IsAssignableFrom(t)
+                || (t.IsValueType && t.Namespace == "UnityEngine") || t.IsSerializable;
+        }
+
         static object Make(Type type, string name, Component owner, int length, bool hidden, int depth)
         {
+            if (type.IsArray && !Kept(type.GetElementType())) return null;
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && !Kept(type.GetGenericArguments()[0])) return null;
             if (type.IsArray)
             {
                 Type e = type.GetElementType();
@@ -76,7 +86,7 @@ namespace Host
             return Placeholder(type, name, owner, depth);
         }
 
-        static object Default(Type t) { return t.IsValueType ? Activator.CreateInstance(t) : null; }
+        static object Default(Type t) { return t == typeof(string) ? "" : t.IsValueType ? Activator.CreateInstance(t) : null; }
 
         /// <summary>A blank placeholder of an engine type: an object under the owner for components and
         /// GameObjects, a plain asset for the others; null for the game's own components.</summary>

@@ -205,6 +205,8 @@ public class EnemyCtrl : MonoBehaviour
         }
         else
         {
+            // The tutorial's grenade-order tip comes with its second wave.
+            if (PlayerPrefs.GetInt("GamePlayTut") == 0 && currentWave == 1) enDelegate0(1, 66, string.Empty);
             StartCoroutine(spawnWave(currentWave));
         }
     }

@@ -50,6 +50,8 @@ public class PlayFabLogin : MonoBehaviour
 	{
 		playFabId = result.PlayFabId;
 		Debug.Log("PlayFab login: " + playFabId);
+		// A new player: the loadout's header seeds the starting currency from the game data once.
+		if (!PlayerPrefs.HasKey("isFirstTime")) PlayerPrefs.SetInt("isFirstTime", 1);
 		PlayFabClientAPI.GetTitleData(new GetTitleDataRequest(), OnTitleData, OnPlayFabError);
 	}
 

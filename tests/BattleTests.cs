@@ -85,7 +85,7 @@ namespace Tests
         {
             using (var run = Battle())
             {
-                for (int round = 0; round < 3 && run.Run("pref GameOver") != "1"; round++)
+                for (int wave = 0; wave < 2; wave++)
                 {
                     run.Run("wait 15");
                     foreach (EnemyEvent soldier in Soldiers()) Hit(soldier, 1000f);

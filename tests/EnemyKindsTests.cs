@@ -1,26 +1,29 @@
-// The other enemy kinds (E5-E14) and the battle hazards (B15), run from the start through the host.
+// The other enemy kinds (E5-E14) and the battle hazards (B15), run from the start through the
+// host: sign-in, then a battle scene whose level wave object holds the kinds under test (the
+// WaveEditor/ waves that hold them). Animation events are taps (or calls where several enemies
+// share a type); collisions and triggers are sent as the engine would.
 using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Tests
 {
     public class EnemyKindsTests
     {
-        readonly ITestOutputHelper log;
-        public EnemyKindsTests(ITestOutputHelper log) { this.log = log; }
-
-        /// <summary>Level 0 of a battle scene whose wave object is the named WaveEditor/ wave.</summary>
-        static GameRun Battle(string wave, int scene = 2)
+        readonly Xunit.Abstractions.ITestOutputHelper log;
+        public EnemyKindsTests(Xunit.Abstractions.ITestOutputHelper log) { this.log = log; }
+        /// <summary>Level 0 of a battle scene (Std_Env_1 unless given) whose wave object is the named
+        /// WaveEditor/ wave; three squad members in slots 0-2 (x -7, -5, -3).</summary>
+        static GameRun Battle(string wave, int scene = 2, string objList = "")
         {
             var run = new GameRun(() =>
             {
                 PlayerPrefs.SetInt("GamePlayTut", 1);
                 PlayerPrefs.SetInt("levelSelected", 0);
                 PlayerPrefs.SetString("SMOrderList", "x-0,0-1,1-2,2");
+                PlayerPrefs.SetString("objList", objList);
             });
             run.Run("frames 3");
             SceneManager.LoadScene(scene);
@@ -30,24 +33,368 @@ namespace Tests
             return run;
         }
 
-        static string Where(Component c) { return c.name + (c.gameObject.activeSelf ? "" : "(off)") + " " + c.transform.position; }
-
-        [Fact]
-        public void Explore()
+        static T[] All<T>() where T : Component
         {
-            using (var run = Battle("NuetralSimple", 16))
+            return UnityEngine.Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy).OrderBy(c => c.name).ToArray();
+        }
+
+        /// <summary>The squad members by slot, taken while they all stand.</summary>
+        static SquadEvent[] Squad() { return All<SquadEvent>(); }
+
+        static Collider Trigger(string tag, string name = "Trigger")
+        {
+            var go = new GameObject(name) { tag = tag };
+            return go.AddComponent<BoxCollider>();
+        }
+
+        static int Count(GameRun run, string member) { return int.Parse(run.Show(member)); }
+
+        /// <summary>Runs half seconds until the condition holds (at most the given seconds).</summary>
+        static void Until(GameRun run, Func<bool> done, float seconds, string what)
+        {
+            for (float t = 0f; !done(); t += 0.5f)
             {
-                for (int i = 0; i < 10; i++)
+                if (t > seconds) throw new Xunit.Sdk.XunitException("no " + what + " within " + seconds + " s");
+                run.Run("wait 0.5");
+            }
+        }
+
+        const int Abbey = 16;
+
+        static void NoExceptions(GameRun run)
+        {
+            Assert.Empty(run.Output.Split('\n').Where(l => l.StartsWith("Exception")));
+        }
+
+        // E5: shamblers walk once their animation lets them, a side-lane one through the tunnel is a
+        // breach, the others are shot: each kill counts, and the wave (and level) ends with them.
+        [Fact]
+        public void ZombiesWalkBreachAndDie()
+        {
+            using (var run = Battle("AbbeySimple"))
+            {
+                run.Run("wait 9");
+                ZEnEvent[] zombies = All<ZEnEvent>();
+                Assert.Equal(4, zombies.Length);
+                Vector3 start = zombies[0].transform.position;
+                run.Run("wait 1");
+                Assert.Equal(start, zombies[0].transform.position);
+                foreach (ZEnEvent zombie in zombies) zombie.zEnCallFromAnimator(0);
+                run.Run("wait 2");
+                Assert.True(zombies[0].transform.position.z < start.z - 2f);
+                ZEnEvent side = zombies.First(z => Math.Abs(z.transform.position.x) > 1f);
+                side.SendMessage("OnTriggerEnter", Trigger("Tunnel"));
+                run.Run("frames 2");
+                Assert.False(side.gameObject.activeSelf);
+                Assert.Equal("1", run.Show("EnemyCtrl.breachCount"));
+                foreach (ZEnEvent zombie in zombies.Where(z => z != side)) zombie.Damage(1000f, Vector3.forward, 0, zombie.transform.position);
+                run.Run("wait 4");
+                Assert.Equal(3, Count(run, "EnemyCtrl.killCount"));
+                Assert.Equal("1", run.Run("pref GameOver"));
+                Assert.Equal("1", run.Run("pref lastLvlStatus"));
+                NoExceptions(run);
+            }
+        }
+
+        // E5 rules: the centre lane's tunnel loses the level at once; in the close-combat zone a
+        // zombie that sees the squad member ahead starts the fight, and its attack event hurts him.
+        [Fact]
+        public void ZombieInTheCentreLaneLosesAndOneInCloseCombatBites()
+        {
+            using (var run = Battle("AbbeySimple2"))
+            {
+                run.Run("wait 1");
+                ZEnEvent centre = All<ZEnEvent>().Single(z => Math.Abs(z.transform.position.x) < 0.1f);
+                centre.SendMessage("OnTriggerEnter", Trigger("Tunnel"));
+                run.Run("frames 2");
+                Assert.Equal("1", run.Run("pref GameOver"));
+                Assert.Equal("0", run.Run("pref lastLvlStatus"));
+            }
+            using (var run = Battle("AbbeySimple2"))
+            {
+                run.Run("wait 1");
+                ZEnEvent zombie = All<ZEnEvent>()[0];
+                SquadEvent squad = Squad()[1];
+                Physics.RaycastHandler = ray => new RaycastHit { collider = squad.GetComponent<Collider>(), point = squad.transform.position, distance = 2f };
+                try { zombie.SendMessage("OnTriggerEnter", Trigger("cqc", "Squad1")); }
+                finally { Physics.RaycastHandler = null; }
+                Assert.True(zombie.GetComponent<Animator>().GetBool("Attack"));
+                zombie.attackSM();
+                Assert.True(squad.isCQCAnimStart);
+                Assert.True(zombie.GetComponent<Animator>().GetBool("FinalAttack"));
+            }
+        }
+
+        // E6: rats run at the squad members of their lanes, climb onto them and bite (their attack
+        // event); a shot rat dies, counts as a kill and leaves its body (EffectCtrl's rat ragdoll).
+        [Fact]
+        public void RatsClimbOnTheSquadBiteAndDie()
+        {
+            using (var run = Battle("AbbeySimple"))
+            {
+                RatEvents rat = RatOnSquad(run);
+                Assert.Equal(2, All<RatEvents>().Length);
+                SquadEvent bitten = rat.transform.root.GetComponent<SquadEvent>();
+                run.Run("wait 1");
+                float before = bitten.DamageShow();
+                rat.animationIndex(0);
+                Assert.True(bitten.DamageShow() < before);
+                rat.Damage(1000f, 1, Vector3.back, 9);
+                run.Run("frames 2");
+                Assert.False(rat.gameObject.activeSelf);
+                Assert.Equal(1, Count(run, "EnemyCtrl.killCount"));
+                Assert.NotNull(GameObject.Find("ratKill"));
+                NoExceptions(run);
+            }
+        }
+
+        /// <summary>Runs until a rat sits on a squad member (their lanes' rats take some 15 s).</summary>
+        static RatEvents RatOnSquad(GameRun run)
+        {
+            for (int i = 0; i < 60; i++)
+            {
+                run.Run("wait 0.5");
+                RatEvents rat = All<RatEvents>().FirstOrDefault(r => r.transform.root.GetComponent<SquadEvent>() != null);
+                if (rat != null) return rat;
+            }
+            throw new Xunit.Sdk.XunitException("no rat reached the squad");
+        }
+
+        // E6 rule: when his squad member falls, the rat goes for the next one in its row.
+        [Fact]
+        public void RatMovesOnWhenItsSquadMemberFalls()
+        {
+            using (var run = Battle("AbbeySimple"))
+            {
+                RatEvents rat = RatOnSquad(run);
+                SquadEvent first = rat.transform.root.GetComponent<SquadEvent>();
+                string index = rat.name.Replace("RAT", "");
+                string slot = run.Show("EnemyCtrl.ratGrids[" + index + "]");
+                first.Damage(1000f, Vector3.zero, 0, true);
+                run.Run("frames 2");
+                Assert.Null(rat.transform.parent);
+                rat.animationIndex(0);
+                Assert.NotEqual(slot, run.Show("EnemyCtrl.ratGrids[" + index + "]"));
+                run.Run("wait 1.5");
+                SquadEvent next = rat.transform.root.GetComponent<SquadEvent>();
+                Assert.True(next != null && next != first);
+            }
+        }
+
+        // E7: the tank rolls in and fires missiles at the squad; a missile's hit leaves a blast that
+        // hurts the squad member; the tank, shot down, counts as a kill and explodes.
+        [Fact]
+        public void TankFiresMissilesAndIsDestroyed()
+        {
+            using (var run = Battle("WFactoryTough"))
+            {
+                SquadEvent squad = Squad()[0];
+                run.Run("wait 20");
+                VehicleEvent tank = All<VehicleEvent>().Single();
+                Assert.True(tank.transform.position.z < 38f);
+                Missile missile = All<Missile>().First();
+                missile.SendMessage("OnTriggerEnter", squad.GetComponent<Collider>());
+                Grenade blast = All<Grenade>().Single(g => g.name == "Larger");
+                float before = squad.DamageShow();
+                blast.SendMessage("OnTriggerEnter", squad.GetComponent<Collider>());
+                Assert.Equal(before - 25f, squad.DamageShow());
+                int kills = Count(run, "EnemyCtrl.killCount");
+                tank.Damage(1000f, tank.transform.position, 9);
+                run.Run("frames 2");
+                Assert.False(tank.gameObject.activeSelf);
+                Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
+                Assert.NotNull(GameObject.Find("TANKEND"));
+                NoExceptions(run);
+            }
+        }
+
+        // E7 rule: a tank that reaches the tunnel loses the level, whatever its lane.
+        [Fact]
+        public void TankAtTheTunnelLosesTheLevel()
+        {
+            using (var run = Battle("WFactoryTough"))
+            {
+                run.Run("wait 12");
+                All<VehicleEvent>().Single().SendMessage("OnTriggerEnter", Trigger("Tunnel"));
+                run.Run("frames 2");
+                Assert.Equal("0", run.Run("pref lastLvlStatus"));
+                Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
+            }
+        }
+
+        // E8: the mud golem walks in and, in range, catches a squad member: the catch event swaps him
+        // for a ragdoll in its chain (SquadRagDollNew), the smash event hurts him; shot down, the
+        // golem falls and counts as a kill.
+        [Fact]
+        public void MudGolemCatchesSmashesAndDies()
+        {
+            using (var run = Battle("AbbeyTough"))
+            {
+                SquadEvent[] squad = Squad();
+                run.Run("wait 16");
+                MudGolem golem = All<MudGolem>().Single();
+                Assert.True(golem.GetComponent<Animator>().GetBool("Catch"));
+                run.Run("tap MudGolem.callsFromAnimCtrl 3");
+                Assert.False(squad[0].gameObject.activeSelf);
+                Assert.NotNull(All<SquadRagDollNew>().Single());
+                run.Run("tap MudGolem.callsFromAnimCtrl 4");
+                Assert.Equal(195f, squad[0].DamageShow());
+                int kills = Count(run, "EnemyCtrl.killCount");
+                golem.Damage(1000f, 1, golem.transform.position, 9);
+                run.Run("wait 3");
+                Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
+                Assert.NotNull(GameObject.Find("GOLEMDEAD"));
+                NoExceptions(run);
+            }
+        }
+
+        // E8 rule: the leech stops for its gas attack fifteen units before its range, and the gas
+        // comes out four seconds into it.
+        [Fact]
+        public void LeechGasesBeforeItCatches()
+        {
+            using (var run = Battle("AbbeyTough2"))
+            {
+                run.Run("wait 18");
+                MudGolem leech = All<MudGolem>().First(g => g.typeOfEnemy == 1);
+                Assert.True(leech.GetComponent<Animator>().GetBool("GasAttack"));
+                Assert.True(leech.leechGas.activeSelf);
+                NoExceptions(run);
+            }
+        }
+
+        // E9: in the ruins the star vampire flies in, EnemyCtrl makes it at the pillar; it comes at
+        // a squad member through its portals and attacks: its events catch him and kill him; shot
+        // down, it falls and, three seconds on, counts as a kill the wave was waiting for.
+        [Fact]
+        public void StarVampireFliesInKillsAndIsShotDown()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey))
+            {
+                Until(run, () => All<StarVampireController>().Length == 1, 15, "star vampire");
+                Assert.Empty(All<DummyStarVampire>());
+                StarVampireController vampire = All<StarVampireController>()[0];
+                Animator animator = vampire.GetComponentsInChildren<Animator>().First(a => a.GetBool("attack") || a.name == "StarVampaireAnimator");
+                for (int i = 0; i < 20; i++) { run.Run("wait 1"); log.WriteLine(Time.time + " " + vampire.transform.position + " " + vampire.transform.eulerAngles + " hid " + typeof(StarVampireController).GetField("hiden", System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.NonPublic).GetValue(vampire) + " sm " + ((Transform)typeof(StarVampireController).GetField("whichSM", System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.NonPublic).GetValue(vampire))?.name); }
+                Until(run, () => animator.GetBool("attack"), 40, "attack");
+                SquadEvent[] squad = Squad();
+                run.Run("tap AnimationEvents.AttackStart", "tap AnimationEvents.AttackMid", "tap AnimationEvents.SquadDead", "frames 2");
+                Assert.Equal(squad.Length - 1, Squad().Length);
+                int kills = Count(run, "EnemyCtrl.killCount"), waiting = Count(run, "EnemyCtrl.waitCount");
+                vampire.Damage(50f, 1, vampire.transform.position, 9);
+                Assert.True(animator.GetBool("death"));
+                run.Run("wait 3.5");
+                Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
+                Assert.Equal(waiting - 1, Count(run, "EnemyCtrl.waitCount"));
+                run.Run("wait 2");
+                Assert.False(vampire.gameObject.activeSelf);
+                NoExceptions(run);
+            }
+        }
+
+        // E10: the winged horror's fly-in runs its path backwards, then EnemyCtrl makes the winged
+        // horror, which circles, spits (its event) and swoops at a squad member; its tail kills him;
+        // shot down, it falls and counts as a kill.
+        [Fact]
+        public void WingedHorrorSpitsSwoopsAndFalls()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey))
+            {
+                Until(run, () => All<WingedHorrorController>().Any(w => w.name.StartsWith("WingedHorror(")), 20, "winged horror");
+                Assert.Null(GameObject.Find("DumbWingedHorror"));
+                WingedHorrorController horror = All<WingedHorrorController>().Single();
+                horror.GetComponentInChildren<AnimationEventHandlerWH>().SpitCall();
+                SpitScript spit = All<SpitScript>().Single();
+                spit.SendMessage("OnTriggerEnter", Trigger("FloorGround"));
+                Assert.False(spit.gameObject.activeSelf);
+                Animator animator = horror.GetComponentsInChildren<Animator>().Single(a => a.name == "WHAnimator");
+                Until(run, () => animator.GetBool("BiteTrigger") || animator.GetBool("TailAttackTrigger"), 40, "swoop");
+                SquadEvent victim = Squad()[0];
+                horror.GetComponentInChildren<WingedHorrorTail>().SendMessage("OnTriggerEnter", victim.GetComponent<Collider>());
+                Assert.True(victim.DamageShow() <= 0f);
+                int kills = Count(run, "EnemyCtrl.killCount");
+                horror.Damage(5000f, 1, horror.transform.position, 9);
+                run.Run("wait 2.5");
+                Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
+                NoExceptions(run);
+            }
+        }
+
+        // E11: the Elder God walks up to its line, attacks: its event takes a squad member into its
+        // hand (a ragdoll held there) and the smash lands eight seconds on with the boss's damage;
+        // shot down, it dies and counts as the kill its wave waited for.
+        [Fact]
+        public void ElderGodGrabsSmashesAndDies()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey))
+            {
+                SquadEvent[] squad = Squad();
+                ElderGodController god = All<ElderGodController>().Single();
+                Animator animator = god.GetComponentInChildren<EventsHandleEG>().GetComponent<Animator>();
+                Until(run, () => animator.GetBool("attack"), 10, "attack");
+                Assert.True(god.transform.position.z <= 26f);
+                run.Run("tap EventsHandleEG.AttackStart", "frames 2");
+                SquadEvent caught = squad.Single(s => !s.gameObject.activeSelf);
+                SquadRagDoll held = All<SquadRagDoll>().Single();
+                run.Run("wait 1");
+                Assert.Equal(god.handEnd, held.transform.parent);
+                run.Run("wait 7.5");
+                Assert.Equal(195f, caught.DamageShow());
+                int kills = Count(run, "EnemyCtrl.killCount"), waiting = Count(run, "EnemyCtrl.waitCount");
+                god.Damage(5000f, 1, god.transform.position, 9);
+                run.Run("wait 5.5");
+                Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
+                Assert.Equal(waiting - 1, Count(run, "EnemyCtrl.waitCount"));
+                NoExceptions(run);
+            }
+        }
+
+        // E12: the dragon circles the ruins, turns to dive at the squad line biting, and flies back.
+        [Fact]
+        public void DragonCirclesDivesAndBites()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey))
+            {
+                DragonMoves dragon = All<DragonMoves>().Single();
+                Vector3 start = dragon.transform.position;
+                run.Run("wait 1.5");
+                Assert.NotEqual(start, dragon.transform.position);
+                Assert.Equal(6f, Vector3.Distance(dragon.transform.position, dragon.center.position), 2);
+                Animator animator = dragon.dragonObj.GetComponent<Animator>();
+                Until(run, () => animator.GetBool("Bite1"), 10, "bite");
+                Until(run, () => Vector3.Distance(dragon.transform.position, dragon.randomBack.position) < 0.1f, 10, "flight back");
+                run.Run("tap DragonEvent.dragonAnimEvent 2");
+                Assert.True(animator.GetBool("attack0"));
+                NoExceptions(run);
+            }
+        }
+
+        // E13: in the war factory InitialMovement brings the pillboxes up; each fires at its side's
+        // target (type 0 the enemies, type 1 the squad), and a shot-up pillbox goes down.
+        [Fact]
+        public void PillboxesComeUpAndFire()
+        {
+            using (var run = Battle("AbbeySimple2", 17))
+            {
+                run.Run("wait 1");
+                ZEnEvent zombie = All<ZEnEvent>().Single();
+                SquadEvent[] squad = Squad();
+                Assert.Empty(All<Aircraft>());
+                Physics.RaycastHandler = ray =>
                 {
-                    run.Run("wait 1.5");
-                    foreach (var z in UnityEngine.Object.FindObjectsOfType<DummyStarVampire>()) log.WriteLine(Where(z));
-                    foreach (var z in UnityEngine.Object.FindObjectsOfType<StarVampireController>()) log.WriteLine(Where(z) + " hp " + z.DamageShow());
-                    foreach (var z in UnityEngine.Object.FindObjectsOfType<WingedHorrorController>()) log.WriteLine(Where(z) + " hp " + z.DamageShow() + " " + string.Join(",", new[]{"count","Direction","ReadyToAttack","whichWay","DownCount","UpCount","LoopCirculatingCount"}.Select(f => f + "=" + typeof(WingedHorrorController).GetField(f, System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Public).GetValue(z))));
-                    foreach (var z in UnityEngine.Object.FindObjectsOfType<ElderGodController>()) log.WriteLine(Where(z) + " hp " + z.DamageShow());
-                    foreach (var z in UnityEngine.Object.FindObjectsOfType<DragonMoves>()) log.WriteLine(Where(z) + " " + z.dragonObj.GetComponent<Animator>().GetBool("Bite1"));
-                }
-                log.WriteLine(run.Run("show EnemyCtrl.waitCount", "show EnemyCtrl.killCount", "show EnemyCtrl.currentWave"));
-                log.WriteLine(string.Join("\n", run.Output.Split('\n').Take(300)));
+                    Component aimed = squad.Cast<Component>().Append(zombie).OrderBy(c => Vector3.Cross(ray.direction.normalized, c.transform.position - ray.origin).magnitude).First();
+                    return new RaycastHit { collider = aimed.GetComponent<Collider>(), point = aimed.transform.position, distance = 10f };
+                };
+                try { run.Run("wait 5"); }
+                finally { Physics.RaycastHandler = null; }
+                Aircraft[] pillboxes = All<Aircraft>();
+                Assert.Equal(2, pillboxes.Length);
+                Assert.True(zombie.DamageShow() < 100f);
+                Assert.Contains(squad, s => s.DamageShow() < 200f);
+                pillboxes[0].Damage(20f, 0);
+                Assert.False(pillboxes[0].gameObject.activeSelf);
+                Assert.NotNull(GameObject.Find("PillBox"));
+                NoExceptions(run);
             }
         }
     }

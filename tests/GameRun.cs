@@ -17,14 +17,16 @@ namespace Tests
         public readonly Session Session = new Session();
         public readonly string SaveFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
-        /// <summary>Starts the program from scene 0 on a fresh save; setup may write PlayerPrefs first.</summary>
+        /// <summary>Starts the program from scene 0 on a fresh save, or on a save with progress that setup writes.</summary>
         public GameRun(Action setup = null)
         {
             Console.SetOut(output);
+            EngineHost.SaveFolder = SaveFolder;
+            EngineHost.Reset();
             if (setup != null)
             {
-                EngineHost.SaveFolder = SaveFolder;
-                PlayerPrefs.Reload();
+                // A save with progress has had its first sign-in: its currency is not seeded again.
+                PlayerPrefs.SetInt("isFirstTime", 2);
                 setup();
             }
             Session.Start(SaveFolder);

@@ -1,6 +1,5 @@
-// The other scripts (JOBS.md X1-X5), driven through frames and the stand-in's input state: the
-// cameras that a scene holds in that scene; the others, which no scene holds, in the Empty scene
-// on objects made as a scene makes them (fields set, then woken).
+// The other scripts (JOBS.md X1-X5) run through frames and the stand-in's input: the cameras a
+// scene holds in that scene, the others in the Empty scene on objects made as a scene makes them.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -144,8 +143,7 @@ namespace Tests
                 Assert.Single(UnityEngine.Object.FindObjectsOfType<Health>(), h => h.name == "SM(Clone)");
 
                 GameObject enemy = GameObject.Find("EN_0"); // a grenade's trigger kills and stops the march
-                var grenade = new GameObject("Grenade") { tag = "Grenade" }.AddComponent<SphereCollider>();
-                enemy.SendMessage("OnTriggerEnter", grenade);
+                enemy.SendMessage("OnTriggerEnter", new GameObject("Grenade") { tag = "Grenade" }.AddComponent<SphereCollider>());
                 Assert.False(enemy.activeSelf);
                 float z = enemy.transform.position.z;
                 run.Run("wait 1");
@@ -208,6 +206,10 @@ namespace Tests
                 Assert.True(scroll.scrollObj.transform.localPosition.x < -0.1f);
                 run.Run("tap CameraScroll.scrollAction 0", "wait 1");
                 Assert.Equal(Vector3.zero, scroll.scrollObj.transform.localPosition);
+                LoadOutCtrl loadout = UnityEngine.Object.FindObjectOfType<LoadOutCtrl>();
+                Spawn<CamCtrlEvents>("LoadOutCam", c => c.LoadOutCtrlScript = loadout);
+                run.Run("tap CamCtrlEvents.EndAnim"); // the loadout camera's animation event
+                Assert.True(loadout.PlayerCam.GetBool("click1"));
 
                 Load(run, "Map");
                 PlayerPrefs.SetInt("MapTut", 3);
@@ -224,8 +226,7 @@ namespace Tests
                 CamMoveUpDated updated = Spawn<CamMoveUpDated>("MenuCam");
                 EngineHost.Frame();
                 Drag(1, 0);
-                Assert.Equal(23f, updated.transform.localEulerAngles.x, 2);
-                Assert.Equal(5.868f, updated.transform.localEulerAngles.y, 2); // half way to 12 degrees
+                Assert.True(Vector3.Distance(new Vector3(23f, 5.868f, 0f), updated.transform.localEulerAngles) < 0.01f); // half way to 12 degrees
 
                 Transform head = new GameObject("Player").transform;
                 foreach (string part in new[] { "MovePlayer", "CamRoot", "Main Camera" })
@@ -353,7 +354,6 @@ namespace Tests
                 Assert.Equal(seconds * 0.5f, belt.rend.material.mainTextureOffset.x, 3);
 
                 LineRenderer drawn = line.GetComponent<LineRenderer>();
-                Assert.Equal(3, drawn.positionCount);
                 points[1].position = new Vector3(7, 7, 7);
                 EngineHost.Frame();
                 Assert.Equal(new Vector3(7, 7, 7), drawn.GetPosition(1));

@@ -4,6 +4,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests
@@ -75,6 +76,7 @@ namespace Tests
                 run.Run("wait 1");
                 Assert.Equal(left.ToString(), run.Show("InPutCtrl.textInUI[0]"));
                 Assert.Equal("0", run.Show("InPutCtrl.heatSlider.value"));
+                Assert.DoesNotContain("Exception", run.Output);
             }
         }
 
@@ -143,18 +145,251 @@ namespace Tests
             using (var run = Battle(mag: 250, fireRate: 3))
             {
                 run.Run("tap InPutCtrl.fireBtnAction 1", "wait 1", "tap InPutCtrl.fireBtnAction 0");
-                Assert.Equal("0.1", run.Show("InPutCtrl.heatSlider.value"));
+                int ammo = int.Parse(run.Show("InPutCtrl.textInUI[0]"));
+                float heat = float.Parse(run.Show("InPutCtrl.heatSlider.value"));
+                Assert.Equal((250 - ammo) / 100f, heat, 3);
                 run.Run("wait 0.25");
-                Assert.InRange(float.Parse(run.Show("InPutCtrl.heatSlider.value")), 0.035f, 0.045f);
-                run.Run("wait 1", "tap InPutCtrl.fireBtnAction 1", "wait 10");
+                Assert.Equal(heat - 0.24f * 0.25f, float.Parse(run.Show("InPutCtrl.heatSlider.value")), 2);
+                run.Run("wait 1", "tap InPutCtrl.fireBtnAction 1", "wait 12");
                 Assert.Equal("1", run.Show("InPutCtrl.heatSlider.value"));
                 Assert.Equal("active", run.Show("InPutCtrl.otherObjs[1]"));
                 Assert.Equal("False", FireButton(run));
-                Assert.Equal("150/250", Ammo(run));
+                Assert.Equal(ammo - 100 + "/250", Ammo(run));
                 run.Run("wait 3.1");
                 Assert.Equal("inactive", run.Show("InPutCtrl.otherObjs[1]"));
                 Assert.Equal("0", run.Show("InPutCtrl.heatSlider.value"));
                 Assert.Equal("True", FireButton(run));
+            }
+        }
+        // B4: special ammo comes as a fresh magazine (buttons off while it loads); armour-piercing
+        // rounds hit twice as hard, and the next reload brings normal rounds back. The ammo event
+        // names the type chosen.
+        [Fact]
+        public void SpecialAmmoLoadsAMagazineThatLastsUntilTheNextReload()
+        {
+            using (var run = Battle())
+            {
+                EnemyEvent soldier = FirstSoldier(run);
+                run.Run("tap InPutCtrl.fireBtnAction 1", "wait 0.5", "tap InPutCtrl.fireBtnAction 0");
+                run.Run("tap InPutCtrl.AmoSelection 1", "frames 1");
+                Assert.Equal("2", run.Show("InPutCtrl.ammoPiercerCountTxt"));
+                Assert.Equal("False", FireButton(run));
+                PlayFab.Internal.PlayerEvent ammoEvent = PlayFab.Internal.PlayFabServer.Events.Last(e => e.EventName.EndsWith("Special_Ammo"));
+                Assert.Equal("AP", ammoEvent.Body["AmmoType"].ToString());
+                run.Run("wait 3.1");
+                Assert.Equal("100/100", Ammo(run));
+                Assert.Equal("True", FireButton(run));
+                Aim(soldier.GetComponent<Collider>());
+                run.Run("tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
+                Assert.Equal(80f, soldier.DamageShow());
+                run.Run("tap InPutCtrl.relodBtnClick", "wait 3.1", "tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
+                Assert.Equal(70f, soldier.DamageShow());
+                Assert.Equal("-100", run.Show("InPutCtrl.currentAmo"));
+            }
+        }
+        // B5: each perk uses one of the saved perks (three of each from the first run): the howitzer shell flies from the battery to
+        // the aim point and is gone after 3 s, the flare rises at its point and burns 40 s, the air
+        // strike's aircraft comes in and fires at a soldier.
+        [Fact]
+        public void PerksFireTheHowitzerLightAFlareAndCallTheAirStrike()
+        {
+            using (var run = Battle())
+            {
+                EnemyEvent soldier = FirstSoldier(run);
+                Aim(soldier.GetComponent<Collider>());
+                run.Run("tap InPutCtrl.fireHowitzerBtn", "frames 1");
+                HowitzerObj shell = UnityEngine.Object.FindObjectOfType<HowitzerObj>();
+                Vector3 start = shell.transform.position;
+                run.Run("wait 0.5");
+                Assert.True(Vector3.Distance(shell.transform.position, soldier.transform.position) < Vector3.Distance(start, soldier.transform.position) - 15f);
+                run.Run("wait 3");
+                Assert.Null(UnityEngine.Object.FindObjectOfType<HowitzerObj>());
+                Assert.Equal("2", run.Show("InPutCtrl.howitzerCountTxt"));
+
+                run.Run("tap InPutCtrl.CallFlare 1", "frames 1");
+                Assert.True(Vector3.Distance(new Vector3(0f, 30f, 40f), UnityEngine.Object.FindObjectOfType<FlareCtrl>().transform.position) < 0.01f);
+                run.Run("wait 40");
+                Assert.Null(UnityEngine.Object.FindObjectOfType<FlareCtrl>());
+
+                run.Run("tap InPutCtrl.aircraftCall 1", "wait 3");
+                Assert.Equal("active", run.Show("InPutCtrl.otherObjs[5]"));
+                Assert.True(BattleTests.Soldiers().Any(s => s.DamageShow() < 100f));
+                Assert.Equal(new[] { 2, 2, 2 }, new[] { "airStrikeCount", "fireHowitzerCount", "flareCount" }.Select(f =>
+                    (int)typeof(PerksData.perksDetails).GetField(f).GetValue(Data().Loadperks()._iPerksDetails[0])));
+            }
+        }
+        // B6: the mask takes the hands off the gun until the mask shows on screen (the hand
+        // animation, about 1.1 s); it then stays on for 8 s and comes off by itself.
+        [Fact]
+        public void GasMaskTakesTheHandsOffTheGunUntilItIsOnAndComesOffAfterEightSeconds()
+        {
+            using (var run = Battle())
+            {
+                run.Run("tap InPutCtrl.CallMask 1", "wait 0.5", "tap InPutCtrl.fireBtnAction 1", "wait 0.4", "tap InPutCtrl.fireBtnAction 0");
+                Assert.Equal("100/100", Ammo(run));
+                Assert.Equal("active", run.Show("ShootCtrl.maskObj"));
+                run.Run("wait 0.3");
+                Assert.Equal("inactive", run.Show("ShootCtrl.maskObj"));
+                Assert.Equal("True", run.Show("InPutCtrl.Sounds[2].isPlaying"));
+                run.Run("tap InPutCtrl.fireBtnAction 1", "wait 0.3", "tap InPutCtrl.fireBtnAction 0");
+                Assert.NotEqual("100/100", Ammo(run));
+                run.Run("wait 7.8");
+                Assert.Equal("active", run.Show("ShootCtrl.maskObj"));
+                Assert.Equal("False", run.Show("InPutCtrl.Sounds[2].isPlaying"));
+                Assert.Equal("False", run.Show("InPutCtrl.maskStatus"));
+            }
+        }
+        /// <summary>An enemy grenade reaches the player's body (its collision).</summary>
+        static void GrenadeHitsPlayer()
+        {
+            var grenade = new GameObject("Grenade", typeof(Rigidbody)).AddComponent<Grenade>();
+            grenade.SendMessage("OnTriggerEnter", GameObject.Find("Player").GetComponent<Collider>());
+        }
+
+        // B10: the player's health is the game data's PlayerHealth (100) at the start; each hit
+        // takes its damage off, shows it and plays the hit; at 0 the player dies: the gun stops and
+        // the defeat page comes up.
+        [Fact]
+        public void ThePlayerLosesTheGameDatasHealthAndDiesAtZero()
+        {
+            using (var run = Battle())
+            {
+                Assert.Equal("100", run.Run("pref PlayerHealth"));
+                GrenadeHitsPlayer();
+                Assert.Equal("75", run.Run("pref PlayerHealth"));
+                Assert.Equal("75", run.Show("InPutCtrl.textInUI[2]"));
+                Assert.Equal("inactive", run.Show("InPutCtrl.HealthLoseEffct"));
+                GrenadeHitsPlayer();
+                GrenadeHitsPlayer();
+                Assert.Equal("active", run.Show("InPutCtrl.HealthLoseEffct"));
+                Assert.Equal("0", run.Run("pref GameOver"));
+                GrenadeHitsPlayer();
+                run.Run("wait 1");
+                Assert.Equal("1", run.Run("pref GameOver"));
+                Assert.Equal("active", run.Show("InPutCtrl.pageInPlay[4]"));
+                Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
+                Assert.Equal("True", run.Show("ShootCtrl.isDead"));
+                run.Run("tap InPutCtrl.fireBtnAction 1", "wait 0.5");
+                Assert.Equal("100/100", Ammo(run));
+                Assert.DoesNotContain("Exception", run.Output);
+            }
+        }
+        // B12: after a win, collecting moves the level's rewards into the balances and opens the
+        // squad screen, fallen members first (their own portrait and name); reviving the selected
+        // fallen member costs the instant price in war bonds and brings him back at 50 health, his
+        // kills and XP as they were. Short of war bonds, the popup opens and nobody is revived.
+        [Fact]
+        public void CollectRewardsThenReviveAFallenMember()
+        {
+            Physics.RaycastHandler = null;
+            using (var run = new GameRun(() =>
+            {
+                PlayerPrefs.SetInt("GamePlayTut", 1);
+                PlayerPrefs.SetInt("levelSelected", 0);
+                PlayerPrefs.SetString("SMOrderList", "x-2,0-5,1");
+                PlayerPrefs.SetInt("warBonds", 100);
+                PlayerPrefs.SetInt("soverigns", 40);
+            }))
+            {
+                run.Run("frames 3");
+                GameData data = Data();
+                SquadData squad = data.LoadSquad();
+                squad._iSmDetails[5].otherValues[7] = 4;
+                data.saveSMDetails(1, squad);
+                SceneManager.LoadScene(2);
+                run.Run("frames 3", "wait 2");
+                UnityEngine.Object.FindObjectsOfType<SquadEvent>().First(m => m.name == "Squad1").Damage(250f, Vector3.back, 0, true);
+                run.Run("frames 2", "tap GameCtrl.sendMessageToInPut 102 won", "wait 1");
+                Assert.Equal("V I C T O R Y", run.Show("GameEndPage.gameEndTxts[0]"));
+
+                run.Run("tap InPutCtrl.buttonAction 200", "frames 2");
+                Assert.Equal(new[] { "101", "90", "0", "0" }, run.Run("pref warBonds", "pref soverigns", "pref TempwarBonds", "pref Tempsoverigns").Split('\n'));
+                Assert.Equal("active", run.Show("InPutCtrl.squadRevivePanel"));
+                Assert.Equal("PRIVATE ATKINSON", run.Show("InPutCtrl.squadName[0]"));
+                Assert.Equal("squadSprite5", run.Show("InPutCtrl.squadImage[0].sprite.name"));
+                Assert.Equal("CRITICAL", run.Show("InPutCtrl.WoondedText[0]"));
+                Assert.Equal("squadSprite2", run.Show("InPutCtrl.squadImage[1].sprite.name"));
+
+                PlayerPrefs.SetInt("warBonds", 20);
+                run.Run("tap InPutCtrl.sMBtnActions 1", "tap InPutCtrl.sMBtnActions 9");
+                Assert.Equal("active", run.Show("InPutCtrl.insuffientPopUp"));
+                Assert.Equal(0f, data.LoadSquad()._iSmDetails[5].otherValues[4]);
+
+                PlayerPrefs.SetInt("warBonds", 101);
+                run.Run("tap InPutCtrl.sMBtnActions 11", "tap InPutCtrl.sMBtnActions 9");
+                Assert.Equal("71", run.Run("pref warBonds"));
+                float[] record = data.LoadSquad()._iSmDetails[5].otherValues;
+                Assert.Equal(new[] { 50f, 1f, 0f, 4f, 0f }, new[] { record[4], record[5], record[6], record[7], record[8] });
+                Assert.Equal("inactive", run.Show("InPutCtrl.sMReviveBtn"));
+            }
+        }
+        // B13: pause stops time on the pause page and resuming brings the battle back; retry
+        // restarts the level's battle scene, exit goes to the map.
+        [Fact]
+        public void PauseResumeRetryAndExit()
+        {
+            using (var run = Battle(setup: () => PlayerPrefs.SetInt("OptionTut", 1)))
+            {
+                run.Run("tap InPutCtrl.buttonAction 1");
+                Assert.Equal(0f, Time.timeScale);
+                Assert.Equal("active", run.Show("InPutCtrl.pageInPlay[1]"));
+                Assert.Equal("False", run.Show("InPutCtrl.Sounds[1].isPlaying"));
+                run.Run("tap InPutCtrl.buttonAction 0");
+                Assert.Equal(1f, Time.timeScale);
+                Assert.Equal("inactive", run.Show("InPutCtrl.pageInPlay[1]"));
+                Assert.Equal("active", run.Show("InPutCtrl.pageInPlay[0]"));
+
+                GrenadeHitsPlayer();
+                Assert.Equal("75", run.Run("pref PlayerHealth"));
+                InPutCtrl before = (InPutCtrl)Host.Session.Find("InPutCtrl");
+                run.Run("tap InPutCtrl.buttonAction 10", "frames 40");
+                Assert.Equal("Std_Env_1", run.Run("scene"));
+                Assert.True(before == null);
+                run.Run("frames 3");
+                Assert.Equal(1f, Time.timeScale);
+                Assert.Equal("100", run.Run("pref PlayerHealth"));
+
+                run.Run("tap InPutCtrl.buttonAction 11", "frames 40");
+                Assert.Equal("Map", run.Run("scene"));
+            }
+        }
+        // B14: the first battle walks through its tips: the fire button stays off until the swipe
+        // tip is done, the first shot moves on, the first enemy in range and the second wave bring
+        // the order tips, and two orders finish the tutorial.
+        [Fact]
+        public void TheBattleTutorialLeadsFromSwipeAndFireToTheOrders()
+        {
+            using (var run = Battle(setup: () => PlayerPrefs.SetInt("GamePlayTut", 0)))
+            {
+                run.Run("wait 1.1");
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[0]"));
+                Assert.Equal("False", FireButton(run));
+                run.Run("tap InPutCtrl.fireBtnAction 1", "wait 0.3", "tap InPutCtrl.fireBtnAction 0");
+                Assert.Equal("100/100", Ammo(run));
+
+                run.Run("tap InPutCtrl.TutBtnAction 0");
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[1]"));
+                run.Run("tap InPutCtrl.TutBtnAction 1");
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[2]"));
+                Assert.Equal("True", FireButton(run));
+                run.Run("tap InPutCtrl.fireBtnAction 1", "wait 0.3", "tap InPutCtrl.fireBtnAction 0");
+                Assert.NotEqual("100/100", Ammo(run));
+                Assert.Equal("inactive", run.Show("InPutCtrl.gameplayTut[2]"));
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[7]"));
+
+                run.Run("wait 8");
+                BattleTests.ReleaseCarriers();
+                run.Run("wait 30");
+                Assert.Equal("inactive", run.Show("InPutCtrl.gameplayTut[7]"));
+                foreach (EnemyEvent soldier in BattleTests.Soldiers()) BattleTests.Hit(soldier, 1000f);
+                run.Run("wait 4");
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[3]"));
+                run.Run("tap InPutCtrl.OrderAction 0");
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[4]"));
+                run.Run("tap InPutCtrl.OrderAction 0", "wait 5.1");
+                Assert.Equal("1", run.Run("pref GamePlayTut"));
+                Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[5]"));
+                Assert.Contains(PlayFab.Internal.PlayFabServer.Events, e => e.EventName.EndsWith("FTUE_OrderGrenade"));
             }
         }
     }

@@ -202,11 +202,8 @@ namespace Tests
                     Assert.Equal(2f, member.healthSlider.value);
                     Assert.True(member.gameObject.activeSelf);
 
-                    System.IO.File.WriteAllText("/tmp/i7/d.txt", "before " + squad.SquadCount + " " + squad.GetInstanceID());
                     member.Damage(50f, Vector3.back, 0, true);
-                    System.IO.File.AppendAllText("/tmp/i7/d.txt", " after " + squad.SquadCount);
                     run.Run("frames 2");
-                    System.IO.File.AppendAllText("/tmp/i7/d.txt", " frames " + squad.SquadCount + "\n" + string.Join("\n", run.Output.Split('\n').Where(l => !l.StartsWith("   at")).Skip(3)));
                     Assert.False(member.gameObject.activeSelf);
                     Assert.Equal(2, squad.SquadCount);
                     Assert.False(squad.squadCQCCollider[1].activeSelf);

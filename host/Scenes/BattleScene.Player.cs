@@ -1,7 +1,8 @@
 // The player in a battle scene: the camera rig (RotateCamera, InPutCtrl.otherObjs[4]) with the main
 // camera, and the player's gun (ShootCtrl, InPutCtrl.otherObjs[2]) with Optics, TrenchCamera turning
 // it with the view, the four machine-gun models Optics looks into, the hands (AnimatorEvent) and the
-// body (PlayerCtrl on "Player", found by name under the root as the enemies' weapons look for it).
+// body (PlayerCtrl on "Player", found by name under the root as the enemies' weapons look for it),
+// and the air strike's aircraft (Aircraft on InPutCtrl.otherObjs[5], which the perk turns on).
 // The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it.
 using UnityEngine;
 
@@ -55,10 +56,11 @@ namespace Host
 
             input.otherObjs[2] = player;
             input.otherObjs[4] = camera.gameObject;
+            SceneBuilder.Add<Aircraft>(input.otherObjs[5]);
 
             // What the player's jobs bring up starts hidden, as in the scene: the overheat warning,
-            // the hit effects, the tutorial popups, the revive panel with its boxes and popups.
-            foreach (GameObject shown in new[] { input.otherObjs[1], input.HealthLoseEffct, input.shootHitEffct,
+            // the aircraft, the hit effects, the tutorial popups, the revive panel with its boxes and popups.
+            foreach (GameObject shown in new[] { input.otherObjs[1], input.otherObjs[5], input.HealthLoseEffct, input.shootHitEffct,
                 input.squadRevivePanel, input.insuffientPopUp, input.videoAddPopup, input.andriodBackuppopUp, input.perksTut, input.ammoTut })
                 shown.SetActive(false);
             foreach (GameObject[] shown in new[] { input.gameplayTut, input.sMDetailBox, input.CriticalText, input.blinkObj, input.boxOutLine })

@@ -54,6 +54,8 @@ namespace Host
             var smEvent = body.AddComponent<SquadEvent>();
             smEvent.sampleObj = Pellet();
             SceneBuilder.Fill(smEvent, new Dictionary<string, int> { { "maskObj", 4 }, { "squadBodyMesh", 2 }, { "materialType", 2 } });
+            // The health bar counts tenths of full health (SquadEvent.healthInSlider).
+            smEvent.healthSlider.maxValue = 10f;
             smEvent.grenadeObj.transform.localPosition = new Vector3(0.3f, 1.6f, 0.2f);
             smEvent.hitEffect.SetActive(false);
             smEvent.armourHitEffect.SetActive(false);

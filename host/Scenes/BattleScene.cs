@@ -4,7 +4,7 @@
 // EnemyCtrl, InitialMovement, GridCtrl, CallXML (with the level's WaveEditor), EffectCtrl and
 // InPutCtrl; the GameData holder; the nine enemy slots (spawn points 40 ahead, target points at the
 // trench line) and the enemy prefabs EnemyCtrl clones, one a type; the carrier prefab InitialMovement
-// clones for each slot.
+// clones for each slot. The other enemy kinds' parts come from Prefabs.AddEnemyKinds.
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -67,7 +67,7 @@ namespace Host
             }
             roster.gameObject.SetActive(false);
 
-            // The two-dimensional enemyPositionIndex is no serialized field: it stays empty.
+            // The engine keeps no two-dimensional array in a scene: enemyPositionIndex starts empty.
             var inventory = new GameObject("Inventory").AddComponent<Inventory>();
             inventory.enemyPositionIndex = new int[0, 0];
             SceneBuilder.Fill(inventory, new Dictionary<string, int>

@@ -298,6 +298,20 @@ namespace UnityEngine
         internal bool awoken, started, onEnableCalled;
         public bool useGUILayout = true;
 
+        /// <summary>As Instantiate does in Unity: a fresh script (its own field initializers run, so
+        /// private collections are its own) with the serialized fields and enabled state copied.</summary>
+        internal override Object ShallowCopy()
+        {
+            var copy = (MonoBehaviour)Activator.CreateInstance(GetType(), true);
+            for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)))
+                        f.SetValue(copy, f.GetValue(this));
+            copy.enabled = enabled;
+            copy.useGUILayout = useGUILayout;
+            return copy;
+        }
+
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)

@@ -182,7 +182,8 @@ namespace Assets.Ixleria_enemy.AI
             if (shootTarget == null)
                 return;
             GameObject grenadeObj = eventScript.createObjforEnemy("Objects/Grenade");
-            // Bullet hits exactly only for 1: the grenadier aims at his own lane, others scatter.
+            // Bullet lands exactly only for 1: at the player, or when the throw's option is 1;
+            // otherwise it scatters around the squad member.
             int onTarget = (shootTarget == playerTrans || option == 1) ? 1 : 0;
             new Bullet(shootTarget.position, 45f, gunEnd, grenadeObj, onTarget, grenadeInnerDamage, grenadeOuterDamage, grenadeRadius);
         }
@@ -262,8 +263,8 @@ namespace Assets.Ixleria_enemy.AI
                 eventScript.EnemyPossCheck(0);
                 myObj.transform.position = new Vector3(myObj.transform.position.x, groundHeight, myObj.transform.position.z);
             }
-            // The grenadier closes in to his throwing range.
-            float stopRange = enemyType == 1 ? grenadeRange : weaponRange;
+            // The grenadier and the fire man close in to their throwing range.
+            float stopRange = enemyType == 1 || enemyType == 6 ? grenadeRange : weaponRange;
             if (!isCharging && enemyType != 4 && distanceToTarget() <= stopRange)
             {
                 if (!isStanding)
