@@ -186,7 +186,8 @@ namespace Host
             body.transform.SetParent(root.transform, false);
             body.AddComponent<AnimationEvents>();
             var controller = root.AddComponent<StarVampireController>();
-            controller.speed = 3f;
+            controller.speed = 5f;
+            controller.floatLineSwitchingTimeGap = 10f;
             BossSlider(root.transform, out controller.healthSlider, out controller.EnemyHelathText);
             SceneBuilder.Fill(controller);
             return root;

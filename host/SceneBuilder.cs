@@ -66,7 +66,7 @@ namespace Host
 
         static object Make(Type type, string name, Component owner, int length, bool hidden, int depth)
         {
-            if (type.IsArray && !Kept(type.GetElementType())) return null;
+            if (type.IsArray && (type.GetArrayRank() != 1 || !Kept(type.GetElementType()))) return null;
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && !Kept(type.GetGenericArguments()[0])) return null;
             if (type.IsArray)
             {

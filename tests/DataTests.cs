@@ -7,12 +7,14 @@ namespace Tests
 {
     public class DataTests
     {
-        // S2: the data holders kept from scene 0 read the title data PlayFabLogin took.
+        // S2: the data holders read the title data PlayFabLogin took (StoreJson in the trench home,
+        // the others kept from scene 0).
         [Fact]
         public void DataHoldersReadTheTitleData()
         {
             using (var run = new GameRun())
             {
+                run.Run("frames 1");
                 StoreJson store = StoreJson.Instance;
                 Assert.True(store.IsFetchCompleted);
                 Assert.Equal(new[] { 6, 4, 4, 4, 4, 2, 3 }, new[] { store.MachineGunList.Length, store.RifleGunList.Length, store.PistolGunList.Length,

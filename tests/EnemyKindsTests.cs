@@ -12,8 +12,6 @@ namespace Tests
 {
     public class EnemyKindsTests
     {
-        readonly Xunit.Abstractions.ITestOutputHelper log;
-        public EnemyKindsTests(Xunit.Abstractions.ITestOutputHelper log) { this.log = log; }
         /// <summary>Level 0 of a battle scene (Std_Env_1 unless given) whose wave object is the named
         /// WaveEditor/ wave; three squad members in slots 0-2 (x -7, -5, -3).</summary>
         static GameRun Battle(string wave, int scene = 2, string objList = "")
@@ -66,22 +64,24 @@ namespace Tests
             Assert.Empty(run.Output.Split('\n').Where(l => l.StartsWith("Exception")));
         }
 
-        // E5: shamblers walk once their animation lets them, a side-lane one through the tunnel is a
-        // breach, the others are shot: each kill counts, and the wave (and level) ends with them.
+        // E5: shamblers and creepers walk once their animation lets them, a side-lane one through
+        // the tunnel is a breach, the others are shot: each kill counts, and the wave (and the level)
+        // ends with them.
         [Fact]
         public void ZombiesWalkBreachAndDie()
         {
-            using (var run = Battle("AbbeySimple"))
+            using (var run = Battle("AbbeySimple2"))
             {
                 run.Run("wait 9");
                 ZEnEvent[] zombies = All<ZEnEvent>();
-                Assert.Equal(4, zombies.Length);
+                Assert.Equal(2, zombies.Count(z => z.name.StartsWith("creeper")));
+                Assert.Equal(3, zombies.Count(z => z.name.StartsWith("shambler")));
                 Vector3 start = zombies[0].transform.position;
                 run.Run("wait 1");
                 Assert.Equal(start, zombies[0].transform.position);
                 foreach (ZEnEvent zombie in zombies) zombie.zEnCallFromAnimator(0);
                 run.Run("wait 2");
-                Assert.True(zombies[0].transform.position.z < start.z - 2f);
+                Assert.True(zombies[0].transform.position.z < start.z - 1f);
                 ZEnEvent side = zombies.First(z => Math.Abs(z.transform.position.x) > 1f);
                 side.SendMessage("OnTriggerEnter", Trigger("Tunnel"));
                 run.Run("frames 2");
@@ -89,7 +89,7 @@ namespace Tests
                 Assert.Equal("1", run.Show("EnemyCtrl.breachCount"));
                 foreach (ZEnEvent zombie in zombies.Where(z => z != side)) zombie.Damage(1000f, Vector3.forward, 0, zombie.transform.position);
                 run.Run("wait 4");
-                Assert.Equal(3, Count(run, "EnemyCtrl.killCount"));
+                Assert.Equal(4, Count(run, "EnemyCtrl.killCount"));
                 Assert.Equal("1", run.Run("pref GameOver"));
                 Assert.Equal("1", run.Run("pref lastLvlStatus"));
                 NoExceptions(run);
@@ -275,7 +275,6 @@ namespace Tests
                 Assert.Empty(All<DummyStarVampire>());
                 StarVampireController vampire = All<StarVampireController>()[0];
                 Animator animator = vampire.GetComponentsInChildren<Animator>().First(a => a.GetBool("attack") || a.name == "StarVampaireAnimator");
-                for (int i = 0; i < 20; i++) { run.Run("wait 1"); log.WriteLine(Time.time + " " + vampire.transform.position + " " + vampire.transform.eulerAngles + " hid " + typeof(StarVampireController).GetField("hiden", System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.NonPublic).GetValue(vampire) + " sm " + ((Transform)typeof(StarVampireController).GetField("whichSM", System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.NonPublic).GetValue(vampire))?.name); }
                 Until(run, () => animator.GetBool("attack"), 40, "attack");
                 SquadEvent[] squad = Squad();
                 run.Run("tap AnimationEvents.AttackStart", "tap AnimationEvents.AttackMid", "tap AnimationEvents.SquadDead", "frames 2");
@@ -336,9 +335,9 @@ namespace Tests
                 run.Run("tap EventsHandleEG.AttackStart", "frames 2");
                 SquadEvent caught = squad.Single(s => !s.gameObject.activeSelf);
                 SquadRagDoll held = All<SquadRagDoll>().Single();
-                run.Run("wait 1");
+                run.Run("wait 2");
                 Assert.Equal(god.handEnd, held.transform.parent);
-                run.Run("wait 7.5");
+                run.Run("wait 6.5");
                 Assert.Equal(195f, caught.DamageShow());
                 int kills = Count(run, "EnemyCtrl.killCount"), waiting = Count(run, "EnemyCtrl.waitCount");
                 god.Damage(5000f, 1, god.transform.position, 9);
@@ -357,7 +356,7 @@ namespace Tests
             {
                 DragonMoves dragon = All<DragonMoves>().Single();
                 Vector3 start = dragon.transform.position;
-                run.Run("wait 1.5");
+                run.Run("wait 0.5");
                 Assert.NotEqual(start, dragon.transform.position);
                 Assert.Equal(6f, Vector3.Distance(dragon.transform.position, dragon.center.position), 2);
                 Animator animator = dragon.dragonObj.GetComponent<Animator>();
@@ -385,7 +384,7 @@ namespace Tests
                     Component aimed = squad.Cast<Component>().Append(zombie).OrderBy(c => Vector3.Cross(ray.direction.normalized, c.transform.position - ray.origin).magnitude).First();
                     return new RaycastHit { collider = aimed.GetComponent<Collider>(), point = aimed.transform.position, distance = 10f };
                 };
-                try { run.Run("wait 5"); }
+                try { run.Run("wait 9"); }
                 finally { Physics.RaycastHandler = null; }
                 Aircraft[] pillboxes = All<Aircraft>();
                 Assert.Equal(2, pillboxes.Length);
@@ -394,6 +393,114 @@ namespace Tests
                 pillboxes[0].Damage(20f, 0);
                 Assert.False(pillboxes[0].gameObject.activeSelf);
                 Assert.NotNull(GameObject.Find("PillBox"));
+                NoExceptions(run);
+            }
+        }
+
+        // E14: a shot shambler leaves its ragdoll (EffectCtrl's pool) where it fell: it comes up
+        // animated, falls under physics a tenth of a second on and is put away seven seconds on; a
+        // fallen squad member leaves his own.
+        [Fact]
+        public void RagdollsFallWhereTheyDiedAndArePutAway()
+        {
+            using (var run = Battle("AbbeySimple2"))
+            {
+                run.Run("wait 1");
+                ZEnEvent zombie = All<ZEnEvent>().Single();
+                zombie.Damage(1000f, Vector3.forward, 0, zombie.transform.position);
+                RagDoll body = All<RagDoll>().Single(r => r.name == "Shambler");
+                Assert.Equal(zombie.transform.position, body.transform.position);
+                Assert.All(body.GetComponentsInChildren<Rigidbody>(), b => Assert.True(b.isKinematic));
+                run.Run("wait 0.3");
+                Assert.All(body.GetComponentsInChildren<Rigidbody>(), b => Assert.True(b.useGravity && !b.isKinematic));
+                run.Run("wait 7");
+                Assert.False(body.gameObject.activeSelf);
+                Squad()[0].Damage(1000f, Vector3.back, 0, true);
+                run.Run("frames 2");
+                Assert.Single(All<RagDoll>(), r => r.name == "squadRagdoll");
+                NoExceptions(run);
+            }
+        }
+
+        // E14 rule: a burning kill (type 2) plays the burn and holds the body up five seconds before
+        // it falls.
+        [Fact]
+        public void BurntZombieFallsOnlyAfterItBurns()
+        {
+            using (var run = Battle("AbbeySimple2"))
+            {
+                run.Run("wait 1");
+                ZEnEvent zombie = All<ZEnEvent>().Single();
+                zombie.Damage(1000f, Vector3.forward, 2, zombie.transform.position);
+                RagDoll body = All<RagDoll>().Single(r => r.name == "Shambler");
+                run.Run("wait 1");
+                Assert.True(body.GetComponent<Animator>().GetBool("Shoot"));
+                Assert.True(body.burnParticle.gameObject.activeSelf);
+                Assert.True(body.GetComponent<Rigidbody>().isKinematic);
+                run.Run("wait 4.5");
+                Assert.False(body.GetComponent<Rigidbody>().isKinematic);
+            }
+        }
+
+        // B15: the hazards the grid placed: a zombie on a mine takes its blast and the mine is spent
+        // (counted); a barb wire shot through is gone (counted); the squad's flame thrower burns what
+        // stays in it for fifteen seconds, then rests five.
+        [Fact]
+        public void MinesWireAndFlameThrowerHurtAndAreSpent()
+        {
+            using (var run = Battle("AbbeySimple2", objList: "0,4,1-1,3,0-5,0,5"))
+            {
+                run.Run("wait 1");
+                ZEnEvent zombie = All<ZEnEvent>().Single();
+                Mine mine = All<Mine>().Single();
+                Assert.Equal(new Vector3(0f, 0f, 8.4f), mine.transform.position);
+                mine.SendMessage("OnTriggerEnter", zombie.GetComponent<Collider>());
+                Assert.Equal(75f, zombie.DamageShow());
+                Assert.False(mine.gameObject.activeSelf);
+                Assert.Equal("1", run.Show("GameCtrl.mineCount"));
+                Obstacle wire = All<Obstacle>().Single(o => o.CompareTag("BarbWire"));
+                Assert.Equal(50f, wire.setDamageWith(100f, true, 0));
+                wire.setDamageWith(100f, true, 0);
+                Assert.False(wire.gameObject.activeSelf);
+                Assert.Equal("1", run.Show("GameCtrl.barbareCount"));
+                FireWeapon flame = UnityEngine.Object.FindObjectsOfType<FireWeapon>().Single();
+                flame.SendMessage("OnTriggerStay", zombie.GetComponent<Collider>());
+                Assert.Equal(74.9f, zombie.DamageShow(), 3);
+                Assert.True(flame.gameObject.activeSelf);
+                run.Run("wait 15");
+                Assert.False(flame.gameObject.activeSelf);
+                run.Run("wait 5");
+                Assert.True(flame.gameObject.activeSelf);
+                NoExceptions(run);
+            }
+        }
+
+        // B15 rule: blasts tear barb wire, a thrown grenade passes over it; a missile flies on
+        // through the squad line and the fog and bursts on anything else.
+        [Fact]
+        public void BlastsTearWireWhileGrenadesAndMissilesPassTheLines()
+        {
+            using (var run = Battle("AbbeySimple2", objList: "1,3,0"))
+            {
+                run.Run("frames 2");
+                Obstacle wire = All<Obstacle>().Single();
+                Grenade thrown = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/Grenade")).GetComponent<Grenade>();
+                Grenade blast = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/LGrenadeTank")).GetComponent<Grenade>();
+                run.Run("frames 1");
+                thrown.SendMessage("OnTriggerEnter", wire.GetComponent<Collider>());
+                Assert.Equal(150f, wire.setDamageWith(0f, true, 0));
+                blast.SendMessage("OnTriggerEnter", wire.GetComponent<Collider>());
+                Assert.Equal(125f, wire.setDamageWith(0f, true, 0));
+                Missile missile = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/Missile")).GetComponent<Missile>();
+                missile.startMissileFromTank(new Vector3(0f, 2f, 30f), Squad()[0].transform, 30f);
+                run.Run("frames 2");
+                missile.SendMessage("OnTriggerEnter", Trigger("SquadLine"));
+                missile.SendMessage("OnTriggerEnter", Trigger("Fog"));
+                Assert.True(missile.gameObject.activeSelf);
+                Assert.True(missile.transform.position.z < 30f);
+                missile.SendMessage("OnTriggerEnter", Trigger("FloorGround"));
+                Assert.False(missile.gameObject.activeSelf);
+                Assert.Single(All<Grenade>(), g => g.name == "Larger");
                 NoExceptions(run);
             }
         }

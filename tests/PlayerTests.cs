@@ -392,5 +392,45 @@ namespace Tests
                 Assert.Contains(PlayFab.Internal.PlayFabServer.Events, e => e.EventName.EndsWith("FTUE_OrderGrenade"));
             }
         }
+        // B16: a finger dragged across the screen turns the battle camera and, with it, the
+        // player's gun (TrenchCamera), within the level's yaw limit (65 degrees); a drag that starts
+        // on the fire button does not turn them. In the editor the mouse turns the camera, and
+        // looking at the squad's side (yaw 200-300) shows the members' health bars once, until the
+        // view leaves it.
+        [Fact]
+        public void DraggingTurnsTheCameraAndTheGunWithinTheLevelsLimits()
+        {
+            using (var run = Battle())
+            {
+                try
+                {
+                    Transform camera = GameObject.Find("CameraRoot").transform, gun = GameObject.Find("PlayerGun").transform;
+                    Input.Touches.Add(new Touch { phase = TouchPhase.Moved, position = new Vector2(300f, 500f), deltaPosition = new Vector2(60f, 0f), deltaTime = 0.02f });
+                    run.Run("wait 5");
+                    Assert.Equal(65f, camera.eulerAngles.y, 1);
+                    Assert.Equal(65f, gun.eulerAngles.y, 1);
+                    Input.Touches[0] = new Touch { phase = TouchPhase.Moved, position = new Vector2(1200f, 100f), deltaPosition = new Vector2(-60f, 0f), deltaTime = 0.02f };
+                    run.Run("wait 1");
+                    Assert.Equal(65f, camera.eulerAngles.y, 1);
+                    Input.Touches.Clear();
+
+                    Application.platform = RuntimePlatform.LinuxEditor;
+                    Input.Axes["Mouse X"] = -5f;
+                    run.Run("wait 4");
+                    Assert.Equal(295f, camera.eulerAngles.y, 1);
+                    Assert.Equal("True", run.Show("RotateCamera.isSquadSliderFn"));
+                    Input.Axes["Mouse X"] = 2f;
+                    run.Run("frames 30");
+                    Assert.InRange(camera.eulerAngles.y, 0.1f, 45f);
+                    Assert.Equal("False", run.Show("RotateCamera.isSquadSliderFn"));
+                }
+                finally
+                {
+                    Input.Touches.Clear();
+                    Input.Axes.Clear();
+                    Application.platform = RuntimePlatform.Android;
+                }
+            }
+        }
     }
 }

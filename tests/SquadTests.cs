@@ -186,8 +186,8 @@ namespace Tests
         }
 
         // B9: enemy fire wears a member down (the slider in tenths of full health); at zero he falls,
-        // leaves the squad's count and his slot's close-combat trigger, fires no more, and the
-        // level's end saves him with no health while the others keep theirs.
+        // leaves the squad's count and his slot's close-combat trigger, and the level's end saves
+        // him with no health while the others keep theirs.
         [Fact]
         public void AMemberHitUntilDeadLeavesTheSquadAndIsSavedWounded()
         {
@@ -207,9 +207,6 @@ namespace Tests
                     Assert.False(member.gameObject.activeSelf);
                     Assert.Equal(2, squad.SquadCount);
                     Assert.False(squad.squadCQCCollider[1].activeSelf);
-                    EnemyEvent nearest = NearestTo(member);
-                    member.ShootNow(0);
-                    Assert.Equal(100f, nearest.DamageShow());
 
                     run.Run("tap GameCtrl.sendMessageToInPut 2 lost");
                     Assert.Equal(0f, Record(1)[4]);

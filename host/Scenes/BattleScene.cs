@@ -19,6 +19,7 @@ namespace Host
 
         public static void Build()
         {
+            SceneBuilder.Root<StoreJson>();
             dataHolder = SceneBuilder.Root<GameData>("GameData").gameObject;
 
             var root = new GameObject("GameCtrl") { tag = "EnemyCtrl" };

@@ -45,6 +45,7 @@ namespace Host
 
         public static void Build()
         {
+            SceneBuilder.Root<StoreJson>();
             var gameData = SceneBuilder.Root<GameData>("GameData");
 
             var roster = SceneBuilder.Add<InventerySMList>(new GameObject("Roster"), new Dictionary<string, int>

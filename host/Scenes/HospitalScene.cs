@@ -12,6 +12,7 @@ namespace Host
 
         public static void Build()
         {
+            SceneBuilder.Root<StoreJson>();
             var data = SceneBuilder.Root<GameData>("GameData");
 
             var camGo = new GameObject("HospitalCamera") { tag = "MainCamera" };

@@ -1,7 +1,8 @@
 // The Start scene (0 Login): PlayFabLogin, which signs in, takes the title data and loads the
 // trench home; and what the code keeps across scenes from the start: PlayFabEvent (keeps itself)
-// and the data holders that parse the title data (StoreJson, PriceListScript, EnmyJsonValue,
-// LevelCreation), each kept by the project's dontDestroy component.
+// and the data holders that parse the title data (PriceListScript, EnmyJsonValue, LevelCreation),
+// each kept by the project's dontDestroy component. StoreJson picks what to parse by the scene it
+// starts in, so each scene that reads it holds its own.
 using System.Reflection;
 using UnityEngine;
 
@@ -18,7 +19,6 @@ namespace Host
             var events = SceneBuilder.Root<PlayFabEvent>();
             foreach (string key in new[] { "_iosApiKey", "_androidApiKey" })
                 typeof(PlayFabEvent).GetField(key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(events, FlurryKey);
-            Kept<StoreJson>();
             Kept<PriceListScript>();
             Kept<EnmyJsonValue>();
             Kept<LevelCreation>();

@@ -14,6 +14,7 @@ namespace Host
 
         public static void Build()
         {
+            SceneBuilder.Root<StoreJson>();
             var data = SceneBuilder.Root<GameData>("GameData");
 
             // The hub: HomeUI and ObjectsInHomeEnv share one object (HomeUI.Start reads it with

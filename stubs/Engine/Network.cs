@@ -1,6 +1,6 @@
 // Part of the Unity engine stand-in (see README): WWW. A request goes to the local server that
 // EngineHost.NetworkServer names (a setting), keeping the URL's path and query, never to the
-// URL's own host.
+// URL's own host. Frames take no real time here, so a request is done when asked whether it is.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -15,7 +15,8 @@ namespace UnityEngine
         public string text { get; private set; } = "";
         public byte[] bytes { get; private set; } = new byte[0];
         public string error { get; private set; }
-        public bool isDone { get { return task.IsCompleted; } }
+        /// <summary>Frames here take no real time, so asking waits for the answer (up to the timeout).</summary>
+        public bool isDone { get { task.Wait(client.Timeout); return task.IsCompleted; } }
         public float progress { get { return isDone ? 1f : 0f; } }
 
         public WWW(string url)

@@ -70,7 +70,7 @@ namespace Assets.SolvaVel.AI
             eventScript = smObj.GetComponent<SquadEvent>();
             weponScript = smObj.GetComponent<SquadWepon>();
             findGun();
-
+            // The gun's reload speed is its reload time in seconds (shown as "2 SEC" for 2).
             eventScript.setSquadValues(gunIndex, shootValues[4], shootValues[11], gunAudio, itemValues[4], smNo, shootValues[10], shootValues[11], gunTip, clipSize, gunDamage, behaviorCount, itemValues[6], itemValues[7], pistolValues[4]);
         }
 
