@@ -79,8 +79,8 @@ public class ShootCtrl : MonoBehaviour {
 
 	/// <summary>
 	/// Takes the saved gun and its stats for this level, shows its model and fills the UI.
-	/// fireRate is the rate-of-fire upgrade level (rounds a minute) and coolLvl the coolant bonus in
-	/// percent of the gun's cooling.
+	/// fireRate is the level in the gun's RateofFireUpgradeValues (rounds a minute) and coolLvl the
+	/// coolant bonus in percent of the gun's cooling.
 	/// </summary>
 	public void setMyGun(UserData gunData, int level) {
 		gunIndex = gunData._iGunDetails.gunIndex;

@@ -175,9 +175,8 @@ namespace Tests
                 Assert.Null(rat.transform.parent);
                 rat.animationIndex(0);
                 Assert.NotEqual(slot, run.Show("EnemyCtrl.ratGrids[" + index + "]"));
-                run.Run("wait 1.5");
-                SquadEvent next = rat.transform.root.GetComponent<SquadEvent>();
-                Assert.True(next != null && next != first);
+                Until(run, () => rat.transform.root.GetComponent<SquadEvent>() != null, 5, "next squad member");
+                Assert.NotEqual(first, rat.transform.root.GetComponent<SquadEvent>());
             }
         }
 

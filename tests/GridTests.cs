@@ -24,16 +24,8 @@ namespace Tests
 
         static GameObject Item(string path) { return GameObject.Find("Inventory/" + path); }
 
-        /// <summary>Drags an item onto a slot: begin, drag, the slot's drop, end.</summary>
-        static void Drag(string item, string slot)
-        {
-            var data = new PointerEventData(null);
-            var handler = Item(item).GetComponent<DragHandler>();
-            handler.OnBeginDrag(data);
-            handler.OnDrag(data);
-            Item(slot).GetComponent<Slot>().OnDrop(data);
-            handler.OnEndDrag(data);
-        }
+        /// <summary>Drags an item onto a slot, as the typed `drag` command does.</summary>
+        static void Drag(string item, string slot) { Host.Session.Drag("Inventory/" + item, "Inventory/" + slot); }
 
         static void AfterTutorial() { PlayerPrefs.SetInt("gridTTFinished", 1); PlayerPrefs.SetInt("uiTut", 8); }
 
