@@ -170,6 +170,7 @@ namespace Tests
                 SquadEvent first = rat.transform.root.GetComponent<SquadEvent>();
                 string index = rat.name.Replace("RAT", "");
                 string slot = run.Show("EnemyCtrl.ratGrids[" + index + "]");
+                run.Run("wait 1");
                 first.Damage(1000f, Vector3.zero, 0, true);
                 run.Run("frames 2");
                 Assert.Null(rat.transform.parent);
