@@ -4,14 +4,14 @@
 // largerOne 1, as "Objects/LGrenade"); the barriers, mines and flame thrower GridCtrl places,
 // "Obstacles/<name>".
 // AddEnemyKinds, called by BattleScene.Build once the squad and the player are in: the ragdolls
-// EffectCtrl pools by index (RagDoll; the rat's AddEffects), the squad ragdoll the mud golem and
-// the leech catch (SquadRagDollNew), the star vampire and the winged horror EnemyCtrl makes at the
-// pillar (createPillarStarvapire, createPillarWingedHorror), the player's stand "4P" and the squad
-// register "StarVampireController" (StarVampireAdmin) the bosses look for by name. Special_Abbey,
-// the ruins whose portals let the star vampires "and worse" in (MapPage), holds the star vampire's
-// and the winged horror's fly-ins (DummyStarVampire, a WingedHorrorController with isDumbHorror),
-// the Elder God and the dragon; Special_WarFactory holds the two pillboxes (Aircraft) InitialMovement
-// brings up.
+// EffectCtrl pools by index (RagDoll; the rat's AddEffects), the tank's wreck (DestoryTankScript),
+// the squad ragdoll the mud golem and the leech catch (SquadRagDollNew), the star vampire and the
+// winged horror EnemyCtrl makes at the pillar (createPillarStarvapire, createPillarWingedHorror),
+// the player's stand "4P" and the squad register "StarVampireController" (StarVampireAdmin) the
+// bosses look for by name. Special_Abbey, the ruins whose portals let the star vampires "and worse"
+// in (MapPage), holds the star vampire's and the winged horror's fly-ins (DummyStarVampire, a
+// WingedHorrorController with isDumbHorror), the Elder God and the dragon; Special_WarFactory holds
+// the two pillboxes (Aircraft) InitialMovement brings up.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -82,6 +82,12 @@ namespace Host
             effects.effectsPrefab[36] = EngineHost.BuildAsset(() => RagDollBody("Shambler"));
             effects.effectsPrefab[28] = EngineHost.BuildAsset(RatRagDoll);
 
+            enemyCtrl.enemyPrefab[8].GetComponent<VehicleEvent>().DestoryTankObj = EngineHost.BuildAsset(() =>
+            {
+                var wreck = new GameObject("DestroyedTank");
+                SceneBuilder.Add<DestoryTankScript>(wreck).TankHideEffect.SetActive(false);
+                return wreck;
+            });
             GameObject caught = EngineHost.BuildAsset(() => SquadRagDoll<SquadRagDollNew>());
             enemyCtrl.enemyPrefab[5].GetComponent<MudGolem>().squadPrefab = caught;
             enemyCtrl.enemyPrefab[11].GetComponent<MudGolem>().squadPrefab = caught;
@@ -176,7 +182,8 @@ namespace Host
         }
 
         /// <summary>The star vampire: its body (child 0, the animator and the animation-event relay),
-        /// the ray point it looks ahead from, its health bar, portal and blood.</summary>
+        /// the ray point it looks ahead from, its health bar, blood, and the portal it hops through,
+        /// whose flare (StarFlare) lights up.</summary>
         static GameObject StarVampire()
         {
             var root = new GameObject("StarVampire") { tag = "StarVamire" };
@@ -189,6 +196,12 @@ namespace Host
             controller.speed = 5f;
             controller.floatLineSwitchingTimeGap = 10f;
             BossSlider(root.transform, out controller.healthSlider, out controller.EnemyHelathText);
+            SetSerialized(controller, "starVampirePortal", EngineHost.BuildAsset(() =>
+            {
+                var portal = new GameObject("StarVampirePortal");
+                SceneBuilder.Add<StarFlare>(portal, new Dictionary<string, int> { { "fireParticle", 1 } }).spotLight.range = 0f;
+                return portal;
+            }));
             SceneBuilder.Fill(controller);
             return root;
         }
@@ -213,7 +226,8 @@ namespace Host
         /// <summary>The winged horror, or its fly-in (isDumbHorror, flying its path backwards): the
         /// animator child that relays the spit event, the tail, the mouth, the health bar, and its
         /// waypoints: the circling ones (the last is the strike point, the fifth and the eleventh
-        /// where it decides), the dive down on the left and up on the right, whose first leg it takes in a curve.</summary>
+        /// where it decides), the dive down on the left and up on the right, whose first leg it
+        /// takes in a curve.</summary>
         static GameObject WingedHorror(bool dumb)
         {
             var root = new GameObject(dumb ? "DumbWingedHorror" : "WingedHorror") { tag = "WingedHorror" };

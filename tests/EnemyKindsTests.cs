@@ -1,7 +1,6 @@
-// The other enemy kinds (E5-E14) and the battle hazards (B15), run from the start through the
-// host: sign-in, then a battle scene whose level wave object holds the kinds under test (the
-// WaveEditor/ waves that hold them). Animation events are taps (or calls where several enemies
-// share a type); collisions and triggers are sent as the engine would.
+// The other enemy kinds (E5-E14) and the battle hazards (B15), from the start through the host:
+// sign-in, then a battle whose level wave object is a WaveEditor/ wave holding the kinds under
+// test. Animation events are taps (or calls); collisions are sent as the engine would.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -12,8 +11,8 @@ namespace Tests
 {
     public class EnemyKindsTests
     {
-        /// <summary>Level 0 of a battle scene (Std_Env_1 unless given) whose wave object is the named
-        /// WaveEditor/ wave; three squad members in slots 0-2 (x -7, -5, -3).</summary>
+        // Level 0 of a battle scene (Std_Env_1 unless given) whose wave object is the named wave;
+        // three squad members in slots 0-2.
         static GameRun Battle(string wave, int scene = 2, string objList = "")
         {
             var run = new GameRun(() =>
@@ -36,7 +35,6 @@ namespace Tests
             return UnityEngine.Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy).OrderBy(c => c.name).ToArray();
         }
 
-        /// <summary>The squad members by slot, taken while they all stand.</summary>
         static SquadEvent[] Squad() { return All<SquadEvent>(); }
 
         static Collider Trigger(string tag, string name = "Trigger")
@@ -47,7 +45,6 @@ namespace Tests
 
         static int Count(GameRun run, string member) { return int.Parse(run.Show(member)); }
 
-        /// <summary>Runs half seconds until the condition holds (at most the given seconds).</summary>
         static void Until(GameRun run, Func<bool> done, float seconds, string what)
         {
             for (float t = 0f; !done(); t += 0.5f)
@@ -64,9 +61,8 @@ namespace Tests
             Assert.Empty(run.Output.Split('\n').Where(l => l.StartsWith("Exception")));
         }
 
-        // E5: shamblers and creepers walk once their animation lets them, a side-lane one through
-        // the tunnel is a breach, the others are shot: each kill counts, and the wave (and the level)
-        // ends with them.
+        // E5: zombies walk once their animation lets them; a side-lane one through the tunnel is a
+        // breach; the others are shot: each kill counts and the wave (and level) ends with them.
         [Fact]
         public void ZombiesWalkBreachAndDie()
         {
@@ -97,7 +93,7 @@ namespace Tests
         }
 
         // E5 rules: the centre lane's tunnel loses the level at once; in the close-combat zone a
-        // zombie that sees the squad member ahead starts the fight, and its attack event hurts him.
+        // zombie seeing the squad member ahead starts the fight, and its attack event hurts him.
         [Fact]
         public void ZombieInTheCentreLaneLosesAndOneInCloseCombatBites()
         {
@@ -125,8 +121,8 @@ namespace Tests
             }
         }
 
-        // E6: rats run at the squad members of their lanes, climb onto them and bite (their attack
-        // event); a shot rat dies, counts as a kill and leaves its body (EffectCtrl's rat ragdoll).
+        // E6: rats run at their lanes' squad members, climb on and bite (their event); a shot rat
+        // counts as a kill and leaves its body.
         [Fact]
         public void RatsClimbOnTheSquadBiteAndDie()
         {
@@ -148,7 +144,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Runs until a rat sits on a squad member (their lanes' rats take some 15 s).</summary>
         static RatEvents RatOnSquad(GameRun run)
         {
             for (int i = 0; i < 60; i++)
@@ -182,7 +177,7 @@ namespace Tests
         }
 
         // E7: the tank rolls in and fires missiles at the squad; a missile's hit leaves a blast that
-        // hurts the squad member; the tank, shot down, counts as a kill and explodes.
+        // hurts the squad member; the tank, shot down, counts as a kill and leaves its wreck.
         [Fact]
         public void TankFiresMissilesAndIsDestroyed()
         {
@@ -204,6 +199,7 @@ namespace Tests
                 Assert.False(tank.gameObject.activeSelf);
                 Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
                 Assert.NotNull(GameObject.Find("TANKEND"));
+                Assert.Equal(tank.transform.position, All<DestoryTankScript>().Single().transform.position);
                 NoExceptions(run);
             }
         }
@@ -222,9 +218,8 @@ namespace Tests
             }
         }
 
-        // E8: the mud golem walks in and, in range, catches a squad member: the catch event swaps him
-        // for a ragdoll in its chain (SquadRagDollNew), the smash event hurts him; shot down, the
-        // golem falls and counts as a kill.
+        // E8: in range the mud golem catches a squad member (its event swaps him for a ragdoll in
+        // its chain), its smash event hurts him; shot down, it falls and counts as a kill.
         [Fact]
         public void MudGolemCatchesSmashesAndDies()
         {
@@ -248,8 +243,7 @@ namespace Tests
             }
         }
 
-        // E8 rule: the leech stops for its gas attack fifteen units before its range, and the gas
-        // comes out four seconds into it.
+        // E8 rule: the leech gases 15 units before its range; the gas comes out 4 s into it.
         [Fact]
         public void LeechGasesBeforeItCatches()
         {
@@ -264,8 +258,8 @@ namespace Tests
         }
 
         // E9: in the ruins the star vampire flies in, EnemyCtrl makes it at the pillar; it comes at
-        // a squad member through its portals and attacks: its events catch him and kill him; shot
-        // down, it falls and, three seconds on, counts as a kill the wave was waiting for.
+        // a squad member through its flaring portals, its attack events kill him; shot down, it
+        // counts as the kill its wave waited for.
         [Fact]
         public void StarVampireFliesInKillsAndIsShotDown()
         {
@@ -275,6 +269,7 @@ namespace Tests
                 Assert.Empty(All<DummyStarVampire>());
                 StarVampireController vampire = All<StarVampireController>()[0];
                 Animator animator = vampire.GetComponentsInChildren<Animator>().First(a => a.GetBool("attack") || a.name == "StarVampaireAnimator");
+                Until(run, () => All<StarFlare>().Any(f => f.spotLight.range > 0f), 3, "portal flare");
                 Until(run, () => animator.GetBool("attack"), 40, "attack");
                 SquadEvent[] squad = Squad();
                 run.Run("tap AnimationEvents.AttackStart", "tap AnimationEvents.AttackMid", "tap AnimationEvents.SquadDead", "frames 2");
@@ -291,9 +286,8 @@ namespace Tests
             }
         }
 
-        // E10: the winged horror's fly-in runs its path backwards, then EnemyCtrl makes the winged
-        // horror, which circles, spits (its event) and swoops at a squad member; its tail kills him;
-        // shot down, it falls and counts as a kill.
+        // E10: after its fly-in EnemyCtrl makes the winged horror; it circles, spits (its event),
+        // swoops at a squad member whom its tail kills; shot down, it counts as a kill.
         [Fact]
         public void WingedHorrorSpitsSwoopsAndFalls()
         {
@@ -319,9 +313,8 @@ namespace Tests
             }
         }
 
-        // E11: the Elder God walks up to its line, attacks: its event takes a squad member into its
-        // hand (a ragdoll held there) and the smash lands eight seconds on with the boss's damage;
-        // shot down, it dies and counts as the kill its wave waited for.
+        // E11: the Elder God walks up and attacks: its event takes a squad member into its hand (a
+        // ragdoll), the smash lands 8 s on; shot down, it counts as the kill its wave waited for.
         [Fact]
         public void ElderGodGrabsSmashesAndDies()
         {
@@ -368,8 +361,8 @@ namespace Tests
             }
         }
 
-        // E13: in the war factory InitialMovement brings the pillboxes up; each fires at its side's
-        // target (type 0 the enemies, type 1 the squad), and a shot-up pillbox goes down.
+        // E13: in the war factory the pillboxes come up and fire (type 0 at the enemies, type 1 at
+        // the squad); a shot-up one goes down.
         [Fact]
         public void PillboxesComeUpAndFire()
         {
@@ -397,9 +390,8 @@ namespace Tests
             }
         }
 
-        // E14: a shot shambler leaves its ragdoll (EffectCtrl's pool) where it fell: it comes up
-        // animated, falls under physics a tenth of a second on and is put away seven seconds on; a
-        // fallen squad member leaves his own.
+        // E14: a shot shambler leaves its ragdoll (EffectCtrl's pool) where it fell: animated, then
+        // falling 0.1 s on, put away 7 s on; a fallen squad member leaves his own.
         [Fact]
         public void RagdollsFallWhereTheyDiedAndArePutAway()
         {
@@ -422,8 +414,7 @@ namespace Tests
             }
         }
 
-        // E14 rule: a burning kill (type 2) plays the burn and holds the body up five seconds before
-        // it falls.
+        // E14 rule: a burning kill (type 2) burns the body 5 s before it falls.
         [Fact]
         public void BurntZombieFallsOnlyAfterItBurns()
         {
@@ -442,9 +433,8 @@ namespace Tests
             }
         }
 
-        // B15: the hazards the grid placed: a zombie on a mine takes its blast and the mine is spent
-        // (counted); a barb wire shot through is gone (counted); the squad's flame thrower burns what
-        // stays in it for fifteen seconds, then rests five.
+        // B15: the grid's hazards: a mine blasts the zombie on it and is spent (counted); a wire shot
+        // through is gone (counted); the flame thrower burns for 15 s, then rests 5.
         [Fact]
         public void MinesWireAndFlameThrowerHurtAndAreSpent()
         {

@@ -47,6 +47,8 @@ namespace Tests
         {
             Console.SetOut(console);
             try { Directory.Delete(SaveFolder, true); } catch (IOException) { }
+            // GameData's files land beside the save folder (its path has no separator).
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(SaveFolder), Path.GetFileName(SaveFolder) + "*")) File.Delete(file);
         }
     }
 }
