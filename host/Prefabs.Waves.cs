@@ -70,15 +70,20 @@ namespace Host
         }
 
         /// <summary>Gives a scene object the WaveEditor with one wave object for each of the map's 23
-        /// levels, as CallXML reads it by the selected level: a simple and a medium neutral wave.</summary>
+        /// levels, as CallXML reads it by the selected level: a simple and a medium wave of the
+        /// scene's enemies (the Abbey's creatures, the war factory's soldiers and tanks, else
+        /// neutral soldiers).</summary>
         public static WaveEditor AddWaveEditor(GameObject holder)
         {
             var editor = holder.AddComponent<WaveEditor>();
             editor.LevelWaveObj = new GameObject[23];
+            string scene = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+            int simple = scene == "Special_Abbey" ? 10 : scene == "Special_WarFactory" ? 18 : 3;
+            int medium = scene == "Special_Abbey" ? 12 : scene == "Special_WarFactory" ? 22 : 5;
             for (int level = 0; level < editor.LevelWaveObj.Length; level++)
             {
                 string name = "Level" + level;
-                editor.LevelWaveObj[level] = EngineHost.BuildAsset(() => WaveObject(name, waves[3, 1], waves[5, 1]));
+                editor.LevelWaveObj[level] = EngineHost.BuildAsset(() => WaveObject(name, waves[simple, 1], waves[medium, 1]));
             }
             return editor;
         }
