@@ -9,7 +9,6 @@ namespace UnityEngine
 {
     public class Sprite : Object { }
     public class Texture : Object { public int width, height; }
-    public class Texture2D : Texture { }
     public class Shader : Object
     {
         static readonly HashSet<string> keywords = new HashSet<string>();
@@ -21,7 +20,6 @@ namespace UnityEngine
     public class Mesh : Object { }
     public class AudioClip : Object { public float length; }
     public class RuntimeAnimatorController : Object { }
-    public class PhysicMaterial : Object { }
 
     public class Material : Object
     {
@@ -56,7 +54,6 @@ namespace UnityEngine
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
     public class TrailRenderer : Renderer { public float time; }
     public class MeshFilter : Component { public Mesh mesh; public Mesh sharedMesh; }
 
@@ -135,7 +132,6 @@ namespace UnityEngine
         public void Pause() { isPlaying = false; }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
     }
-    public class AudioListener : Behaviour { public static float volume = 1f; }
 
     public class ParticleSystem : Component
     {
@@ -151,19 +147,12 @@ namespace UnityEngine
         public void Clear() { }
         public void Emit(int count) { }
         public EmissionModule emission { get { return new EmissionModule(this); } }
-        public MainModule main { get { return new MainModule(this); } }
         internal bool emissionEnabled = true;
         public struct EmissionModule
         {
             readonly ParticleSystem owner;
             internal EmissionModule(ParticleSystem owner) { this.owner = owner; }
             public bool enabled { get { return owner.emissionEnabled; } set { owner.emissionEnabled = value; } }
-        }
-        public struct MainModule
-        {
-            readonly ParticleSystem owner;
-            internal MainModule(ParticleSystem owner) { this.owner = owner; }
-            public Color startColor { get { return owner.startColor; } set { owner.startColor = value; } }
         }
     }
 
@@ -226,14 +215,6 @@ namespace UnityEngine
         }
     }
 
-    public class Animation : Behaviour
-    {
-        public bool isPlaying { get; private set; }
-        public bool Play() { isPlaying = true; return true; }
-        public bool Play(string name) { isPlaying = true; return true; }
-        public void Stop() { isPlaying = false; }
-    }
-
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
     public enum ForceMode2D { Force, Impulse }
 
@@ -276,7 +257,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
-        public PhysicMaterial material;
         public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.one); } }
     }
@@ -287,7 +267,6 @@ namespace UnityEngine
     }
     public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
     public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2f; }
-    public class MeshCollider : Collider { public bool convex; }
 
     public struct ContactPoint { public Vector3 point; public Vector3 normal; public Collider thisCollider; public Collider otherCollider; }
 
@@ -314,15 +293,6 @@ namespace UnityEngine
         public Collider collider;
         public Transform transform { get { return collider != null ? collider.transform : null; } }
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-    }
-
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
-        public static int GetMask(params string[] names) { return -1; }
-        public static int NameToLayer(string name) { return 0; }
     }
 
     public static class Physics
@@ -405,6 +375,4 @@ namespace UnityEngine
         public static string graphicsDeviceName = "stand-in";
         public static string deviceUniqueIdentifier = "stand-in-device";
     }
-
-    public static class Handheld { public static void Vibrate() { } }
 }

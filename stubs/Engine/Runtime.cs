@@ -41,20 +41,7 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal float seconds;
-        public WaitForSecondsRealtime(float time) { seconds = time; }
-    }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
 
     public class AsyncOperation : YieldInstruction
     {
@@ -81,7 +68,6 @@ namespace UnityEngine
             {
                 case null: return fixedPhase;
                 case WaitForSeconds _: return fixedPhase || Time.time + 1e-5f < waitUntil;
-                case WaitForSecondsRealtime _: return fixedPhase || Time.unscaledTime + 1e-5f < waitUntil;
                 case WaitForFixedUpdate _: return !fixedPhase;
                 case Coroutine c: return fixedPhase || !c.done;
                 case AsyncOperation a: return fixedPhase || !a.isDone;
@@ -103,11 +89,9 @@ namespace UnityEngine
                 if (done) return;
                 if (!more) { stack.Pop(); continue; }
                 object y = top.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { stack.Push(nested); continue; }
-                if (y is CustomYieldInstruction cy) { if (cy.keepWaiting) { stack.Push(cy); return; } continue; }
+                if (y is IEnumerator nested) { stack.Push(nested); continue; }
                 waitingOn = y;
                 if (y is WaitForSeconds ws) waitUntil = Time.time + ws.seconds;
-                if (y is WaitForSecondsRealtime wr) waitUntil = Time.unscaledTime + wr.seconds;
                 return;
             }
             done = true;
@@ -261,9 +245,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute

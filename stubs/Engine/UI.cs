@@ -49,9 +49,6 @@ namespace UnityEngine.EventSystems
     public interface IEventSystemHandler { }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
@@ -107,8 +104,6 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
-    public class RawImage : MaskableGraphic { public Texture texture; }
-
     public class Selectable : UIBehaviour { public bool interactable = true; }
 
     public class Button : Selectable
@@ -148,8 +143,6 @@ namespace UnityEngine.UI
         public ScrollEvent onValueChanged = new ScrollEvent();
     }
 
-    public class Toggle : Selectable { public bool isOn; }
-
     public class InputField : Selectable
     {
         public class SubmitEvent : UnityEvent<string> { }
@@ -174,14 +167,10 @@ namespace UnityEngine.UI
         public Vector2 spacing;
         public int constraintCount;
     }
-    public class HorizontalLayoutGroup : LayoutGroup { public float spacing; }
-    public class VerticalLayoutGroup : LayoutGroup { public float spacing; }
-    public class ContentSizeFitter : UIBehaviour { }
 }
 
 namespace UnityEngine
 {
-    public class Canvas : Behaviour { public int sortingOrder; }
     public class CanvasGroup : Component
     {
         public float alpha = 1f;
