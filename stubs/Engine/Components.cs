@@ -1,9 +1,12 @@
 // Part of the Unity engine stand-in (see README): rendering, audio, particles, animation, physics,
 // cameras and input. Plain: each holds what is set on it and draws or simulates nothing. An
 // Animator keeps its parameters and the state last played; an AudioSource knows it is playing;
-// Physics.Raycast hits only where the host or a test hands it a hit; Input reads what the host sets.
+// Input reads what the host sets. Physics moves nothing, but answers from the colliders' bounds:
+// Physics.Raycast meets the nearest one, and each frame the overlaps begin and end the triggers
+// and collisions.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -258,15 +261,38 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
         public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.one); } }
+        /// <summary>The collider's box in its own space.</summary>
+        internal virtual Bounds Local { get { return new Bounds(Vector3.zero, Vector3.one); } }
+        /// <summary>The world box that holds the local one, turned and scaled with the transform.</summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Bounds b = Local;
+                Quaternion r = transform.rotation;
+                Vector3 h = Vector3.Scale(transform.lossyScale, b.extents);
+                Vector3 x = Abs(r * Vector3.right) * Math.Abs(h.x), y = Abs(r * Vector3.up) * Math.Abs(h.y), z = Abs(r * Vector3.forward) * Math.Abs(h.z);
+                return new Bounds(transform.TransformPoint(b.center), (x + y + z) * 2f);
+            }
+        }
+        static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
     }
     public class BoxCollider : Collider
     {
         public Vector3 center;
         public Vector3 size = Vector3.one;
+        internal override Bounds Local { get { return new Bounds(center, size); } }
     }
-    public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
-    public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; public float height = 2f; }
+    public class SphereCollider : Collider
+    {
+        public Vector3 center; public float radius = 0.5f;
+        internal override Bounds Local { get { return new Bounds(center, Vector3.one * radius * 2f); } }
+    }
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center; public float radius = 0.5f; public float height = 2f;
+        internal override Bounds Local { get { return new Bounds(center, new Vector3(radius * 2f, Math.Max(height, radius * 2f), radius * 2f)); } }
+    }
 
     public struct ContactPoint { public Vector3 point; public Vector3 normal; public Collider thisCollider; public Collider otherCollider; }
 
@@ -298,14 +324,16 @@ namespace UnityEngine
     public static class Physics
     {
         public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-        /// <summary>Stand-in hook, not a Unity API: the host or a test answers raycasts (null: nothing is hit).</summary>
+        public const int DefaultRaycastLayers = ~(1 << 2);
+        /// <summary>Stand-in hook, not a Unity API: where set, it answers the raycasts instead of the
+        /// colliders (null from it: nothing is hit).</summary>
         public static Func<Ray, RaycastHit?> RaycastHandler;
 
         public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, -1); }
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
         {
-            RaycastHit? h = RaycastHandler?.Invoke(ray);
+            RaycastHit? h = RaycastHandler != null ? RaycastHandler(ray) : Nearest(ray, maxDistance, layerMask);
             hit = h ?? default(RaycastHit);
             return h != null && h.Value.distance <= maxDistance;
         }
@@ -315,6 +343,84 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { RaycastHit hit; return Raycast(new Ray(origin, direction), out hit, maxDistance); }
         public static bool Raycast(Vector3 origin, Vector3 direction) { RaycastHit hit; return Raycast(new Ray(origin, direction), out hit); }
         public static bool Raycast(Ray ray, float maxDistance) { RaycastHit hit; return Raycast(ray, out hit, maxDistance); }
+
+        static IEnumerable<Collider> Colliders()
+        {
+            foreach (GameObject go in EngineHost.LiveObjects())
+                if (go.activeInHierarchy)
+                    foreach (Component c in go.components)
+                        if (c is Collider col && col.enabled) yield return col;
+        }
+
+        /// <summary>The nearest collider whose box the ray enters (one that holds the ray's origin is
+        /// passed over, as in Unity).</summary>
+        static RaycastHit? Nearest(Ray ray, float maxDistance, int layerMask)
+        {
+            RaycastHit? best = null;
+            foreach (Collider c in Colliders())
+            {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                Bounds b = c.bounds;
+                float near = float.NegativeInfinity, far = float.PositiveInfinity;
+                int axis = 0;
+                for (int i = 0; i < 3; i++)
+                {
+                    float o = ray.origin[i], d = ray.direction[i], lo = b.min[i], hi = b.max[i];
+                    if (Math.Abs(d) < 1e-9f) { if (o < lo || o > hi) { far = -1f; break; } continue; }
+                    float t1 = (lo - o) / d, t2 = (hi - o) / d;
+                    if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
+                    if (t1 > near) { near = t1; axis = i; }
+                    far = Math.Min(far, t2);
+                }
+                if (near > far || near < 0f || near > maxDistance || (best != null && near >= best.Value.distance)) continue;
+                Vector3 normal = Vector3.zero;
+                normal[axis] = ray.direction[axis] > 0f ? -1f : 1f;
+                best = new RaycastHit { collider = c, distance = near, point = ray.GetPoint(near), normal = normal };
+            }
+            return best;
+        }
+
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            for (int i = 0; i < 3; i++) if (a.min[i] > b.max[i] || b.min[i] > a.max[i]) return false;
+            return true;
+        }
+
+        /// <summary>Stand-in step, run by the player loop after FixedUpdate: sends OnTriggerEnter,
+        /// OnTriggerStay and OnTriggerExit (OnCollisionEnter and OnCollisionExit where neither is a
+        /// trigger) to both objects of each pair whose boxes begin, go on or stop overlapping, one of
+        /// them a trigger or carrying a Rigidbody.</summary>
+        internal static void Step()
+        {
+            var all = Colliders().Select(c => (c, c.bounds, c.isTrigger || c.attachedRigidbody != null)).ToList();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < all.Count; i++)
+                for (int j = i + 1; j < all.Count; j++)
+                    if ((all[i].Item3 || all[j].Item3) && all[i].c.gameObject != all[j].c.gameObject && Overlap(all[i].Item2, all[j].Item2))
+                        now.Add(all[i].c.GetInstanceID() < all[j].c.GetInstanceID() ? (all[i].c, all[j].c) : (all[j].c, all[i].c));
+            foreach (var pair in now) Send(pair, touching.Contains(pair) ? "Stay" : "Enter");
+            foreach (var pair in touching)
+                if (!now.Contains(pair) && pair.Item1 && pair.Item2 && pair.Item1.gameObject.activeInHierarchy && pair.Item2.gameObject.activeInHierarchy) Send(pair, "Exit");
+            touching = now;
+        }
+
+        static void Send((Collider, Collider) pair, string phase)
+        {
+            bool trigger = pair.Item1.isTrigger || pair.Item2.isTrigger;
+            if (!trigger && phase == "Stay") return;
+            Send(pair.Item1, pair.Item2, trigger, phase);
+            Send(pair.Item2, pair.Item1, trigger, phase);
+        }
+
+        static void Send(Collider self, Collider other, bool trigger, string phase)
+        {
+            if (!self || !other || !self.gameObject.activeInHierarchy) return;
+            object arg = trigger ? (object)other : new Collision(other) { contacts = new[] { new ContactPoint { point = other.bounds.center, thisCollider = self, otherCollider = other } } };
+            foreach (MonoBehaviour mb in self.gameObject.components.OfType<MonoBehaviour>().ToList())
+                if (!mb.destroyed) EngineHost.CallMessage(mb, (trigger ? "OnTrigger" : "OnCollision") + phase, arg);
+        }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

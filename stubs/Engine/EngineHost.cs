@@ -177,6 +177,7 @@ namespace UnityEngine
                     Call(mb, "Start");
                 }
             foreach (MonoBehaviour mb in Behaviours()) if (mb.isActiveAndEnabled && mb.started && !mb.destroyed) Call(mb, "FixedUpdate");
+            Physics.Step();
             RunCoroutines(true);
             foreach (MonoBehaviour mb in Behaviours()) if (mb.isActiveAndEnabled && mb.started && !mb.destroyed) Call(mb, "Update");
             RunInvokes();
