@@ -4,14 +4,15 @@
 // largerOne 1, as "Objects/LGrenade"); the barriers, mines and flame thrower GridCtrl places,
 // "Obstacles/<name>".
 // AddEnemyKinds, called by BattleScene.Build once the squad and the player are in: the ragdolls
-// EffectCtrl pools by index (RagDoll; the rat's AddEffects), the tank's wreck (DestoryTankScript),
+// EffectCtrl pools by index (RagDoll; the rat's AddEffects; the wire an enemy is caught in, which
+// DeactivateScript settles), the tank's wreck (DestoryTankScript; EffecDeactivateScript ends its smoke),
 // the squad ragdoll the mud golem and the leech catch (SquadRagDollNew), the star vampire and the
 // winged horror EnemyCtrl makes at the pillar (createPillarStarvapire, createPillarWingedHorror),
 // the player's stand "4P" and the squad register "StarVampireController" (StarVampireAdmin) the
 // bosses look for by name. Special_Abbey, the ruins whose portals let the star vampires "and worse"
-// in (MapPage), holds the star vampire's and the winged horror's fly-ins (DummyStarVampire, a
-// WingedHorrorController with isDumbHorror), the Elder God and the dragon; Special_WarFactory holds
-// the two pillboxes (Aircraft) InitialMovement brings up.
+// in (MapPage), holds the portal (ShowPortal, PortalCtrl), the star vampire's and the winged horror's
+// fly-ins (DummyStarVampire, a WingedHorrorController with isDumbHorror), the Elder God and the
+// dragon; Special_WarFactory holds the two pillboxes (Aircraft) InitialMovement brings up.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -81,11 +82,19 @@ namespace Host
             effects.effectsPrefab[35] = EngineHost.BuildAsset(() => RagDollBody("Creeper"));
             effects.effectsPrefab[36] = EngineHost.BuildAsset(() => RagDollBody("Shambler"));
             effects.effectsPrefab[28] = EngineHost.BuildAsset(RatRagDoll);
+            effects.effectsPrefab[25] = EngineHost.BuildAsset(() =>
+            {
+                var wire = new GameObject("BarbWireAnim");
+                wire.AddComponent<DeactivateScript>().aniM = wire.AddComponent<Animator>();
+                return wire;
+            });
 
             enemyCtrl.enemyPrefab[8].GetComponent<VehicleEvent>().DestoryTankObj = EngineHost.BuildAsset(() =>
             {
                 var wreck = new GameObject("DestroyedTank");
-                SceneBuilder.Add<DestoryTankScript>(wreck).TankHideEffect.SetActive(false);
+                GameObject smoke = SceneBuilder.Add<DestoryTankScript>(wreck).TankHideEffect;
+                smoke.SetActive(false);
+                smoke.AddComponent<EffecDeactivateScript>().activeTime = 3;
                 return wreck;
             });
             GameObject caught = EngineHost.BuildAsset(() => SquadRagDoll<SquadRagDollNew>());
@@ -103,6 +112,7 @@ namespace Host
             if (scene == "Special_Abbey")
             {
                 DummyStarVampire();
+                Portal();
                 WingedHorror(true);
                 ElderGod();
                 Dragon();
@@ -223,6 +233,15 @@ namespace Host
                 Waypoint(path, "Point", point - root.transform.position);
         }
 
+        /// <summary>The ruins' portal: its sky (ShowPortal, shown by enablePortalSky) and the energy
+        /// it gives off (PortalCtrl), both hidden at the start.</summary>
+        static void Portal()
+        {
+            var portal = SceneBuilder.Root<PortalCtrl>("Portal");
+            portal.energyObj.SetActive(false);
+            SceneBuilder.Add<ShowPortal>(portal.gameObject).portal.SetActive(false);
+        }
+
         /// <summary>The winged horror, or its fly-in (isDumbHorror, flying its path backwards): the
         /// animator child that relays the spit event, the tail, the mouth, the health bar, and its
         /// waypoints: the circling ones (the last is the strike point, the fifth and the eleventh
@@ -333,7 +352,7 @@ namespace Host
         }
 
         /// <summary>Sets a private serialized field, as a scene file does.</summary>
-        static void SetSerialized(Component target, string field, object value)
+        internal static void SetSerialized(Component target, string field, object value)
         {
             target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
         }

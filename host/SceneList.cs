@@ -10,7 +10,7 @@ namespace Host
         {
             "Login", "UI_Trench", "Std_Env_1", "UI", "Store", "Map", "ENV_FarmHouse2", "StoreSubCategory_Ref",
             "FrenchTown_GridView", "Std_Env_4", "Std_Env_2", "Special_FrenchTown", "Std_Env_3", "Special_EnemyHQ",
-            "Hospital", "Empty", "Special_Abbey", "Special_WarFactory", "UI_Trench_Eve",
+            "Hospital", "Prototypes", "Special_Abbey", "Special_WarFactory", "UI_Trench_Eve",
         };
 
         public static void Register()
@@ -32,7 +32,7 @@ namespace Host
                 case "Hospital": return HospitalScene.Build;
                 case "Map": return MapScene.Build;
                 case "UI": case "FrenchTown_GridView": return GridScene.Build;
-                case "Empty": return () => { };
+                case "Prototypes": return PrototypesScene.Build;
                 default: return BattleScene.Build;
             }
         }

@@ -4,6 +4,7 @@
 // body (PlayerCtrl on "Player", found by name under the root as the enemies' weapons look for it),
 // and the air strike's aircraft (Aircraft on InPutCtrl.otherObjs[5], which the perk turns on).
 // The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it.
+// RayViewerComplete on the gun shows the health bar of the enemy it points at.
 using UnityEngine;
 
 namespace Host
@@ -38,6 +39,7 @@ namespace Host
             shoot.howitzerPoint.position = new Vector3(0f, 60f, -30f);
             shoot.flarePoint.position = new Vector3(0f, 30f, 40f);
 
+            SceneBuilder.Add<RayViewerComplete>(player);
             var optics = SceneBuilder.Add<Optics>(player);
             optics.camRoot = camera.transform;
             SceneBuilder.Add<TrenchCamera>(player).isPlayerview = true;

@@ -3,6 +3,7 @@
 // slots "S,position", each a Slot, and the bin), the inventory slots holding the draggable items
 // (named by item type), the wave preview rows (enemyDetailScript), the roster (InventerySMList with
 // TrenchUI and its draggable portraits "10"), EnLevelDetailsInUI with CallXML, and the GameData holder.
+// The main camera pans and zooms over the grid (CameraPan, and MoveObjectOnScreen moving the camera).
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -109,6 +110,14 @@ namespace Host
             var xml = SceneBuilder.Add<CallXML>(details.gameObject);
             xml.dataObj = gameData.gameObject;
             Prefabs.AddWaveEditor(xml.WaveEditorObj);
+
+            var camGo = new GameObject("UICamera") { tag = "MainCamera" };
+            var cam = camGo.AddComponent<Camera>();
+            SceneBuilder.Add<CameraPan>(camGo);
+            var mover = camGo.AddComponent<MoveObjectOnScreen>();
+            Prefabs.SetSerialized(mover, "UICamera", cam);
+            Prefabs.SetSerialized(mover, "LocalCamera", camGo);
+            mover.speed = mover.speedControlFactor = 1f;
         }
     }
 }

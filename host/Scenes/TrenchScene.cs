@@ -2,6 +2,8 @@
 // and the eight squad members), its cameras (CameraInGarage, CameraEvent, CameraScroll, SwipeAction,
 // DoubleTap, TrenchCamera with TrenchCamEvent), the loadout (LoadOutCtrl with DailyRewardScript and
 // its list-row prefabs), the roster panel (InventerySMList with TrenchUI) and the GameData holder.
+// SMAnimCtrl gives the squad members their idle poses at the start; CamCtrlEvents passes the
+// loadout camera's animation events to the loadout.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,6 +53,12 @@ namespace Host
                 env.loadOutSquads[i] = squad[i].AddComponent<Animator>();
             }
             SceneBuilder.Fill(env, new Dictionary<string, int> { { "animatorList", 5 }, { "SMBook", Squad }, { "SMTeaCup", Squad }, { "playerPosWithSM", Squad } });
+            // SMAnimCtrl poses the same squad at the start; the books and tea cups start hidden.
+            var poses = new GameObject("SMAnimCtrl").AddComponent<SMAnimCtrl>();
+            poses.TrenchSquads = env.loadOutSquads;
+            poses.SMBook = env.SMBook;
+            poses.SMTeaCup = env.SMTeaCup;
+            for (int i = 0; i < Squad; i++) { env.SMBook[i].SetActive(false); env.SMTeaCup[i].SetActive(false); }
 
             // The loadout, with the daily reward on the same object (LoudOutStartCall reads it).
             var loadGo = new GameObject("LoadOutCtrl");
@@ -69,6 +77,8 @@ namespace Host
             loadout.helmetListPrefab = Row<EquipmentListPrefab>("HelmetListPrefab");
             loadout.pistolGunPrefab = Row<EquipmentListPrefab>("PistolGunPrefab");
             env.LoadoutCtrlScript = loadout;
+            // The loadout camera's animation events (CamCtrlEvents) go to the loadout.
+            SceneBuilder.Add<CamCtrlEvents>(loadout.PlayerCam.gameObject).LoadOutCtrlScript = loadout;
             // The bars count 0 to 10.
             foreach (Slider bar in new[] { loadout.healthSlider, loadout.sanitySlider, loadout.xPSlider, loadout.playerXPSlider }) bar.maxValue = 10;
 
