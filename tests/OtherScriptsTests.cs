@@ -99,12 +99,21 @@ namespace Tests
             }
         }
 
-        // X2: the cameras of the hospital, the store, its sub-categories, the trench and the map.
+        // X2: scene 15's menu camera orbits and its sign faces the player's camera; the cameras of
+        // the hospital, the store and its sub-categories follow drags within their limits; the
+        // grid's camera pans and zooms; the trench's gestures, scroll and loadout camera event; the
+        // map camera's event.
         [Fact]
-        public void SceneCamerasFollowTouchDragsWithinTheirLimits()
+        public void CamerasAndGesturesFollowTouches()
         {
             using (var run = Start())
             {
+                run.Run("frames 1");
+                Drag(1, 0);
+                Assert.True(Vector3.Distance(new Vector3(23f, 5.868f, 0f), Live<CamMoveUpDated>().transform.localEulerAngles) < 0.01f); // half way to 12 degrees
+                Transform head = GameObject.Find("Player/MovePlayer/CamRoot/Main Camera").transform;
+                Assert.True(Vector3.Angle(Live<CamLookAt>().transform.forward, head.position) < 0.1f);
+
                 run.Run("load 14", "frames 1");
                 Transform ward = CameraInHospital.CamScript.transform;
                 Drag(100, 0);
@@ -140,7 +149,48 @@ namespace Tests
                 Drag(400, 0);
                 Assert.Equal(orbit.xMax, orbit.transform.eulerAngles.y, 2);
 
+                run.Run("load 3", "frames 1");
+                CameraPan pan = Live<CameraPan>();
+                Transform grid = pan.transform;
+                Camera cam = pan.GetComponent<Camera>();
+                cam.fieldOfView = 40f;
+                Drag(30, 0);
+                Assert.Equal(-1f, grid.localPosition.x, 3); // one finger pans against the drag
+                Drag(-3000, 0);
+                Assert.Equal(10f, grid.localPosition.x, 3); // kept within the limit
+                run.Run("tap CameraPan.MovePosition 4");
+                Assert.Equal(4f, grid.localPosition.y, 3);
+                pan.isSwipeDisabled = true;
+                pan.backToOrginal = true;
+                run.Run("wait 3");
+                Assert.True(grid.localPosition.y < 0.2f && cam.fieldOfView > 59f); // eased back
+                pan.backToOrginal = false;
+                pan.isSwipeDisabled = false;
+                cam.fieldOfView = 60f;
+                Drag(3, 0);
+                Assert.Equal(Vector3.zero, grid.localPosition); // fully zoomed out, centred
+
                 run.Run("load 1", "frames 1");
+                DoubleTap tap = Live<DoubleTap>();
+                Drag(0, 0, 500f, 500f, TouchPhase.Began);
+                run.Run("wait 0.6");
+                Drag(0, 0, 500f, 500f, TouchPhase.Began);
+                Assert.Equal("", tap.TestText.text); // too far apart
+                EngineHost.Frame();
+                Drag(0, 0, 500f, 500f, TouchPhase.Began);
+                Assert.Equal(" Dubble tap", tap.TestText.text);
+                var seen = new System.Collections.Generic.List<int>();
+                Live<SwipeAction>().swipe0 += seen.Add;
+                run.Run("tap SwipeAction.setSwipeStatus 0 1");
+                Swipe(800, 300, 400);
+                Assert.Empty(seen); // enabled only after 0.4 s
+                run.Run("wait 0.4");
+                Swipe(800, 300, 400);
+                Swipe(500, 1000, 400);
+                Assert.Equal(new[] { 1, 0 }, seen);
+                run.Run("tap SwipeAction.setSwipeStatus 1 1"); // the bottom strip is blocked
+                Swipe(800, 300, 100);
+                Assert.Equal(2, seen.Count);
                 CameraScroll scroll = Live<CameraScroll>();
                 run.Run("tap CameraScroll.scrollAction 1");
                 Drag(-100, 0);
@@ -154,76 +204,6 @@ namespace Tests
                 PlayerPrefs.SetInt("MapTut", 3);
                 run.Run("tap MapCameraEvents.eventCall 1"); // the camera animation's event
                 Assert.Equal("0", run.Run("pref MapTut"));
-            }
-        }
-
-        // X2: scene 15's menu camera orbits and its sign faces the player's camera; the grid's camera
-        // pans and zooms.
-        [Fact]
-        public void FreeCamerasLookOrbitAndPan()
-        {
-            using (var run = Start())
-            {
-                run.Run("frames 1");
-                Drag(1, 0);
-                Assert.True(Vector3.Distance(new Vector3(23f, 5.868f, 0f), Live<CamMoveUpDated>().transform.localEulerAngles) < 0.01f); // half way to 12 degrees
-                Transform head = GameObject.Find("Player/MovePlayer/CamRoot/Main Camera").transform;
-                Assert.True(Vector3.Angle(Live<CamLookAt>().transform.forward, head.position) < 0.1f);
-
-                run.Run("load 3", "frames 1");
-                CameraPan pan = Live<CameraPan>();
-                GameObject go = pan.gameObject;
-                Camera cam = go.GetComponent<Camera>();
-                cam.fieldOfView = 40f;
-                Drag(30, 0);
-                Assert.Equal(-1f, go.transform.localPosition.x, 3); // one finger pans against the drag
-                Drag(-3000, 0);
-                Assert.Equal(10f, go.transform.localPosition.x, 3); // kept within the limit
-
-                run.Run("tap CameraPan.MovePosition 4");
-                Assert.Equal(4f, go.transform.localPosition.y, 3);
-                pan.isSwipeDisabled = true;
-                pan.backToOrginal = true;
-                run.Run("wait 3");
-                Assert.True(go.transform.localPosition.y < 0.2f && cam.fieldOfView > 59f); // eased back
-
-                pan.backToOrginal = false;
-                pan.isSwipeDisabled = false;
-                cam.fieldOfView = 60f;
-                Drag(3, 0);
-                Assert.Equal(Vector3.zero, go.transform.localPosition); // fully zoomed out, centred
-            }
-        }
-
-        // X2: the trench's gestures.
-        [Fact]
-        public void GesturesReportSwipesAndDoubleTaps()
-        {
-            using (var run = Start())
-            {
-                run.Run("load 1", "frames 1");
-                DoubleTap tap = Live<DoubleTap>();
-                Drag(0, 0, 500f, 500f, TouchPhase.Began);
-                run.Run("wait 0.6");
-                Drag(0, 0, 500f, 500f, TouchPhase.Began);
-                Assert.Equal("", tap.TestText.text); // too far apart
-                EngineHost.Frame();
-                Drag(0, 0, 500f, 500f, TouchPhase.Began);
-                Assert.Equal(" Dubble tap", tap.TestText.text);
-
-                SwipeAction swipe = Live<SwipeAction>();
-                var seen = new System.Collections.Generic.List<int>();
-                swipe.swipe0 += seen.Add;
-                run.Run("tap SwipeAction.setSwipeStatus 0 1");
-                Swipe(800, 300, 400);
-                Assert.Empty(seen); // enabled only after 0.4 s
-                run.Run("wait 0.4");
-                Swipe(800, 300, 400);
-                Swipe(500, 1000, 400);
-                Assert.Equal(new[] { 1, 0 }, seen);
-                run.Run("tap SwipeAction.setSwipeStatus 1 1"); // the bottom strip is blocked
-                Swipe(800, 300, 100);
-                Assert.Equal(2, seen.Count);
             }
         }
 
@@ -244,39 +224,12 @@ namespace Tests
             }
         }
 
-        // X4: scene 15's scrolling textures, wire and box; the trench squad's poses.
-        [Fact]
-        public void VisualHelpersScrollDrawAndHide()
-        {
-            using (var run = Start())
-            {
-                run.Run("wait 1");
-                float seconds = Time.time - EngineHost.FrameStep;
-                Assert.Equal(seconds * 0.5f, Live<TextureScroll>().rend.material.GetTextureOffset("_MainTex").x, 3);
-                Assert.Equal(seconds * 0.5f, Live<ExampleClass>().rend.material.mainTextureOffset.x, 3);
-
-                GameObject.Find("Post1").transform.position = new Vector3(7, 7, 7);
-                run.Run("frames 1");
-                Assert.Equal(new Vector3(7, 7, 7), Live<LineRenderWithPositions>().GetComponent<LineRenderer>().GetPosition(1));
-
-                run.Run("tap ShootableBox.Damage 1", "tap ShootableBox.Damage 1");
-                Assert.Equal("active", run.Run("show ShootableBox.gameObject"));
-                run.Run("tap ShootableBox.Damage 1");
-                Assert.Null(Live<ShootableBox>());
-
-                run.Run("load 1", "frames 1");
-                SMAnimCtrl trench = Live<SMAnimCtrl>();
-                Assert.All(trench.TrenchSquads, a => Assert.True(a.GetBool("Pose1")));
-                Assert.All(Enumerable.Range(0, 8), i => Assert.Equal(trench.TrenchSquads[i].GetFloat("SMAnimValue") >= 0.714f, trench.SMTeaCup[i].activeSelf));
-                Assert.Equal(0.714f, trench.TrenchSquads[6].GetFloat("SMAnimValue")); // soldier 6 holds his tea
-            }
-        }
-
         // X4: in battle, the gun's sight shows the aimed-at soldier's bar, the wire an enemy is caught
         // in settles, the wrecked tank's smoke goes; in the ruins the portal shows its sky and gives off
-        // energy, and the star vampire's portal flares.
+        // energy, and the star vampire's portal flares; scene 15's textures scroll, its wire follows
+        // its posts and its box takes three hits; the trench squad takes its poses.
         [Fact]
-        public void BattleEffectsAndThePortalShowAndGoOnTime()
+        public void VisualHelpersAndEffectsShowScrollAndGo()
         {
             using (var run = BattleTests.Battle())
             {
@@ -314,6 +267,26 @@ namespace Tests
                 Assert.True(portal.energyObj.activeSelf); // energy after 20 s
                 run.Run("wait 20");
                 Assert.False(portal.energyObj.activeSelf);
+
+                run.Run("load 15", "wait 1");
+                float seconds = Time.time - EngineHost.FrameStep;
+                Assert.Equal(seconds * 0.5f, Live<TextureScroll>().rend.material.GetTextureOffset("_MainTex").x, 3);
+                Assert.Equal(seconds * 0.5f, Live<ExampleClass>().rend.material.mainTextureOffset.x, 3);
+
+                GameObject.Find("Post1").transform.position = new Vector3(7, 7, 7);
+                run.Run("frames 1");
+                Assert.Equal(new Vector3(7, 7, 7), Live<LineRenderWithPositions>().GetComponent<LineRenderer>().GetPosition(1));
+
+                run.Run("tap ShootableBox.Damage 1", "tap ShootableBox.Damage 1");
+                Assert.Equal("active", run.Run("show ShootableBox.gameObject"));
+                run.Run("tap ShootableBox.Damage 1");
+                Assert.Null(Live<ShootableBox>());
+
+                run.Run("load 1", "frames 1");
+                SMAnimCtrl trench = Live<SMAnimCtrl>();
+                Assert.All(trench.TrenchSquads, a => Assert.True(a.GetBool("Pose1")));
+                Assert.All(Enumerable.Range(0, 8), i => Assert.Equal(trench.TrenchSquads[i].GetFloat("SMAnimValue") >= 0.714f, trench.SMTeaCup[i].activeSelf));
+                Assert.Equal(0.714f, trench.TrenchSquads[6].GetFloat("SMAnimValue")); // soldier 6 holds his tea
             }
         }
 
