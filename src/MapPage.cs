@@ -566,7 +566,10 @@ public class MapPage : ZWarAnalytics
     public void mapButtonActions(int btnIndex)
     {
         string eventCallName = null;
-        // The analytics name is built from the saved selection. For example, level 4 with resource
+        // levelDesign is assigned only in levelDesignAction, so a selection or map refresh must
+        // have gone through it first, or this call throws NullReferenceException.
+        levelDesign.getLevelDetails(PlayerPrefs.GetInt("levelSelected"));
+        // The analytics name is built from the selection's points, read above. For example, level 4 with resource
         // point 3 and EnemeBaseLevel 0 gives "Level_4_abbayOccupied_3". A resource point of zero
         // or less counts as neutral whatever the base level is.
         if (PlayerPrefs.GetInt("LevelResourcePoint") <= 0)
@@ -612,9 +615,6 @@ public class MapPage : ZWarAnalytics
             PlayerPrefs.SetInt("MapTut", 8);
             tutorialPoups[8].SetActive(false);
         }
-        // levelDesign is assigned only in levelDesignAction, so a selection or map refresh must
-        // have gone through it first, or this call throws NullReferenceException.
-        levelDesign.getLevelDetails(PlayerPrefs.GetInt("levelSelected"));
 
         soundObjList.Play();
         // 100 toggles zoom. The UI panel is shown when zoom is off and hidden when zoom is on.

@@ -107,6 +107,21 @@ namespace Tests
         }
 
         [Fact]
+        public void LaunchEventNamesTheLaunchedTerritorysOwnPoints()
+        {
+            using (var run = OpenMap())
+            {
+                Play(run, 9, 1);
+                Play(run, 10, 1);
+                // The enemy holds 7 with 12 points from its war factory; 5 is neutral.
+                run.Run("tap MapPage.levelObjTapped 7", "tap MapPage.mapButtonActions 0");
+                Assert.Equal("Level_7_warFactoryOccupied_12", run.Run("pref LevelNameEvent"));
+                run.Run("tap MapPage.levelObjTapped 5", "tap MapPage.mapButtonActions 0");
+                Assert.Equal("Level_5_Neutral", run.Run("pref LevelNameEvent"));
+            }
+        }
+
+        [Fact]
         public void UnlockAllTogglesAndHomeLeavesTheMap()
         {
             using (var run = OpenMap())
