@@ -430,8 +430,8 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
 
     /// <summary>
     /// Option 0 commits the squad and either asks about an empty squad or opens the perks popup.
-    /// Any other option goes back to the previous scene once the UI tutorial has reached 7,
-    /// choosing the scene by "TrenchDayMode".
+    /// Any other option goes back to the trench once the UI tutorial has reached 7, choosing by
+    /// "TrenchDayMode" the day trench (1) or the evening one (18).
     /// </summary>
     public void PlayBtn(int option)
     {
@@ -474,11 +474,11 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
             loading.SetActive(true);
             if (PlayerPrefs.GetInt("TrenchDayMode") == 0)
             {
-                UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(1);
             }
             else
             {
-                UnityEngine.SceneManagement.SceneManager.LoadScene(17);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(18);
             }
         }
     }
@@ -834,7 +834,8 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
 
     /// <summary>
     /// Returns a deleted grid item to stock, then rebuilds its slot preview through NewObjToGrid,
-    /// which takes one back off. The net change is 0 or +1 depending on the parent name.
+    /// which takes one back off. The net change is 0 or +1 depending on the parent name. An item
+    /// from a grid slot leaves that slot first, so the list rebuilt at the drag's end drops it.
     /// </summary>
     public void Deleted(int type, string parentName)
     {
@@ -847,6 +848,7 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
             else
             {
                 countValues[type] += 2;
+                DragHandler.itemBeingDragged.transform.SetParent(transform);
             }
 
             NewObjToGrid(true, type);

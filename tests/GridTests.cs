@@ -41,12 +41,22 @@ namespace Tests
                 // Back to the bin: the stock is whole again.
                 Drag("slots/0,3/0", "Bin");
                 Assert.Equal("10", run.Run("frames 1", "show Inventory.inventoryCounts[0]"));
+                Assert.Equal("", run.Run("pref objList"));
                 // The squad members' fire thrower leaves its slot "Spare5" for a squad position.
                 Drag("Spare5/5", "smSlots/5,2");
                 Assert.Equal("-5,2,5", run.Run("pref objList"));
                 Assert.Equal("4", run.Show("Inventory.inventoryCounts[5]"));
                 Assert.NotNull(Item("Spare5/5"));
             }
+        }
+
+        [Theory]
+        [InlineData(0, "UI_Trench")]
+        [InlineData(1, "UI_Trench_Eve")]
+        public void BackLeadsToTheTrenchByDayAndInTheEvening(int evening, string trench)
+        {
+            using (var run = OpenGrid(() => { AfterTutorial(); PlayerPrefs.SetInt("ttLevel", 6); PlayerPrefs.SetInt("TrenchDayMode", evening); }))
+                Assert.Equal(trench, run.Run("tap Inventory.PlayBtn 1", "frames 1", "scene"));
         }
 
         [Fact]
@@ -154,6 +164,8 @@ namespace Tests
                 Drag("BarbWire/0", "slots/0,1");
                 Drag("BarbWire/0", "slots/0,2");
                 Drag("Mine/1", "slots/1,8");
+                Drag("TankBlocker/2", "slots/3,4");
+                Drag("slots/3,4/2", "Bin");
                 // With no squad placed the player is asked first, and may go on without.
                 run.Run("tap Inventory.PlayBtn 0");
                 Assert.Equal("active", run.Show("Inventory.squaMatePopup"));
@@ -169,6 +181,7 @@ namespace Tests
                 Assert.Equal(-8.4f, GameObject.Find("BarbWireCenter(Clone)").transform.position.x, 3);
                 Assert.Equal(-5.6f, GameObject.Find("BarbWireRight(Clone)").transform.position.x, 3);
                 Assert.NotNull(GameObject.Find("Mine(Clone)"));
+                Assert.Null(GameObject.Find("TankBlocker(Clone)"));
             }
         }
     }
