@@ -640,12 +640,12 @@ public class EnemyEvent : MonoBehaviour
 					{
 						isSenemyShoot = true;
 						StartCoroutine("ResetShootAnim");
-						callEvent1Fun(1,getMyIndex(),option,1);
+						callEvent1Fun(1,getMyIndex(),4,option);
 					}
 				}
 				else
 				{
-					callEvent1Fun(1,getMyIndex(),option,1);
+					callEvent1Fun(1,getMyIndex(),4,option);
 				}
 			}
 		}

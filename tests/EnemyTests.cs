@@ -79,6 +79,13 @@ namespace Tests
                 Grenade grenade = Object.FindObjectsOfType<Grenade>().Single(g => g.name == "Ixleria");
                 Assert.Equal(30f, grenade.grenadeDamage);
                 Assert.NotEqual(Vector3.zero, grenade.GetComponent<Rigidbody>().velocity);
+                // Each throw option throws, whatever other action shares its number.
+                foreach (int option in new[] { 1, 3, 7, 10 })
+                {
+                    run.Run("wait 3");
+                    grenadier.ThroughGrenade(option);
+                    Assert.Single(Object.FindObjectsOfType<Grenade>(), g => g.name == "Ixleria");
+                }
             }
         }
 

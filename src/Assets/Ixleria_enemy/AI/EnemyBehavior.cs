@@ -344,7 +344,7 @@ namespace Assets.Ixleria_enemy.AI
         /// status 0 with action 2 stops him for good (end of game). Status 1 with action 10 sets the
         /// carrier flag. Otherwise the action is what EnemyEvent reports: 1 walk status (status is the
         /// walk state), 3 a shot, 203 the heavy gunner's burst, 5 a bayonet thrust, 7 the flame, and
-        /// any other value a grenade throw with that option.
+        /// 4 a grenade throw (status is the throw's option).
         /// </summary>
         public void enemystatus(int status, int action, int value)
         {
@@ -383,8 +383,8 @@ namespace Assets.Ixleria_enemy.AI
                         fireAtTarget(damage);
                     }
                     break;
-                default:
-                    throwGrenade(action);
+                case 4:
+                    throwGrenade(status);
                     break;
             }
         }
