@@ -215,6 +215,9 @@ namespace Tests
             {
                 Category(run, 8);
                 int asked = Billing.Requests.Count;
+                // The billing catalogue and the title data give the third pack one price.
+                run.Run("tap Finger.Touch Currency2");
+                Assert.Equal("$" + run.Show("StoreJson.CurrencyPricrData[2].Warbondsprice"), run.Show("StoreUICtrl.GunBuyBtnPrice"));
                 run.Run("tap Finger.Touch Currency1");
                 Assert.Equal("$1.99", run.Show("StoreUICtrl.GunBuyBtnPrice"));
                 run.Run("tap StoreUICtrl.BtnAction 21");
