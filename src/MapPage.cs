@@ -569,9 +569,9 @@ public class MapPage : ZWarAnalytics
         // levelDesign is assigned only in levelDesignAction, so a selection or map refresh must
         // have gone through it first, or this call throws NullReferenceException.
         levelDesign.getLevelDetails(PlayerPrefs.GetInt("levelSelected"));
-        // The analytics name is built from the selection's points, read above. For example, level 4 with resource
-        // point 3 and EnemeBaseLevel 0 gives "Level_4_abbayOccupied_3". A resource point of zero
-        // or less counts as neutral whatever the base level is.
+        // The analytics name is built from the selection and its points, read above. For example,
+        // level 4 with resource point 3 and EnemeBaseLevel 0 gives "Level_4_abbayOccupied_3". A
+        // resource point of zero or less counts as neutral whatever the base level is.
         if (PlayerPrefs.GetInt("LevelResourcePoint") <= 0)
         {
             eventCallName = "Level_" + PlayerPrefs.GetInt("levelSelected").ToString() + "_Neutral";

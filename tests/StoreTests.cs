@@ -346,20 +346,20 @@ namespace Tests
         [Fact]
         public void CampaignAndLevelEventsAreWritten()
         {
-            using (var run = new GameRun(Player(0, 0, () => { PlayerPrefs.SetInt("GamePlayTut", 1); PlayerPrefs.SetInt("MapTut", 9); PlayerPrefs.SetInt("LevelResourcePoint", 2); })))
+            using (var run = new GameRun(Player(0, 0, () => { PlayerPrefs.SetInt("GamePlayTut", 1); PlayerPrefs.SetInt("MapTut", 9); })))
             {
-                run.Run("frames 3", "tap HomeUI.doActionInUI 5", "frames 3", "tap MapPage.mapButtonActions 0");
+                run.Run("frames 3", "tap HomeUI.doActionInUI 5", "frames 3", "tap MapPage.levelObjTapped 21", "tap MapPage.mapButtonActions 0");
                 PlayerEvent fight = LastEvent("CampaignFight");
-                Assert.Equal("Level_0_abbayOccupied_2", fight.Body["LevelName"].ToString());
+                Assert.Equal("Level_21_abbayOccupied_50", fight.Body["LevelName"].ToString());
                 Assert.Equal("abbayOccupied", fight.Body["Environment"].ToString());
-                Assert.Equal(2, (int)fight.Body["ResourcePoints"]);
+                Assert.Equal(50, (int)fight.Body["ResourcePoints"]);
 
                 run.Run("wait 1.5", "frames 5");
-                Assert.Equal("Level_0_abbayOccupied_2", LastEvent("LevelStart").Body["LevelName"].ToString());
+                Assert.Equal("Level_21_abbayOccupied_50", LastEvent("LevelStart").Body["LevelName"].ToString());
                 run.Run("tap GameCtrl.sendMessageToInPut 102 x");
-                Assert.Equal("Level_0_abbayOccupied_2", LastEvent("LevelComplete").Body["LevelName"].ToString());
+                Assert.Equal("Level_21_abbayOccupied_50", LastEvent("LevelComplete").Body["LevelName"].ToString());
                 run.Run("tap GameCtrl.sendMessageToInPut 2 x");
-                Assert.Equal("Level_0_abbayOccupied_2", LastEvent("LevelFail").Body["LevelName"].ToString());
+                Assert.Equal("Level_21_abbayOccupied_50", LastEvent("LevelFail").Body["LevelName"].ToString());
             }
         }
     }
