@@ -2,7 +2,8 @@
 // WaveSpawner with one wave, listed as "type:spawnPoint" pairs (the spawner's type numbers: 0
 // rifleman, 1 grenadier, 2 shield, 3 heavy, 4 pilHeavy, 5 rider, 6 fire man, 7 shambler, 8 creeper,
 // 9 golem, 10 tank, 11 leech, 12 rat; spawn points 0-8). Also the battle's WaveEditor, one wave
-// object a level.
+// object a level, its waves by the level's rung on the LevelCreation ladder.
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Host
@@ -69,23 +70,45 @@ namespace Host
             return go;
         }
 
+        /// <summary>Each map level's rung on Inventory's LevelCreation ladder: 0 a simple and a medium
+        /// wave, 1 two simple and a medium, 2 those with a tough and a boss wave (14-18), 3 the enemy
+        /// bases' hard levels, a tough and a boss wave (6 and 21).</summary>
+        static readonly int[] levelRung = { 0, 0, 0, 1, 1, 1, 3, 1, 1, 0, 1, 1, 1, 1, 2, 2, 2, 2, 2, 1, 1, 3, 0 };
+
+        /// <summary>The waves of each rung, by the kind of the battle scene.</summary>
+        static readonly Dictionary<string, string[]> rungWaves = new Dictionary<string, string[]>
+        {
+            { "Neutral", new[] { "NuetralSimple NeutralMedium", "NuetralSimple NuetralSimple2 NeutralMedium2",
+                "NuetralSimple NuetralSimple2 NeutralMedium NeutralTough NeutralBoss", "NeutralTough2 NeutralBoss" } },
+            { "Special_Abbey", new[] { "AbbeySimple AbbeyMedium", "AbbeySimple AbbeyMedium2 AbbeyMediumBoss",
+                "AbbeySimple AbbeySimple2 AbbeyMedium AbbeyTough AbbeyBoss", "AbbeyTough2 AbbeyBoss" } },
+            { "Special_WarFactory", new[] { "WFactorySimple WFactoryMedium", "WFactorySimple WFactorySimple2 WFactoryMedium2",
+                "WFactorySimple WFactorySimple2 WFactoryMedium WFactoryTough WFactoryBoss", "WFactoryTough2 WFactoryBoss2" } },
+        };
+
         /// <summary>Gives a scene object the WaveEditor with one wave object for each of the map's 23
-        /// levels, as CallXML reads it by the selected level: a simple and a medium wave of the
-        /// scene's enemies (the Abbey's creatures, the war factory's soldiers and tanks, else
-        /// neutral soldiers).</summary>
+        /// levels, as CallXML reads it by the selected level: the waves of the level's rung, from the
+        /// wave prefabs of the scene's kind (the Abbey's creatures, the war factory's soldiers and
+        /// tanks, else neutral soldiers).</summary>
         public static WaveEditor AddWaveEditor(GameObject holder)
         {
             var editor = holder.AddComponent<WaveEditor>();
             editor.LevelWaveObj = new GameObject[23];
             string scene = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-            int simple = scene == "Special_Abbey" ? 10 : scene == "Special_WarFactory" ? 18 : 3;
-            int medium = scene == "Special_Abbey" ? 12 : scene == "Special_WarFactory" ? 22 : 5;
+            string[] rungs = rungWaves.TryGetValue(scene, out string[] own) ? own : rungWaves["Neutral"];
             for (int level = 0; level < editor.LevelWaveObj.Length; level++)
             {
                 string name = "Level" + level;
-                editor.LevelWaveObj[level] = EngineHost.BuildAsset(() => WaveObject(name, waves[simple, 1], waves[medium, 1]));
+                string[] enemyLists = System.Array.ConvertAll(rungs[levelRung[level]].Split(' '), wave => WaveEnemies(wave));
+                editor.LevelWaveObj[level] = EngineHost.BuildAsset(() => WaveObject(name, enemyLists));
             }
             return editor;
+        }
+
+        static string WaveEnemies(string wave)
+        {
+            for (int i = 0; ; i++)
+                if (waves[i, 0] == wave) return waves[i, 1];
         }
     }
 }

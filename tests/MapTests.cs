@@ -106,6 +106,52 @@ namespace Tests
             }
         }
 
+        static T[] All<T>() where T : Component { return UnityEngine.Object.FindObjectsOfType<T>(); }
+
+        /// <summary>Launches a territory's battle from the map and shoots down all that comes, every
+        /// 5 s, until the given kind has come (or 300 s have passed).</summary>
+        static GameRun FightUntil(int level, Func<bool> came)
+        {
+            GameRun run = OpenMap();
+            run.Run("tap MapPage.levelObjTapped " + level, "wait 1.2", "tap MapPage.mapButtonActions 0", "wait 1.5");
+            for (int s = 0; s < 300 && !came(); s += 5)
+            {
+                run.Run("wait 5");
+                if (came()) break;
+                foreach (EnemyEvent e in All<EnemyEvent>()) e.Damage(5000f, Vector3.forward, 0, e.transform.position);
+                foreach (ZEnEvent e in All<ZEnEvent>()) e.Damage(5000f, Vector3.forward, 0, e.transform.position);
+                foreach (MudGolem e in All<MudGolem>()) e.Damage(5000f, 1, e.transform.position, 9);
+                foreach (ElderGodController e in All<ElderGodController>()) e.Damage(5000f, 1, e.transform.position, 9);
+                foreach (StarVampireController e in All<StarVampireController>()) e.Damage(5000f, 1, e.transform.position, 9);
+                foreach (WingedHorrorController e in All<WingedHorrorController>().Where(w => w.name.StartsWith("WingedHorror("))) e.Damage(5000f, 1, e.transform.position, 9);
+            }
+            return run;
+        }
+
+        // E8: a territory's battle brings its level's own waves: the Abbey's (5) rats, creepers, the
+        // leech and, in its last wave, the mud golem; a neutral boss level (14) heavies and riders in
+        // its tough wave, after three others.
+        [Fact]
+        public void EachTerritoryBringsItsLevelsOwnWaves()
+        {
+            using (var run = FightUntil(5, () => All<MudGolem>().Any(g => g.typeOfEnemy == 1)))
+            {
+                Assert.Equal("Special_Abbey", run.Run("scene"));
+                Assert.Equal("[2, 0, 0]", run.Show("CallXML.ratsInWave"));
+                Assert.Equal("[0, 3, 0]", run.Show("CallXML.creeperInWave"));
+                Assert.Equal("1", run.Show("EnemyCtrl.currentWave"));
+            }
+            using (var run = FightUntil(5, () => All<MudGolem>().Any(g => g.typeOfEnemy == 0)))
+                Assert.Equal("2", run.Show("EnemyCtrl.currentWave"));
+            using (var run = FightUntil(14, () => All<EnemyEvent>().Any(e => e.CompareTag("Heavy"))))
+            {
+                Assert.Equal("Std_Env_1", run.Run("scene"));
+                Assert.Equal("3", run.Show("EnemyCtrl.currentWave"));
+                // The soldiers made so far by kind: riflemen, a grenadier, a shield, a heavy and a rider.
+                Assert.Equal("[0, 0, 0, 0, 1, 2, 3, 4]", run.Show("EnemyCtrl.enemyKinds"));
+            }
+        }
+
         [Fact]
         public void UnlockAllTogglesAndHomeLeavesTheMap()
         {
