@@ -219,7 +219,8 @@ namespace Tests
         }
 
         // E8: in range the mud golem catches a squad member (its event swaps him for a ragdoll in
-        // its chain), its smash event hurts him; shot down, it falls and counts as a kill.
+        // its chain), its smash event hurts him; shot down by the player's gun, it falls and counts
+        // as a kill.
         [Fact]
         public void MudGolemCatchesSmashesAndDies()
         {
@@ -235,7 +236,10 @@ namespace Tests
                 run.Run("tap MudGolem.callsFromAnimCtrl 4");
                 Assert.Equal(195f, squad[0].DamageShow());
                 int kills = Count(run, "EnemyCtrl.killCount");
-                golem.Damage(1000f, 1, golem.transform.position, 9);
+                // The player's gun, its aim on the golem, fires two magazines (it reloads between).
+                Physics.RaycastHandler = ray => new RaycastHit { collider = golem.GetComponent<Collider>(), point = golem.transform.position, distance = 20f };
+                try { for (int i = 0; i < 2; i++) run.Run("tap InPutCtrl.fireBtnAction 1", "wait 5", "tap InPutCtrl.fireBtnAction 0", "wait 3"); }
+                finally { Physics.RaycastHandler = null; }
                 run.Run("wait 3");
                 Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
                 Assert.NotNull(GameObject.Find("GOLEMDEAD"));

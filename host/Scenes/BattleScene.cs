@@ -154,9 +154,11 @@ namespace Host
             return body;
         }
 
+        /// <summary>The mud golem (typeOfEnemy 0) or the leech (1), tagged as the guns and blasts
+        /// that hit it look for.</summary>
         static GameObject Golem(string name, int typeOfEnemy)
         {
-            var body = Body(name, "Bose");
+            var body = Body(name, typeOfEnemy == 0 ? "MudGolem" : "LeechObj");
             var golem = body.AddComponent<MudGolem>();
             golem.typeOfEnemy = typeOfEnemy;
             HealthBar(body, out golem.healthSlider, out golem.EnemyHelathText);
