@@ -105,6 +105,7 @@ namespace Host
             return editor;
         }
 
+        /// <summary>The enemy list of the wave prefab of that name.</summary>
         static string WaveEnemies(string wave)
         {
             for (int i = 0; ; i++)
