@@ -1,8 +1,12 @@
-// The player's finger on the 3D scene, as the engine's touch and raycast deliver it: scripts that
-// raycast from the camera on a mouse release (the store's item taps) see the collider tapped.
-// `tap Finger.Touch NAME` releases over the active collider of that name (a name of two words is
-// typed as two words; runs of spaces and the ends of the object's name count as one space) and
-// runs that one frame.
+// The player's finger on the screen, as the engine's touch, mouse and raycast deliver it.
+// `tap Finger.Touch NAME` touches the active collider of that name (a name of two words is typed as
+// two words; runs of spaces and the ends of the object's name count as one space): over two frames
+// a touch begins and ends at the collider's screen point, the mouse is pressed and released there,
+// and raycasts meet that collider (HomeUI's squad touch, the hospital's patients, the store's items).
+// `tap Finger.Swipe DX DY` drags a finger DX, DY pixels from the screen's centre (`tap Finger.Swipe
+// X Y DX DY` from that point) over seven frames: a touch that begins, moves five times by a fifth
+// (deltaPosition) and ends, the mouse held meanwhile, and the "Mouse X"/"Mouse Y" axes giving each
+// frame's move in tenths of a pixel (the engine's default axis sensitivity).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -11,21 +15,54 @@ namespace Host
 {
     public class Finger : MonoBehaviour
     {
-        public void Touch(string name) { Release(name); }
-        public void Touch(string first, string second) { Release(first + " " + second); }
+        const int Moves = 5;
 
-        static void Release(string name)
+        public void Touch(string name) { Press(name); }
+        public void Touch(string first, string second) { Press(first + " " + second); }
+        public void Swipe(float dx, float dy) { Swipe(Screen.width / 2f, Screen.height / 2f, dx, dy); }
+
+        public void Swipe(float x, float y, float dx, float dy)
+        {
+            Vector2 at = new Vector2(x, y), step = new Vector2(dx, dy) / Moves;
+            Frame(TouchPhase.Began, at, Vector2.zero);
+            for (int i = 0; i < Moves; i++) Frame(TouchPhase.Moved, at += step, step);
+            Frame(TouchPhase.Ended, at, Vector2.zero);
+        }
+
+        static void Press(string name)
         {
             Collider target = FindObjectsOfType<Collider>().FirstOrDefault(c => c.gameObject.activeInHierarchy && Words(c.name) == name);
             if (target == null) throw new InvalidOperationException("no active collider " + name);
+            Camera cam = Camera.main;
+            Vector2 at = cam != null ? (Vector2)cam.WorldToScreenPoint(target.transform.position) : new Vector2(Screen.width / 2f, Screen.height / 2f);
             Func<Ray, RaycastHit?> before = Physics.RaycastHandler;
             Physics.RaycastHandler = ray => new RaycastHit { collider = target, point = target.transform.position, distance = 1f };
-            Input.MouseUp.Add(0);
+            try
+            {
+                Frame(TouchPhase.Began, at, Vector2.zero);
+                Frame(TouchPhase.Ended, at, Vector2.zero);
+            }
+            finally { Physics.RaycastHandler = before; }
+        }
+
+        /// <summary>Runs one frame with the finger in that phase: its touch, the mouse button and the mouse axes.</summary>
+        static void Frame(TouchPhase phase, Vector2 at, Vector2 delta)
+        {
+            Input.Touches.Add(new Touch { phase = phase, position = at, deltaPosition = delta, deltaTime = Time.unscaledDeltaTime, tapCount = 1 });
+            Input.mousePosition = at;
+            if (phase == TouchPhase.Began) Input.MouseDown.Add(0);
+            if (phase == TouchPhase.Ended) Input.MouseUp.Add(0); else Input.MouseButtons.Add(0);
+            Input.Axes["Mouse X"] = delta.x / 10f;
+            Input.Axes["Mouse Y"] = delta.y / 10f;
             try { EngineHost.Frame(); }
             finally
             {
+                Input.Touches.Clear();
+                Input.MouseDown.Remove(0);
                 Input.MouseUp.Remove(0);
-                Physics.RaycastHandler = before;
+                Input.MouseButtons.Remove(0);
+                Input.Axes.Remove("Mouse X");
+                Input.Axes.Remove("Mouse Y");
             }
         }
 

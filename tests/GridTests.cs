@@ -120,8 +120,8 @@ namespace Tests
             {
                 run.Run("tap Inventory.uiBtnAcion 0", "wait 0.6");
                 Assert.Equal("PRIVATE HARRY", run.Show("TrenchUI.rosterNames[0]"));
-                Drag("Roster/SM/10", "SquadSlots/S,2");
-                Assert.Equal("-0,2", run.Run("tap Inventory.uiBtnAcion 1", "pref SMOrderList"));
+                run.Run("drag Inventory/Roster/SM#1/10 Inventory/SquadSlots/S,2"); // the second box
+                Assert.Equal("-1,2", run.Run("tap Inventory.uiBtnAcion 1", "pref SMOrderList"));
 
                 run.Run("tap Inventory.PlayBtn 0");
                 Assert.Equal("active", run.Show("Inventory.perksPopUp"));

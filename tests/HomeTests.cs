@@ -43,19 +43,6 @@ namespace Tests
         {
             run.Run("wait 1", "tap HomeUI.uiObjectBtnAction 4", "wait 1", "tap CameraEvent.cameraEvent 4", "wait 1");
         }
-
-        /// <summary>A finger that touches down and lifts on the object (the engine's raycast hits it).</summary>
-        public static void Touch(GameRun run, GameObject target)
-        {
-            Physics.RaycastHandler = ray => new RaycastHit { collider = target.GetComponent<Collider>(), distance = 1 };
-            foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
-            {
-                Input.Touches.Add(new Touch { phase = phase });
-                run.Run("frames 1");
-                Input.Touches.Clear();
-            }
-            Physics.RaycastHandler = null;
-        }
     }
 
     public class HomeTests
@@ -123,17 +110,10 @@ namespace Tests
             {
                 run.Run("wait 1");
                 Transform view = ((CameraInGarage)Session.Find("CameraInGarage")).transform;
-                Action drag = () =>
-                {
-                    Input.Touches.Add(new Touch { phase = TouchPhase.Moved, position = new Vector2(100, 400), deltaPosition = new Vector2(40, 0), deltaTime = 0.1f });
-                    run.Run("frames 3");
-                    Input.Touches.Clear();
-                };
-                drag();
+                run.Run("tap Finger.Swipe 120 0");
                 float turned = view.localEulerAngles.y;
                 Assert.InRange(turned, 1f, 20f);
-                run.Run("tap HomeUI.uiObjectBtnAction 3");
-                drag();
+                run.Run("tap HomeUI.uiObjectBtnAction 3", "tap Finger.Swipe 120 0");
                 Assert.Equal(turned, view.localEulerAngles.y);
             }
         }
@@ -157,7 +137,7 @@ namespace Tests
                 // Member 0 is in hospital, so slot 2 holds member 3, who stands (SQUADMATES column 1 is 3).
                 StoreDataBase.Instance.editUserDetilas("SQUADMATES", 3, 1, "3");
                 Trench.OpenLoadout(run);
-                Trench.Touch(run, GameObject.Find("Squad2"));
+                run.Run("tap Finger.Touch Squad2");
                 Assert.True(GameObject.Find("Squad2").GetComponent<Animator>().GetBool("stand"));
                 Assert.Equal("PRIVATE OWEN", run.Show("LoadOutCtrl.SMName[2]"));
                 Assert.Equal("active", run.Show("LoadOutCtrl.SquadMateWindow"));

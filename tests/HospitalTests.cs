@@ -20,16 +20,6 @@ namespace Tests
             return Object.FindObjectsOfType<SMHospitalScript>().First(b => b.smIndex == member).gameObject;
         }
 
-        /// <summary>A mouse click on the patient, as HospitalCtrl's raycast sees it.</summary>
-        static void Click(GameRun run, GameObject bed)
-        {
-            Physics.RaycastHandler = ray => new RaycastHit { collider = bed.GetComponent<Collider>(), distance = 1 };
-            Input.MouseUp.Add(0);
-            run.Run("frames 1");
-            Input.MouseUp.Clear();
-            Physics.RaycastHandler = null;
-        }
-
         [Fact]
         public void PatientsLieInBedsAndLeaveWhenHealed()
         {
@@ -53,7 +43,7 @@ namespace Tests
         {
             using (var run = Hospital())
             {
-                Click(run, Bed(3));
+                run.Run("tap Finger.Touch 30 Squad"); // member 3 in bed 0
                 Assert.Equal("PRIVATE OWEN", run.Show("HospitalCtrl.squadName"));
                 Assert.StartsWith("Put PRIVATE OWEN is in critical condition", run.Show("HospitalCtrl.reportText"));
                 Assert.Matches("^0[67]:[0-5][0-9]$", run.Show("HospitalCtrl.healHealTime"));
@@ -67,7 +57,7 @@ namespace Tests
             using (var run = Hospital())
             {
                 GameObject bed = Bed(3);
-                Click(run, bed);
+                run.Run("tap Finger.Touch 30 Squad");
                 PlayerPrefs.SetInt("warBonds", 5);
                 run.Run("tap HospitalCtrl.hospitalBtnClick 4");
                 Assert.Equal("active", run.Show("HospitalCtrl.insufficientPopup"));

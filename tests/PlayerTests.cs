@@ -392,9 +392,9 @@ namespace Tests
                 Assert.Contains(PlayFab.Internal.PlayFabServer.Events, e => e.EventName.EndsWith("FTUE_OrderGrenade"));
             }
         }
-        // B16: a finger dragged across the screen turns the battle camera and, with it, the
-        // player's gun (TrenchCamera), within the level's yaw limit (65 degrees); a drag that starts
-        // on the fire button does not turn them. In the editor the mouse turns the camera, and
+        // B16: a typed swipe turns the battle camera and, with it, the player's gun (TrenchCamera),
+        // within the level's yaw limit (65 degrees); a swipe on the fire button does not turn them.
+        // In the editor the same swipe's mouse axes turn the camera, and
         // looking at the squad's side (yaw 200-300) shows the members' health bars once, until the
         // view leaves it.
         [Fact]
@@ -405,31 +405,24 @@ namespace Tests
                 try
                 {
                     Transform camera = GameObject.Find("CameraRoot").transform, gun = GameObject.Find("PlayerGun").transform;
-                    Input.Touches.Add(new Touch { phase = TouchPhase.Moved, position = new Vector2(300f, 500f), deltaPosition = new Vector2(60f, 0f), deltaTime = 0.02f });
-                    run.Run("wait 5");
-                    Assert.Equal(65f, camera.eulerAngles.y, 1);
-                    Assert.Equal(65f, gun.eulerAngles.y, 1);
-                    Input.Touches[0] = new Touch { phase = TouchPhase.Moved, position = new Vector2(1200f, 100f), deltaPosition = new Vector2(-60f, 0f), deltaTime = 0.02f };
-                    run.Run("wait 1");
-                    Assert.Equal(65f, camera.eulerAngles.y, 1);
-                    Input.Touches.Clear();
+                    run.Run("tap Finger.Swipe 1000 0");
+                    float turned = camera.eulerAngles.y;
+                    Assert.InRange(turned, 5f, 10f);
+                    run.Run("tap Finger.Swipe 1200 100 -200 0");
+                    Assert.Equal(turned, camera.eulerAngles.y);
+                    run.Run("tap Finger.Swipe 10000 0", "tap Finger.Swipe 10000 0");
+                    Assert.Equal(65f, camera.eulerAngles.y, 0);
+                    Assert.Equal(65f, gun.eulerAngles.y, 0);
 
                     Application.platform = RuntimePlatform.LinuxEditor;
-                    Input.Axes["Mouse X"] = -5f;
-                    run.Run("wait 4");
+                    run.Run("tap Finger.Swipe -3000 0", "frames 20");
                     Assert.Equal(295f, camera.eulerAngles.y, 1);
                     Assert.Equal("True", run.Show("RotateCamera.isSquadSliderFn"));
-                    Input.Axes["Mouse X"] = 2f;
-                    run.Run("frames 30");
+                    run.Run("tap Finger.Swipe 600 0", "frames 20");
                     Assert.InRange(camera.eulerAngles.y, 0.1f, 45f);
                     Assert.Equal("False", run.Show("RotateCamera.isSquadSliderFn"));
                 }
-                finally
-                {
-                    Input.Touches.Clear();
-                    Input.Axes.Clear();
-                    Application.platform = RuntimePlatform.Android;
-                }
+                finally { Application.platform = RuntimePlatform.Android; }
             }
         }
     }

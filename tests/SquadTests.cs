@@ -197,7 +197,7 @@ namespace Tests
                 {
                     SquadEvent member = Member(1);
                     var squad = (SquadCtrl)Host.Session.Find("SquadCtrl");
-                    for (int hit = 0; hit < 3; hit++) member.Damage(50f, Vector3.back, 0, true);
+                    for (int hit = 0; hit < 3; hit++) run.Run("tap Squad1/SquadEvent.Damage 50 0,0,-1 0 1");
                     Assert.Equal(50f, member.DamageShow());
                     Assert.Equal(2f, member.healthSlider.value);
                     Assert.True(member.gameObject.activeSelf);

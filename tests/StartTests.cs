@@ -104,9 +104,7 @@ namespace Tests
                     Assert.Equal(flurryName == null ? logged : logged + 1, flurry.Events.Count);
                     if (flurryName != null) Assert.Equal(flurryName, flurry.Events.Last());
                 }
-                var claim = PlayFabServer.Events.Last().Body;
-                Assert.Equal("50", claim["WarBond_Reward"].ToString());
-                Assert.Equal("Std_Env_1", claim["LevelName"].ToString());
+                Assert.Contains("\"LevelName\":\"Std_Env_1\",\"WarBond_Reward\":50,", run.Run("show PlayFabServer.Events[" + (PlayFabServer.Events.Count - 1) + "].Body"));
             }
         }
 
@@ -119,9 +117,8 @@ namespace Tests
                 int sent = LocalNotification.Scheduled.Count;
                 run.Run("wait 3", "tap DailyRewardScript.BtnClick 1");
                 Assert.Equal(sent + 1, LocalNotification.Scheduled.Count);
-                LocalNotification.Notification reminder = LocalNotification.Scheduled.Last();
-                Assert.Equal("Collect Your Rewards: Daily rewards are Ready", reminder.Message);
-                Assert.InRange((reminder.Due - DateTime.Now).TotalSeconds, 290, 300);
+                Assert.Contains("Message=Collect Your Rewards: Daily rewards are Ready,", run.Run("show LocalNotification.Scheduled[" + sent + "]"));
+                Assert.InRange((LocalNotification.Scheduled.Last().Due - DateTime.Now).TotalSeconds, 290, 300);
             }
         }
 
@@ -136,11 +133,11 @@ namespace Tests
                 PlayFabAuthenticationAPI.GetEntityToken(new GetEntityTokenRequest(), r => token = r, e => Assert.Fail(e.GenerateErrorReport()));
                 Assert.Equal(PlayFabLogin.playfabScript.playFabId, token.Entity.Id);
                 Assert.Equal(token.Entity.Id, PlayFabServer.EntityTokens[token.EntityToken]);
-                Assert.Equal(token.EntityToken, PlayFabHttp.EntityToken);
+                Assert.Equal(token.EntityToken, run.Run("show PlayFabHttp.EntityToken"));
 
-                PlayFabAuthenticationAPI.ForgetAllCredentials();
+                run.Run("tap PlayFabAuthenticationAPI.ForgetAllCredentials");
                 Assert.False(PlayFabClientAPI.IsClientLoggedIn());
-                Assert.Null(PlayFabHttp.EntityToken);
+                Assert.Equal("null", run.Run("show PlayFabHttp.EntityToken"));
                 PlayFabError error = null;
                 PlayFabAuthenticationAPI.GetEntityToken(new GetEntityTokenRequest(), r => Assert.Fail("token issued"), e => error = e);
                 Assert.Equal(PlayFabErrorCode.NotAuthenticated, error.Error);

@@ -3,7 +3,8 @@
 // it with the view, the four machine-gun models Optics looks into, the hands (AnimatorEvent) and the
 // body (PlayerCtrl on "Player", found by name under the root as the enemies' weapons look for it),
 // and the air strike's aircraft (Aircraft on InPutCtrl.otherObjs[5], which the perk turns on).
-// The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it.
+// The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it;
+// the player's Finger turns the camera by a swipe.
 using UnityEngine;
 
 namespace Host
@@ -57,6 +58,7 @@ namespace Host
             input.otherObjs[2] = player;
             input.otherObjs[4] = camera.gameObject;
             SceneBuilder.Add<Aircraft>(input.otherObjs[5]);
+            SceneBuilder.Root<Finger>();
 
             // What the player's jobs bring up starts hidden, as in the scene: the overheat warning,
             // the aircraft, the hit effects, the tutorial popups, the revive panel with its boxes and popups.

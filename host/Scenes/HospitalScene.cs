@@ -1,6 +1,7 @@
 // The Hospital scene (14): HospitalCtrl with its camera (CameraInHospital, the main camera that
 // HospitalCtrl's click raycasts from), the eight beds the patients are placed on (the patient
-// prefab is in Prefabs.Home.cs) and the GameData holder.
+// prefab is in Prefabs.Home.cs), the GameData holder and the player's Finger (a patient is opened
+// by a touch).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -34,6 +35,7 @@ namespace Host
             ctrl.warBondsPopup.SetActive(false);
             ctrl.cardblockerBtn.SetActive(false);
             ctrl.andriodBackuppopUp.SetActive(false);
+            SceneBuilder.Root<Finger>();
         }
     }
 }

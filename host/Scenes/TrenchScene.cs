@@ -1,7 +1,8 @@
 // The Trench scenes (1 UI_Trench and 18 UI_Trench_Eve): the home hub (HomeUI with ObjectsInHomeEnv
 // and the eight squad members), its cameras (CameraInGarage, CameraEvent, CameraScroll, SwipeAction,
 // DoubleTap, TrenchCamera with TrenchCamEvent), the loadout (LoadOutCtrl with DailyRewardScript and
-// its list-row prefabs), the roster panel (InventerySMList with TrenchUI) and the GameData holder.
+// its list-row prefabs), the roster panel (InventerySMList with TrenchUI), the GameData holder and the
+// player's Finger (the squad is touched, the cameras swiped).
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -100,6 +101,7 @@ namespace Host
             var camGo = new GameObject("TrenchCamera");
             SceneBuilder.Add<TrenchCamera>(camGo);
             SceneBuilder.Add<TrenchCamEvent>(camGo).trenchUiScript = trench;
+            SceneBuilder.Root<Finger>();
         }
 
         /// <summary>A list row prefab: its marks (selected, equipped, buy) start hidden.</summary>
