@@ -7,7 +7,8 @@
 // (TextureScroll, ExampleClass), the wire drawn through its points (LineRenderWithPositions), the
 // shootable box, and the small prototypes: the board game (MyMove, ten by ten squares and a
 // token), the walker (TestMove), the cannon (TestScript, its shell), the tilting 2D gun
-// (NewBehaviourScript, its bullet), the rat walking to its target (UI_RatObj) and sample.
+// (NewBehaviourScript, its bullet), the rat walking to its target (UI_RatObj) and sample; the
+// player's Finger presses the mouse for the cannon, the gun and the walker.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityStandardAssets.Water;
@@ -20,6 +21,7 @@ namespace Host
         {
             GameManagerLoop();
             Water();
+            SceneBuilder.Root<Finger>();
 
             SceneBuilder.Root<CamMoveUpDated>("MenuCamera");
             Transform head = new GameObject("Player").transform;
