@@ -45,22 +45,29 @@ namespace Host
             EngineHost.Prefabs["Obstacles/FireThrower"] = FireThrower;
         }
 
-        /// <summary>A barrier the grid places (GridCtrl): Obstacle with its tag and collider.</summary>
+        /// <summary>A barrier the grid places (GridCtrl): Obstacle with its tag and the trigger the
+        /// soldiers walk into, a grid cell wide (2.8) and 2 high.</summary>
         static GameObject Obstacle(string name, string tag, int type)
         {
             var obstacle = new GameObject(name) { tag = tag };
-            obstacle.AddComponent<BoxCollider>();
+            var box = obstacle.AddComponent<BoxCollider>();
+            box.isTrigger = true;
+            box.size = new Vector3(2.6f, 2f, 1f);
             obstacle.AddComponent<Obstacle>().typeOfObj = type;
             return obstacle;
         }
 
         /// <summary>The squad's flame thrower on a support slot (AutoFireThrower): the flame, its
-        /// particles and animator, and the burning trigger (FireWeapon, sparing the player).</summary>
+        /// particles and animator, and the burning trigger (FireWeapon, sparing the player) 2 to 6
+        /// ahead of it, on the Ignore Raycast layer.</summary>
         static GameObject FireThrower()
         {
             var thrower = new GameObject("FireThrower");
             var flames = SceneBuilder.Add<AutoFireThrower>(thrower, new Dictionary<string, int> { { "flameObjParticle", 2 } });
-            flames.collider.AddComponent<BoxCollider>().isTrigger = true;
+            var flame = flames.collider.AddComponent<BoxCollider>();
+            flame.isTrigger = true;
+            flame.size = new Vector3(2f, 2f, 4f);
+            flames.collider.layer = 2;
             flames.collider.AddComponent<FireWeapon>().weponIndex = 1;
             flames.collider.transform.localPosition = new Vector3(0f, 1f, 4f);
             return thrower;

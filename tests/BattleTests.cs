@@ -1,6 +1,6 @@
 // Battle: the level setup (B1) and the level won or lost (B11), run from the start through the
 // host: sign-in, the trench home (whose loadout makes the squad's records), then the battle scene.
-// The carriers' animation events and the enemies' collisions are fired as the engine would.
+// The carriers' and soldiers' animation events are fired as the engine would.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -43,11 +43,12 @@ namespace Tests
             soldier.Damage(damage, Vector3.forward, 0, soldier.transform.position);
         }
 
-        /// <summary>Enemies of a lane other than the centre one go through the tunnel.</summary>
-        internal static void Breach(EnemyEvent soldier)
+        /// <summary>The soldiers off their carriers and the squad down: they charge to the trench line.</summary>
+        static void Charge(GameRun run)
         {
-            var tunnel = new GameObject("Tunnel") { tag = "Tunnel" }.AddComponent<BoxCollider>();
-            soldier.SendMessage("OnTriggerEnter", tunnel);
+            ReleaseCarriers();
+            foreach (SquadEvent squad in UnityEngine.Object.FindObjectsOfType<SquadEvent>()) squad.Damage(1000f, Vector3.back, 0, true);
+            run.Run("wait 30");
         }
 
         static int Count(GameRun run, string member)
@@ -119,31 +120,58 @@ namespace Tests
             }
         }
 
-        // B11 lost: the third breach loses the level (defeat page, no rewards); one in the centre
-        // lane loses it at once.
+        // B11 lost: soldiers that reach the trench line go through it; the third breach loses the
+        // level (defeat page, no rewards); one in the centre lane loses it at once. B12: on the
+        // squad page that follows, a fallen member is revived for war bonds.
         [Fact]
         public void TheThirdBreachLosesTheLevel()
         {
-            using (var run = Battle())
+            using (var run = Battle(() => PlayerPrefs.SetInt("warBonds", 100)))
             {
                 run.Run("wait 8");
-                EnemyEvent[] sides = Soldiers().Where(s => Math.Abs(s.transform.position.x) > 1f).ToArray();
-                Breach(sides[0]);
-                Breach(sides[1]);
-                run.Run("frames 2");
-                Assert.Equal("0", run.Run("pref GameOver"));
-                Assert.Equal("2", run.Show("EnemyCtrl.breachCount"));
-                Breach(sides[2]);
-                run.Run("frames 2");
-                Assert.Equal("1", run.Run("pref GameOver"));
+                Hit(Soldiers().Single(s => Math.Abs(s.transform.position.x) < 0.1f), 1000f);
+                Charge(run);
+                Assert.Equal("3", run.Show("EnemyCtrl.breachCount"));
                 Assert.Equal("0", run.Run("pref lastLvlStatus"));
                 Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
+                run.Run("tap InPutCtrl.buttonAction 201", "tap InPutCtrl.sMBtnActions 1");
+                Assert.Equal("inactive", run.Show("InPutCtrl.squadHealthSlider[0].gameObject"));
+                run.Run("tap InPutCtrl.sMBtnActions 9");
+                Assert.Equal("70", run.Run("pref warBonds"));
+                Assert.Equal("active", run.Show("InPutCtrl.squadHealthSlider[0].gameObject"));
             }
             using (var run = Battle())
             {
                 run.Run("wait 8");
-                Breach(Soldiers().First(s => Math.Abs(s.transform.position.x) < 0.1f));
-                run.Run("frames 2");
+                foreach (EnemyEvent side in Soldiers().Where(s => Math.Abs(s.transform.position.x) > 1f)) Hit(side, 1000f);
+                Charge(run);
+                Assert.Equal("0", run.Show("EnemyCtrl.breachCount"));
+                Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
+            }
+        }
+
+        // E3, B15 and B11 from a new player's start: the grid's tutorial lays a row of barbed wire,
+        // the player adds a mine in the centre lane and fights without a squad. The centre soldier,
+        // off his carrier, charges: the wire holds him until his cuts (the clip's events) tear it,
+        // the mine goes off under him, and at the trench line the level is lost.
+        [Fact]
+        public void WireAndMineMeetTheSoldierOnHisWayToTheTrench()
+        {
+            using (var run = new GameRun())
+            {
+                run.Run("frames 5", "wait 3", "tap HomeUI.doActionInUI 5", "frames 3",
+                    "drag Inventory/BarbWire/0 Inventory/slots/2,6", "drag Inventory/Mine/1 Inventory/slots/0,4",
+                    "tap Inventory.PlayBtn 0", "tap Inventory.squadPopupBtn 1", "tap Inventory.perksBtnAction 6", "wait 0.6",
+                    "frames 3", "wait 6", "tap EnemyMoveParent.laderAnimatorCall 0", "wait 20");
+                EnemyEvent soldier = Soldiers().Single(s => s.transform.parent == null);
+                Assert.Equal(15f, soldier.transform.position.z, 1);
+                Assert.True(soldier.GetComponent<Animator>().GetBool("BarbWire"));
+                for (int i = 0; i < 6; i++) run.Run("tap EnemyEvent.giveDamageToObstacle");
+                Assert.Equal("1", run.Show("GameCtrl.barbareCount"));
+                run.Run("wait 6");
+                Assert.Equal("75", soldier.EnemyHelathText.text);
+                Assert.Equal("1", run.Show("GameCtrl.mineCount"));
+                run.Run("wait 4");
                 Assert.Equal("0", run.Run("pref lastLvlStatus"));
                 Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
             }

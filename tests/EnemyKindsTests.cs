@@ -361,8 +361,8 @@ namespace Tests
             }
         }
 
-        // E13: in the war factory the pillboxes come up and fire (type 0 at the enemies, type 1 at
-        // the squad); a shot-up one goes down.
+        // E13 and B9: in the war factory the pillboxes come up and fire (type 0 at the enemies, type
+        // 1 at the squad, whose members it wears down until they fall); a shot-up one goes down.
         [Fact]
         public void PillboxesComeUpAndFire()
         {
@@ -372,17 +372,13 @@ namespace Tests
                 ZEnEvent zombie = All<ZEnEvent>().Single();
                 SquadEvent[] squad = Squad();
                 Assert.Empty(All<Aircraft>());
-                Physics.RaycastHandler = ray =>
-                {
-                    Component aimed = squad.Cast<Component>().Append(zombie).OrderBy(c => Vector3.Cross(ray.direction.normalized, c.transform.position - ray.origin).magnitude).First();
-                    return new RaycastHit { collider = aimed.GetComponent<Collider>(), point = aimed.transform.position, distance = 10f };
-                };
-                try { run.Run("wait 9"); }
-                finally { Physics.RaycastHandler = null; }
+                run.Run("wait 9");
                 Aircraft[] pillboxes = All<Aircraft>();
                 Assert.Equal(2, pillboxes.Length);
                 Assert.True(zombie.DamageShow() < 100f);
                 Assert.Contains(squad, s => s.DamageShow() < 200f);
+                run.Run("wait 15");
+                Assert.Contains(squad, s => !s.gameObject.activeSelf);
                 pillboxes[0].Damage(20f, 0);
                 Assert.False(pillboxes[0].gameObject.activeSelf);
                 Assert.NotNull(GameObject.Find("PillBox"));
@@ -433,21 +429,15 @@ namespace Tests
             }
         }
 
-        // B15: the grid's hazards: a mine blasts the zombie on it and is spent (counted); a wire shot
-        // through is gone (counted); the flame thrower burns for 15 s, then rests 5.
+        // B15: the grid's hazards (the mine: BattleTests): a wire shot through is gone (counted);
+        // the flame thrower burns for 15 s, then rests 5.
         [Fact]
-        public void MinesWireAndFlameThrowerHurtAndAreSpent()
+        public void WireAndFlameThrowerHurtAndAreSpent()
         {
-            using (var run = Battle("AbbeySimple2", objList: "0,4,1-1,3,0-5,0,5"))
+            using (var run = Battle("AbbeySimple2", objList: "1,3,0-5,0,5"))
             {
                 run.Run("wait 1");
                 ZEnEvent zombie = All<ZEnEvent>().Single();
-                Mine mine = All<Mine>().Single();
-                Assert.Equal(new Vector3(0f, 0f, 8.4f), mine.transform.position);
-                mine.SendMessage("OnTriggerEnter", zombie.GetComponent<Collider>());
-                Assert.Equal(75f, zombie.DamageShow());
-                Assert.False(mine.gameObject.activeSelf);
-                Assert.Equal("1", run.Show("GameCtrl.mineCount"));
                 Obstacle wire = All<Obstacle>().Single(o => o.CompareTag("BarbWire"));
                 Assert.Equal(50f, wire.setDamageWith(100f, true, 0));
                 wire.setDamageWith(100f, true, 0);
@@ -455,7 +445,7 @@ namespace Tests
                 Assert.Equal("1", run.Show("GameCtrl.barbareCount"));
                 FireWeapon flame = UnityEngine.Object.FindObjectsOfType<FireWeapon>().Single();
                 flame.SendMessage("OnTriggerStay", zombie.GetComponent<Collider>());
-                Assert.Equal(74.9f, zombie.DamageShow(), 3);
+                Assert.Equal(99.9f, zombie.DamageShow(), 3);
                 Assert.True(flame.gameObject.activeSelf);
                 run.Run("wait 15");
                 Assert.False(flame.gameObject.activeSelf);
@@ -466,7 +456,7 @@ namespace Tests
         }
 
         // B15 rule: blasts tear barb wire, a thrown grenade passes over it; a missile flies on
-        // through the squad line and the fog and bursts on anything else.
+        // through the squad line and the fog and bursts on anything else (the squad member).
         [Fact]
         public void BlastsTearWireWhileGrenadesAndMissilesPassTheLines()
         {
@@ -474,23 +464,23 @@ namespace Tests
             {
                 run.Run("frames 2");
                 Obstacle wire = All<Obstacle>().Single();
-                Grenade thrown = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/Grenade")).GetComponent<Grenade>();
-                Grenade blast = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/LGrenadeTank")).GetComponent<Grenade>();
+                UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/Grenade")).transform.position = wire.transform.position;
                 run.Run("frames 1");
-                thrown.SendMessage("OnTriggerEnter", wire.GetComponent<Collider>());
                 Assert.Equal(150f, wire.setDamageWith(0f, true, 0));
-                blast.SendMessage("OnTriggerEnter", wire.GetComponent<Collider>());
+                UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/LGrenadeTank")).transform.position = wire.transform.position;
+                run.Run("frames 1");
                 Assert.Equal(125f, wire.setDamageWith(0f, true, 0));
+                SquadEvent squad = Squad()[0];
+                Trigger("SquadLine").transform.position = new Vector3(squad.transform.position.x, 1.2f, 20f);
+                Trigger("Fog").transform.position = new Vector3(squad.transform.position.x, 1.2f, 15f);
                 Missile missile = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/Missile")).GetComponent<Missile>();
-                missile.startMissileFromTank(new Vector3(0f, 2f, 30f), Squad()[0].transform, 30f);
-                run.Run("frames 2");
-                missile.SendMessage("OnTriggerEnter", Trigger("SquadLine"));
-                missile.SendMessage("OnTriggerEnter", Trigger("Fog"));
+                missile.startMissileFromTank(new Vector3(squad.transform.position.x, 1.2f, 30f), squad.transform, 10f);
+                run.Run("wait 1");
                 Assert.True(missile.gameObject.activeSelf);
-                Assert.True(missile.transform.position.z < 30f);
-                missile.SendMessage("OnTriggerEnter", Trigger("FloorGround"));
-                Assert.False(missile.gameObject.activeSelf);
-                Assert.Single(All<Grenade>(), g => g.name == "Larger");
+                Assert.True(missile.transform.position.z < 15f);
+                run.Run("wait 2");
+                Assert.False(missile);
+                Assert.True(squad.DamageShow() < 200f);
                 NoExceptions(run);
             }
         }

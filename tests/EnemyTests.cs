@@ -1,7 +1,7 @@
 // Enemies: soldiers advance, climb, shoot, throw grenades and charge (E1); are hit, die and the
-// kill is reported (E2); meet obstacles (E3); ride the slot carriers in (E4). From the start
-// through the host (BattleTests.Battle); animation events and collisions are fired as the engine
-// would, by calling the handler the clip or the physics would call.
+// kill is reported (E2); ride the slot carriers in (E4); meeting obstacles (E3) is in BattleTests.
+// From the start through the host (BattleTests.Battle); animation events and collisions are fired
+// as the engine would, by calling the handler the clip or the physics would call.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -140,35 +140,6 @@ namespace Tests
                 run.Run("wait 6");
                 Assert.Equal("4", run.Show("EnemyCtrl.waitCount"));
                 Assert.Equal("1", run.Show("EnemyCtrl.killCount"));
-            }
-        }
-
-        // E3: caught at barbed wire he stands in its animation, whose events cut it; when the wire is
-        // down he walks on.
-        [Fact]
-        public void SoldierStopsAtBarbedWireUntilItIsShotDown()
-        {
-            using (var run = BattleTests.Battle())
-            {
-                EnemyEvent soldier = First(run);
-                run.Run("wait 1");
-                var wire = new GameObject("BarbWire");
-                wire.AddComponent<Obstacle>().typeOfObj = 1;
-                Collider wireCollider = Thing("BarbWire");
-                wireCollider.transform.SetParent(wire.transform, false);
-                run.Run("frames 1");
-                soldier.SendMessage("OnTriggerEnter", wireCollider);
-                float z = soldier.transform.position.z;
-                run.Run("wait 4");
-                Assert.Equal(z, soldier.transform.position.z);
-                Assert.True(soldier.GetComponent<Animator>().GetBool("BarbWire"));
-                for (int i = 0; i < 5; i++) soldier.giveDamageToObstacle();
-                run.Run("wait 1");
-                Assert.Equal(z, soldier.transform.position.z);
-                soldier.giveDamageToObstacle();
-                Assert.False(wire.activeSelf);
-                run.Run("wait 2");
-                Assert.True(soldier.transform.position.z < z - 2f);
             }
         }
 

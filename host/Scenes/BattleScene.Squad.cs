@@ -43,7 +43,9 @@ namespace Host
         static GameObject SquadMate()
         {
             var body = new GameObject("SquadMate") { tag = "Squad" };
-            body.AddComponent<BoxCollider>();
+            var box = body.AddComponent<BoxCollider>();
+            box.center = new Vector3(0f, 0.9f, 0f);
+            box.size = new Vector3(1f, 1.8f, 1f);
             body.AddComponent<Animator>();
             // Made before the placeholders, so SquadCtrl's GetComponentInChildren finds these first.
             new GameObject("GunAudio").AddComponent<AudioSource>().transform.SetParent(body.transform, false);

@@ -3,8 +3,9 @@
 // (BattleScene.End.cs) add theirs after it. The core: the object tagged "EnemyCtrl" holding GameCtrl,
 // EnemyCtrl, InitialMovement, GridCtrl, CallXML (with the level's WaveEditor), EffectCtrl and
 // InPutCtrl; the GameData holder; the nine enemy slots (spawn points 40 ahead, target points at the
-// trench line) and the enemy prefabs EnemyCtrl clones, one a type; the carrier prefab InitialMovement
-// clones for each slot. The other enemy kinds' parts come from Prefabs.AddEnemyKinds.
+// trench line, each with its trigger into the trench) and the enemy prefabs EnemyCtrl clones, one a
+// type; the carrier prefab InitialMovement clones for each slot. The other enemy kinds' parts come
+// from Prefabs.AddEnemyKinds.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -46,6 +47,15 @@ namespace Host
                 float x = slot <= 4 ? 2.8f * slot : -2.8f * (slot - 4);
                 enemyCtrl.spawnPoint[slot].position = new Vector3(x, 0f, 40f);
                 enemyCtrl.targetPoint[slot].position = new Vector3(x, 0f, 2f);
+                // The lane's way into the trench: its trigger ("Tunnel") lets the enemy through;
+                // narrow (the rats running at the squad pass beside it), low (the missiles and
+                // grenades fly over it), on the Ignore Raycast layer (shots pass it).
+                var tunnel = new GameObject("Tunnel") { tag = "Tunnel", layer = 2 };
+                tunnel.transform.SetParent(enemyCtrl.targetPoint[slot], false);
+                tunnel.transform.localPosition = new Vector3(0f, -1f, 0.5f);
+                var way = tunnel.AddComponent<BoxCollider>();
+                way.isTrigger = true;
+                way.size = new Vector3(0.2f, 2.4f, 1f);
             }
             string[] soldiers = { "Rifleman", "Grenadier", "Shield", "Heavy", "Rider", null, "FireMan" };
             for (int type = 0; type < soldiers.Length; type++)
