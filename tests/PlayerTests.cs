@@ -239,11 +239,11 @@ namespace Tests
                 Assert.Equal("False", run.Show("InPutCtrl.maskStatus"));
             }
         }
-        /// <summary>An enemy grenade reaches the player's body (its collision).</summary>
-        static void GrenadeHitsPlayer()
+        /// <summary>An enemy grenade lands on the player's body.</summary>
+        static void GrenadeHitsPlayer(GameRun run)
         {
-            var grenade = new GameObject("Grenade", typeof(Rigidbody)).AddComponent<Grenade>();
-            grenade.SendMessage("OnTriggerEnter", GameObject.Find("Player").GetComponent<Collider>());
+            UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Objects/Grenade")).transform.position = GameObject.Find("Player").transform.position;
+            run.Run("frames 1");
         }
 
         // B10: the player's health is the game data's PlayerHealth (100) at the start; each hit
@@ -255,15 +255,15 @@ namespace Tests
             using (var run = Battle())
             {
                 Assert.Equal("100", run.Run("pref PlayerHealth"));
-                GrenadeHitsPlayer();
+                GrenadeHitsPlayer(run);
                 Assert.Equal("75", run.Run("pref PlayerHealth"));
                 Assert.Equal("75", run.Show("InPutCtrl.textInUI[2]"));
                 Assert.Equal("inactive", run.Show("InPutCtrl.HealthLoseEffct"));
-                GrenadeHitsPlayer();
-                GrenadeHitsPlayer();
+                GrenadeHitsPlayer(run);
+                GrenadeHitsPlayer(run);
                 Assert.Equal("active", run.Show("InPutCtrl.HealthLoseEffct"));
                 Assert.Equal("0", run.Run("pref GameOver"));
-                GrenadeHitsPlayer();
+                GrenadeHitsPlayer(run);
                 run.Run("wait 1");
                 Assert.Equal("1", run.Run("pref GameOver"));
                 Assert.Equal("active", run.Show("InPutCtrl.pageInPlay[4]"));
@@ -339,7 +339,7 @@ namespace Tests
                 Assert.Equal("inactive", run.Show("InPutCtrl.pageInPlay[1]"));
                 Assert.Equal("active", run.Show("InPutCtrl.pageInPlay[0]"));
 
-                GrenadeHitsPlayer();
+                GrenadeHitsPlayer(run);
                 Assert.Equal("75", run.Run("pref PlayerHealth"));
                 InPutCtrl before = (InPutCtrl)Host.Session.Find("InPutCtrl");
                 run.Run("tap InPutCtrl.buttonAction 10", "frames 40");
