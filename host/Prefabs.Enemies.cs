@@ -46,7 +46,8 @@ namespace Host
         }
 
         /// <summary>A barrier the grid places (GridCtrl): Obstacle with its tag and the trigger the
-        /// soldiers walk into, a grid cell wide (2.8) and 2 high.</summary>
+        /// soldiers walk into, 2 high and nearly a grid cell (2.8) wide, so that neighbours don't
+        /// touch.</summary>
         static GameObject Obstacle(string name, string tag, int type)
         {
             var obstacle = new GameObject(name) { tag = tag };
