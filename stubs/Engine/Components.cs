@@ -1,9 +1,9 @@
 // Part of the Unity engine stand-in (see README): rendering, audio, particles, animation, physics,
 // cameras and input. Plain: each holds what is set on it and draws or simulates nothing. An
 // Animator keeps its parameters and the state last played; an AudioSource knows it is playing;
-// Input reads what the host sets. Physics moves nothing, but answers from the colliders' bounds:
-// Physics.Raycast meets the nearest one, and each frame the overlaps begin and end the triggers
-// and collisions.
+// Input reads what the host sets. Physics moves a body only by the velocity the code gives it, and
+// answers from the colliders' bounds: Physics.Raycast meets the nearest one, and each frame the
+// overlaps begin and end the triggers and collisions.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -388,12 +388,21 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Stand-in step, run by the player loop after FixedUpdate: sends OnTriggerEnter,
-        /// OnTriggerStay and OnTriggerExit (OnCollisionEnter and OnCollisionExit where neither is a
-        /// trigger) to both objects of each pair whose boxes begin, go on or stop overlapping, one of
-        /// them a trigger or carrying a Rigidbody.</summary>
+        /// <summary>Stand-in step, run by the player loop after FixedUpdate. A body in motion (a
+        /// velocity that the code set or a force added) moves by it, falling where it uses gravity;
+        /// one at rest stays, as on the ground. Then it sends OnTriggerEnter, OnTriggerStay and
+        /// OnTriggerExit (OnCollisionEnter and OnCollisionExit where neither is a trigger) to both
+        /// objects of each pair whose boxes begin, go on or stop overlapping, one of them a trigger
+        /// or carrying a Rigidbody.</summary>
         internal static void Step()
         {
+            foreach (GameObject go in EngineHost.LiveObjects())
+                foreach (Rigidbody rb in go.components.OfType<Rigidbody>())
+                    if (go.activeInHierarchy && !rb.isKinematic && rb.velocity != Vector3.zero)
+                    {
+                        if (rb.useGravity) rb.velocity += gravity * Time.deltaTime;
+                        rb.position += rb.velocity * Time.deltaTime;
+                    }
             var all = Colliders().Select(c => (c, c.bounds, c.isTrigger || c.attachedRigidbody != null)).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
