@@ -184,10 +184,10 @@ namespace Tests
             using (var run = Battle("WFactoryTough"))
             {
                 SquadEvent squad = Squad()[0];
-                run.Run("wait 20");
+                Until(run, () => All<Missile>().Any(), 30f, "missile");
                 VehicleEvent tank = All<VehicleEvent>().Single();
                 Assert.True(tank.transform.position.z < 38f);
-                Missile missile = All<Missile>().First();
+                Missile missile = All<Missile>().Single();
                 missile.SendMessage("OnTriggerEnter", squad.GetComponent<Collider>());
                 Grenade blast = All<Grenade>().Single(g => g.name == "Larger");
                 float before = squad.DamageShow();

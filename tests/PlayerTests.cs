@@ -1,6 +1,6 @@
 // The player in battle (B2-B6, B10, B12-B14, B16): the battle of BattleTests.Battle, with the
-// player's gun saved as the store saves it. Where the aim ray hits is the engine's part
-// (Physics.RaycastHandler); a grenade reaching the player is its collision.
+// player's gun saved as the store saves it. The player aims with the typed `aim`, the gun's ray
+// meets what the view points at; a grenade reaching the player is its collision.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -28,25 +28,13 @@ namespace Tests
             return data != null ? data : new GameObject("Save").AddComponent<GameData>();
         }
 
-        /// <summary>The aim ray hits this collider while it is active, 20 ahead.</summary>
-        static void Aim(Collider target)
-        {
-            Physics.RaycastHandler = ray => target != null && target.gameObject.activeInHierarchy
-                ? new RaycastHit { collider = target, point = target.transform.position, distance = 20f }
-                : (RaycastHit?)null;
-        }
-
+        /// <summary>The first wave's soldiers, released by their carriers and walked in.</summary>
         static EnemyEvent FirstSoldier(GameRun run)
         {
             run.Run("wait 8");
+            BattleTests.ReleaseCarriers();
+            run.Run("wait 8");
             return BattleTests.Soldiers().OrderBy(s => s.name).First();
-        }
-
-        static Collider Head(EnemyEvent soldier)
-        {
-            var head = new GameObject("Head") { tag = "EHead" };
-            head.transform.SetParent(soldier.transform, false);
-            return head.AddComponent<SphereCollider>();
         }
 
         static string Ammo(GameRun run) { return run.Show("InPutCtrl.textInUI[0]") + run.Show("InPutCtrl.textInUI[1]"); }
@@ -63,8 +51,7 @@ namespace Tests
                 Assert.Equal("active", run.Show("ShootCtrl.gunObj"));
                 Assert.Equal("Vicker0", run.Show("ShootCtrl.gunObj.name"));
                 EnemyEvent soldier = FirstSoldier(run);
-                Aim(soldier.GetComponent<Collider>());
-                run.Run("tap InPutCtrl.fireBtnAction 1", "wait 1");
+                run.Run("aim Fighter0", "tap InPutCtrl.fireBtnAction 1", "wait 1");
                 Assert.InRange(soldier.DamageShow(), 20f, 40f);
                 run.Run("wait 1", "tap InPutCtrl.fireBtnAction 0");
                 Assert.False(soldier.gameObject.activeSelf);
@@ -87,8 +74,7 @@ namespace Tests
             using (var run = Battle(damage: 60f))
             {
                 EnemyEvent soldier = FirstSoldier(run);
-                Aim(Head(soldier));
-                run.Run("tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
+                run.Run("aim Fighter0/Head", "tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
                 Assert.Equal(40f, soldier.DamageShow());
                 Assert.Equal("0", run.Show("InPutCtrl.headShots"));
                 run.Run("wait 1", "tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
@@ -179,8 +165,7 @@ namespace Tests
                 run.Run("wait 3.1");
                 Assert.Equal("100/100", Ammo(run));
                 Assert.Equal("True", FireButton(run));
-                Aim(soldier.GetComponent<Collider>());
-                run.Run("tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
+                run.Run("aim Fighter0", "tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
                 Assert.Equal(80f, soldier.DamageShow());
                 run.Run("tap InPutCtrl.relodBtnClick", "wait 3.1", "tap InPutCtrl.fireBtnAction 1", "frames 1", "tap InPutCtrl.fireBtnAction 0");
                 Assert.Equal(70f, soldier.DamageShow());
@@ -196,8 +181,7 @@ namespace Tests
             using (var run = Battle())
             {
                 EnemyEvent soldier = FirstSoldier(run);
-                Aim(soldier.GetComponent<Collider>());
-                run.Run("tap InPutCtrl.fireHowitzerBtn", "frames 1");
+                run.Run("aim Fighter0", "tap InPutCtrl.fireHowitzerBtn", "frames 1");
                 HowitzerObj shell = UnityEngine.Object.FindObjectOfType<HowitzerObj>();
                 Vector3 start = shell.transform.position;
                 run.Run("wait 0.5");

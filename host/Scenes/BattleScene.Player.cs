@@ -1,8 +1,9 @@
 // The player in a battle scene: the camera rig (RotateCamera, InPutCtrl.otherObjs[4]) with the main
-// camera, and the player's gun (ShootCtrl, InPutCtrl.otherObjs[2]) with Optics, TrenchCamera turning
+// camera at eye height over the trench (1.9), and the player's gun (ShootCtrl, InPutCtrl.otherObjs[2]) with Optics, TrenchCamera turning
 // it with the view, the four machine-gun models Optics looks into, the hands (AnimatorEvent) and the
-// body (PlayerCtrl on "Player", found by name under the root as the enemies' weapons look for it),
-// and the air strike's aircraft (Aircraft on InPutCtrl.otherObjs[5], which the perk turns on).
+// body (PlayerCtrl on "Player", a man's size below the view, found by name under the root as the
+// enemies' weapons look for it), and the air strike's aircraft (Aircraft on InPutCtrl.otherObjs[5],
+// which the perk turns on, 30 up over the field).
 // The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it.
 using UnityEngine;
 
@@ -15,6 +16,7 @@ namespace Host
         static partial void AddPlayer()
         {
             var camera = SceneBuilder.Root<RotateCamera>("CameraRoot");
+            camera.transform.position = new Vector3(0f, 1.9f, 0f);
             var mainCamera = new GameObject("Main Camera") { tag = "MainCamera" };
             mainCamera.AddComponent<Camera>();
             mainCamera.transform.SetParent(camera.transform, false);
@@ -35,6 +37,9 @@ namespace Host
                 shoot.guns[i] = gun;
             }
             SceneBuilder.Fill(shoot);
+            // The battery and the flare's point stand in the field; they do not turn with the gun.
+            shoot.howitzerPoint.SetParent(null);
+            shoot.flarePoint.SetParent(null);
             shoot.howitzerPoint.position = new Vector3(0f, 60f, -30f);
             shoot.flarePoint.position = new Vector3(0f, 30f, 40f);
 
@@ -49,7 +54,9 @@ namespace Host
 
             var body = new GameObject("Player") { tag = "Player" };
             body.transform.SetParent(player.transform, false);
-            body.AddComponent<BoxCollider>();
+            var box = body.AddComponent<BoxCollider>();
+            box.center = new Vector3(0f, 0.9f, 0f);
+            box.size = new Vector3(0.6f, 1.8f, 0.6f);
             SceneBuilder.Add<PlayerCtrl>(body).gameCtrl = gameCtrl.gameObject;
 
             SceneBuilder.Add<SoundCtrlScript>(gameCtrl.gameObject);
@@ -57,6 +64,7 @@ namespace Host
             input.otherObjs[2] = player;
             input.otherObjs[4] = camera.gameObject;
             SceneBuilder.Add<Aircraft>(input.otherObjs[5]);
+            input.otherObjs[5].transform.position = new Vector3(0f, 30f, 10f);
 
             // What the player's jobs bring up starts hidden, as in the scene: the overheat warning,
             // the aircraft, the hit effects, the tutorial popups, the revive panel with its boxes and popups.

@@ -1,8 +1,8 @@
 // The squad in a battle scene: SquadCtrl on the GameCtrl object (GameCtrl.InitSM looks for it
 // there), eight trench slots with their spawn points, the enemy start points ahead of them and the
 // close-combat and pistol colliders the enemies' triggers name "Squad<slot>", and the squad-member
-// prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad", with
-// its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
+// prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad" (a man's
+// size, 1.8 high from his feet), with its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -43,7 +43,9 @@ namespace Host
         static GameObject SquadMate()
         {
             var body = new GameObject("SquadMate") { tag = "Squad" };
-            body.AddComponent<BoxCollider>();
+            var box = body.AddComponent<BoxCollider>();
+            box.center = new Vector3(0f, 0.9f, 0f);
+            box.size = new Vector3(0.6f, 1.8f, 0.6f);
             body.AddComponent<Animator>();
             // Made before the placeholders, so SquadCtrl's GetComponentInChildren finds these first.
             new GameObject("GunAudio").AddComponent<AudioSource>().transform.SetParent(body.transform, false);

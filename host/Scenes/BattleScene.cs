@@ -112,10 +112,20 @@ namespace Host
         }
 
         /// <summary>A soldier: EnemyEvent with its health bar, gun and the climber it rides out of a
-        /// trench (an animator holding the seat it is parented under).</summary>
+        /// trench (an animator holding the seat it is parented under); his body (1.5 high, from his
+        /// feet) and his head above it (tagged "EHead", as the gun's headshot reads it) are what
+        /// rays meet.</summary>
         static GameObject Soldier(string name, bool heavy)
         {
             var body = Body(name, heavy ? "Heavy" : "EnemyObj");
+            var trunk = body.GetComponent<CapsuleCollider>();
+            trunk.center = new Vector3(0f, 0.75f, 0f);
+            trunk.height = 1.5f;
+            trunk.radius = 0.3f;
+            var head = new GameObject("Head") { tag = "EHead" };
+            head.transform.SetParent(body.transform, false);
+            head.transform.localPosition = new Vector3(0f, 1.7f, 0f);
+            head.AddComponent<SphereCollider>().radius = 0.15f;
             Gun(body);
             var enemy = body.AddComponent<EnemyEvent>();
             HealthBar(body, out enemy.healthSlider, out enemy.EnemyHelathText);
