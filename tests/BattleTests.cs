@@ -77,26 +77,32 @@ namespace Tests
             }
         }
 
-        // B11 won: the second wave comes once the first is down; a pause after the last enemy of
-        // the last wave (his kill counted too) the level is won: the victory page with the level's
-        // rewards, the kills' XP, the map status.
+        // B2, B8, E2, B11, B12 won: each wave's soldiers, let go by their carriers, fall to the
+        // player's aimed fire (typed `aim`) or to the squad's shots; the second wave comes once the
+        // first is down; a pause after the last enemy the level is won: the victory page with the
+        // level's rewards, the kills' XP and the map status, and collecting moves the rewards in.
         [Fact]
-        public void KillingEveryWaveWinsTheLevel()
+        public void AimedFireAndTheSquadWinTheLevelAndTheRewardsAreCollected()
         {
-            using (var run = Battle())
+            using (var run = Battle(() => new GameObject("Save").AddComponent<GameData>().saveGunDetails(0, 100, 20, 100, 10f, 0)))
             {
-                for (int wave = 0; wave < 2; wave++)
+                SquadEvent member = UnityEngine.Object.FindObjectsOfType<SquadEvent>().First(m => m.name == "Squad0");
+                for (int round = 0; round < 8 && run.Run("pref GameOver") != "1"; round++)
                 {
-                    run.Run("wait 15");
-                    foreach (EnemyEvent soldier in Soldiers()) Hit(soldier, 1000f);
-                    Assert.Equal("0", run.Run("pref GameOver"));
+                    run.Run("wait 8");
+                    ReleaseCarriers();
+                    run.Run("wait 8");
+                    for (int shot = 0; shot < 5; shot++) { member.ShootNow(0); run.Run("wait 2"); }
+                    foreach (EnemyEvent soldier in Soldiers().Where(s => s.transform.parent == null))
+                        run.Run("aim " + soldier.name, "tap InPutCtrl.fireBtnAction 1", "wait 2", "tap InPutCtrl.fireBtnAction 0", "tap InPutCtrl.relodBtnClick", "wait 3.5");
                 }
-                run.Run("wait 4");
                 Assert.Equal("1", run.Run("pref lastLvlStatus"));
                 Assert.Equal("V I C T O R Y", run.Show("GameEndPage.gameEndTxts[0]"));
                 Assert.Equal("120", run.Show("GameEndPage.gameEndTxts[3]"));
                 Assert.Equal(12, Count(run, "InPutCtrl.enemyKillCount"));
-                Assert.Equal("2", run.Show("EnemyCtrl.currentWave"));
+                Assert.True(Host.BattleScene.dataHolder.GetComponent<GameData>().LoadSquad()._iSmDetails[0].otherValues[8] >= 1f);
+                run.Run("tap InPutCtrl.buttonAction 200", "frames 2");
+                Assert.Equal("0", run.Run("pref TempwarBonds"));
             }
         }
 

@@ -1,8 +1,8 @@
 // The squad in battle (B7 orders, B8 targets and shots, B9 wounds and death), run from the start
 // through the host: sign-in, the trench home (whose loadout makes the squad's records), then level 0
 // of Std_Env_1 with members 0-2 in slots 0-2 and the first wave walked into range. The members'
-// animation events, the enemies' hits and triggers and the raycasts that find what a shot hits are
-// fired here as the engine would.
+// animation events and the enemies' hits and triggers are fired here as the engine would; the
+// shots' rays meet what the colliders hold.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -34,21 +34,7 @@ namespace Tests
             run.Run("frames 3", "wait 8");
             BattleTests.ReleaseCarriers();
             run.Run("wait 30");
-            Physics.RaycastHandler = SoldierOnRay;
             return run;
-        }
-
-        /// <summary>A shot hits the soldier whose chest (0.4 about a point 0.5 above his feet) the ray passes.</summary>
-        static RaycastHit? SoldierOnRay(Ray ray)
-        {
-            foreach (EnemyEvent s in BattleTests.Soldiers())
-            {
-                Vector3 toChest = s.transform.position + Vector3.up * 0.5f - ray.origin;
-                float along = Vector3.Dot(toChest, ray.direction);
-                if (along > 0 && (toChest - ray.direction * along).magnitude < 0.4f)
-                    return new RaycastHit { collider = s.GetComponent<Collider>(), point = ray.origin + ray.direction * along, normal = -ray.direction, distance = along };
-            }
-            return null;
         }
 
         static SquadEvent Member(int slot)
@@ -86,32 +72,28 @@ namespace Tests
         {
             using (var run = Battle())
             {
-                try
+                SquadEvent member = Member(0);
+                Animator animator = member.GetComponent<Animator>();
+                EnemyEvent first = NearestTo(member);
+                Assert.True(member.isEnemyInRange);
+                for (int shot = 1; shot <= 5; shot++)
                 {
-                    SquadEvent member = Member(0);
-                    Animator animator = member.GetComponent<Animator>();
-                    EnemyEvent first = NearestTo(member);
-                    Assert.True(member.isEnemyInRange);
-                    for (int shot = 1; shot <= 5; shot++)
-                    {
-                        member.ShootNow(0);
-                        Assert.Equal(shot < 5, animator.GetBool("Reloaded"));
-                        Assert.Equal(0f, (100f - first.DamageShow()) % 20f);
-                        run.Run("wait 2");
-                    }
-                    for (int shot = 0; shot < 20 && first.gameObject.activeSelf; shot++) Shoot(run, member);
-                    Assert.False(first.gameObject.activeSelf);
-
-                    EnemyEvent next = NearestTo(member);
-                    for (int shot = 0; shot < 10 && next.DamageShow() == 100f; shot++) Shoot(run, member);
-                    Assert.Equal(80f, next.DamageShow());
-
-                    run.Run("tap GameCtrl.sendMessageToInPut 2 lost");
-                    Assert.Equal(1f, Record(0)[8]);
-                    Assert.Equal(200f, Record(0)[4]);
-                    Assert.Equal(0f, Record(1)[8]);
+                    member.ShootNow(0);
+                    Assert.Equal(shot < 5, animator.GetBool("Reloaded"));
+                    Assert.Equal(0f, (100f - first.DamageShow()) % 20f);
+                    run.Run("wait 2");
                 }
-                finally { Physics.RaycastHandler = null; }
+                for (int shot = 0; shot < 20 && first.gameObject.activeSelf; shot++) Shoot(run, member);
+                Assert.False(first.gameObject.activeSelf);
+
+                EnemyEvent next = NearestTo(member);
+                for (int shot = 0; shot < 10 && next.DamageShow() == 100f; shot++) Shoot(run, member);
+                Assert.Equal(80f, next.DamageShow());
+
+                run.Run("tap GameCtrl.sendMessageToInPut 2 lost");
+                Assert.Equal(1f, Record(0)[8]);
+                Assert.Equal(200f, Record(0)[4]);
+                Assert.Equal(0f, Record(1)[8]);
             }
         }
 
@@ -122,28 +104,20 @@ namespace Tests
         {
             using (var run = Battle())
             {
-                try
-                {
-                    SquadEvent member = Member(0);
-                    EnemyEvent far = BattleTests.Soldiers().OrderBy(s => Vector3.Distance(s.transform.position, member.transform.position)).Last();
-                    Vector3 camera = Camera.main.transform.position;
-                    Physics.RaycastHandler = ray => ray.origin == camera
-                        ? new RaycastHit { collider = far.GetComponent<Collider>(), point = far.transform.position, distance = 30f }
-                        : SoldierOnRay(ray);
-                    run.Run("tap InPutCtrl.OrderAction 1", "frames 2");
-                    Assert.Equal("1", run.Run("pref AttackMyTarget"));
-                    for (int shot = 0; shot < 10 && far.DamageShow() == 100f; shot++) Shoot(run, member);
-                    Assert.Equal(80f, far.DamageShow());
-                    Assert.Equal(100f, NearestTo(member).DamageShow());
+                SquadEvent member = Member(0);
+                EnemyEvent far = BattleTests.Soldiers().OrderBy(s => Vector3.Distance(s.transform.position, member.transform.position)).Last();
+                run.Run("aim " + far.name, "tap InPutCtrl.OrderAction 1", "frames 2");
+                Assert.Equal("1", run.Run("pref AttackMyTarget"));
+                for (int shot = 0; shot < 10 && far.DamageShow() == 100f; shot++) Shoot(run, member);
+                Assert.Equal(80f, far.DamageShow());
+                Assert.Equal(100f, NearestTo(member).DamageShow());
 
-                    SquadEvent other = Member(1);
-                    run.Run("tap InPutCtrl.OrderAction 0", "wait 2");
-                    Assert.True(other.GetComponent<Animator>().GetBool("Cover"));
-                    Assert.Equal(200f, other.Damage(30f, Vector3.back, 0, true));
-                    other.animationEventCall(2);
-                    Assert.Equal(170f, other.Damage(30f, Vector3.back, 0, true));
-                }
-                finally { Physics.RaycastHandler = null; }
+                SquadEvent other = Member(1);
+                run.Run("tap InPutCtrl.OrderAction 0", "wait 2");
+                Assert.True(other.GetComponent<Animator>().GetBool("Cover"));
+                Assert.Equal(200f, other.Damage(30f, Vector3.back, 0, true));
+                other.animationEventCall(2);
+                Assert.Equal(170f, other.Damage(30f, Vector3.back, 0, true));
             }
         }
 
@@ -154,34 +128,30 @@ namespace Tests
         {
             using (var run = Battle(squad => { Equip(squad, 0, 5, 2); Equip(squad, 0, 4, 1); Equip(squad, 0, 7, 1); }))
             {
-                try
-                {
-                    SquadEvent carrier = Member(0), bare = Member(1);
-                    Animator carrierAnim = carrier.GetComponent<Animator>(), bareAnim = bare.GetComponent<Animator>();
+                SquadEvent carrier = Member(0), bare = Member(1);
+                Animator carrierAnim = carrier.GetComponent<Animator>(), bareAnim = bare.GetComponent<Animator>();
 
-                    run.Run("tap InPutCtrl.OrderAction 3", "wait 2");
-                    Assert.Equal(0.5f, carrierAnim.GetFloat("OrderNo"));
-                    Assert.True(carrierAnim.GetBool("Cover"));
-                    Assert.False(bareAnim.GetBool("Cover"));
-                    carrier.animationEventCall(7);
-                    Grenade grenade = UnityEngine.Object.FindObjectsOfType<Grenade>().Single(g => g.name == "Robin");
-                    Assert.Equal(new[] { 60f, 20f, 10f }, new[] { grenade.grenadeDamage, grenade.grenadeOuterDamage, grenade.radiusValue });
-                    Assert.NotEqual(Vector3.zero, grenade.GetComponent<Rigidbody>().velocity);
-                    Assert.False(carrier.grenadeObj.activeSelf);
-                    carrier.animationEventCall(4);
+                run.Run("tap InPutCtrl.OrderAction 3", "wait 2");
+                Assert.Equal(0.5f, carrierAnim.GetFloat("OrderNo"));
+                Assert.True(carrierAnim.GetBool("Cover"));
+                Assert.False(bareAnim.GetBool("Cover"));
+                carrier.animationEventCall(7);
+                Grenade grenade = UnityEngine.Object.FindObjectsOfType<Grenade>().Single(g => g.name == "Robin");
+                Assert.Equal(new[] { 60f, 20f, 10f }, new[] { grenade.grenadeDamage, grenade.grenadeOuterDamage, grenade.radiusValue });
+                Assert.NotEqual(Vector3.zero, grenade.GetComponent<Rigidbody>().velocity);
+                Assert.False(carrier.grenadeObj.activeSelf);
+                carrier.animationEventCall(4);
 
-                    run.Run("tap InPutCtrl.OrderAction 4", "wait 2");
-                    Assert.Equal(1f, carrierAnim.GetFloat("OrderNo"));
-                    Assert.True(carrier.maskObj[1].activeSelf);
-                    Assert.DoesNotContain(bare.maskObj, m => m.activeSelf);
-                    carrier.animationEventCall(5);
+                run.Run("tap InPutCtrl.OrderAction 4", "wait 2");
+                Assert.Equal(1f, carrierAnim.GetFloat("OrderNo"));
+                Assert.True(carrier.maskObj[1].activeSelf);
+                Assert.DoesNotContain(bare.maskObj, m => m.activeSelf);
+                carrier.animationEventCall(5);
 
-                    run.Run("tap InPutCtrl.OrderAction 2", "wait 2");
-                    Assert.True(carrierAnim.GetBool("BayonetOrder"));
-                    Assert.False(bareAnim.GetBool("BayonetOrder"));
-                    Assert.Equal(0f, bareAnim.GetFloat("OrderNo"));
-                }
-                finally { Physics.RaycastHandler = null; }
+                run.Run("tap InPutCtrl.OrderAction 2", "wait 2");
+                Assert.True(carrierAnim.GetBool("BayonetOrder"));
+                Assert.False(bareAnim.GetBool("BayonetOrder"));
+                Assert.Equal(0f, bareAnim.GetFloat("OrderNo"));
             }
         }
 
@@ -193,26 +163,22 @@ namespace Tests
         {
             using (var run = Battle())
             {
-                try
-                {
-                    SquadEvent member = Member(1);
-                    var squad = (SquadCtrl)Host.Session.Find("SquadCtrl");
-                    for (int hit = 0; hit < 3; hit++) member.Damage(50f, Vector3.back, 0, true);
-                    Assert.Equal(50f, member.DamageShow());
-                    Assert.Equal(2f, member.healthSlider.value);
-                    Assert.True(member.gameObject.activeSelf);
+                SquadEvent member = Member(1);
+                var squad = (SquadCtrl)Host.Session.Find("SquadCtrl");
+                for (int hit = 0; hit < 3; hit++) member.Damage(50f, Vector3.back, 0, true);
+                Assert.Equal(50f, member.DamageShow());
+                Assert.Equal(2f, member.healthSlider.value);
+                Assert.True(member.gameObject.activeSelf);
 
-                    member.Damage(50f, Vector3.back, 0, true);
-                    run.Run("frames 2");
-                    Assert.False(member.gameObject.activeSelf);
-                    Assert.Equal(2, squad.SquadCount);
-                    Assert.False(squad.squadCQCCollider[1].activeSelf);
+                member.Damage(50f, Vector3.back, 0, true);
+                run.Run("frames 2");
+                Assert.False(member.gameObject.activeSelf);
+                Assert.Equal(2, squad.SquadCount);
+                Assert.False(squad.squadCQCCollider[1].activeSelf);
 
-                    run.Run("tap GameCtrl.sendMessageToInPut 2 lost");
-                    Assert.Equal(0f, Record(1)[4]);
-                    Assert.Equal(200f, Record(0)[4]);
-                }
-                finally { Physics.RaycastHandler = null; }
+                run.Run("tap GameCtrl.sendMessageToInPut 2 lost");
+                Assert.Equal(0f, Record(1)[4]);
+                Assert.Equal(200f, Record(0)[4]);
             }
         }
 
@@ -224,34 +190,30 @@ namespace Tests
         {
             using (var run = Battle(squad => { Equip(squad, 0, 7, 1); Equip(squad, 1, 6, 1); }))
             {
-                try
-                {
-                    var squad = (SquadCtrl)Host.Session.Find("SquadCtrl");
-                    EnemyEvent[] soldiers = BattleTests.Soldiers();
-                    SquadEvent bayonet = Member(0), pistol = Member(1), bare = Member(2);
+                var squad = (SquadCtrl)Host.Session.Find("SquadCtrl");
+                EnemyEvent[] soldiers = BattleTests.Soldiers();
+                SquadEvent bayonet = Member(0), pistol = Member(1), bare = Member(2);
 
-                    soldiers[0].SendMessage("OnTriggerEnter", squad.squadCQCCollider[0].GetComponent<Collider>());
-                    Assert.True(bayonet.GetComponent<Animator>().GetBool("BayonetAttack"));
-                    bayonet.animationEventCall(8);
-                    Assert.False(soldiers[0].gameObject.activeSelf);
+                soldiers[0].SendMessage("OnTriggerEnter", squad.squadCQCCollider[0].GetComponent<Collider>());
+                Assert.True(bayonet.GetComponent<Animator>().GetBool("BayonetAttack"));
+                bayonet.animationEventCall(8);
+                Assert.False(soldiers[0].gameObject.activeSelf);
 
-                    soldiers[1].SendMessage("OnTriggerEnter", squad.squadCQCCollider[2].GetComponent<Collider>());
-                    bare.animationEventCall(8);
-                    Assert.Equal(80f, soldiers[1].DamageShow());
+                soldiers[1].SendMessage("OnTriggerEnter", squad.squadCQCCollider[2].GetComponent<Collider>());
+                bare.animationEventCall(8);
+                Assert.Equal(80f, soldiers[1].DamageShow());
 
-                    EnemyEvent target = soldiers[2];
-                    Physics.RaycastHandler = ray => new RaycastHit { collider = target.GetComponent<Collider>(), point = target.transform.position, distance = 30f };
-                    target.SendMessage("OnTriggerEnter", squad.squadPistolCollider[1].GetComponent<Collider>());
-                    GameObject gun = pistol.GetComponent<SquadWepon>().pistolPositions[0].GetChild(0).gameObject;
-                    Assert.True(gun.activeSelf);
-                    Assert.True(pistol.GetComponent<Animator>().GetBool("ChangePistol"));
-                    pistol.pistolShoot();
-                    Assert.Equal(92f, target.DamageShow());
-                    for (int shot = 0; shot < 30 && target.gameObject.activeSelf; shot++) pistol.pistolShoot();
-                    Assert.False(target.gameObject.activeSelf);
-                    Assert.False(gun.activeSelf);
-                }
-                finally { Physics.RaycastHandler = null; }
+                EnemyEvent target = soldiers[2];
+                target.transform.position = squad.squadPistolCollider[1].transform.position;
+                target.SendMessage("OnTriggerEnter", squad.squadPistolCollider[1].GetComponent<Collider>());
+                GameObject gun = pistol.GetComponent<SquadWepon>().pistolPositions[0].GetChild(0).gameObject;
+                Assert.True(gun.activeSelf);
+                Assert.True(pistol.GetComponent<Animator>().GetBool("ChangePistol"));
+                pistol.pistolShoot();
+                Assert.Equal(92f, target.DamageShow());
+                for (int shot = 0; shot < 30 && target.gameObject.activeSelf; shot++) pistol.pistolShoot();
+                Assert.False(target.gameObject.activeSelf);
+                Assert.False(gun.activeSelf);
             }
         }
     }
