@@ -83,6 +83,24 @@ namespace Tests
                 Assert.Equal("1", run.Show("InPutCtrl.textInUI[3]"));
             }
         }
+        // E14: hits below lethal show blood where the rounds strike, one effect every sixth hit
+        // (lodShootCount 5), on the soldier.
+        [Fact]
+        public void HitsBelowLethalShowBloodOnTheSoldier()
+        {
+            using (var run = Battle(damage: 1f))
+            {
+                EnemyEvent soldier = FirstSoldier(run);
+                run.Run("aim Fighter0", "tap InPutCtrl.fireBtnAction 1", "wait 1", "tap InPutCtrl.fireBtnAction 0");
+                Assert.InRange(soldier.DamageShow(), 90f, 95f);
+                var blood = (System.Collections.Generic.Queue<GameObject>)typeof(EffectCtrl).GetField("activeBMedeffects", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Host.Session.Find("EffectCtrl"));
+                GameObject first = blood.Peek();
+                Assert.Equal(soldier.transform, first.transform.parent);
+                Assert.Equal(soldier.GetComponent<Collider>().bounds.min.z, first.transform.position.z, 2);
+                Assert.True(first.activeSelf);
+            }
+        }
+
         // B3: the reload button turns the buttons off for the gun's reload time (3 s), then the
         // magazine is full again and the buttons come back.
         [Fact]
@@ -365,7 +383,8 @@ namespace Tests
                 BattleTests.ReleaseCarriers();
                 run.Run("wait 30");
                 Assert.Equal("inactive", run.Show("InPutCtrl.gameplayTut[7]"));
-                foreach (EnemyEvent soldier in BattleTests.Soldiers()) BattleTests.Hit(soldier, 1000f);
+                foreach (EnemyEvent soldier in BattleTests.Soldiers())
+                    run.Run("aim " + soldier.name, "tap InPutCtrl.fireBtnAction 1", "wait 2", "tap InPutCtrl.fireBtnAction 0");
                 run.Run("wait 4");
                 Assert.Equal("active", run.Show("InPutCtrl.gameplayTut[3]"));
                 run.Run("tap InPutCtrl.OrderAction 0");
