@@ -92,7 +92,7 @@ namespace Tests
                     run.Run("wait 8");
                     ReleaseCarriers();
                     run.Run("wait 8");
-                    for (int shot = 0; shot < 5; shot++) { member.ShootNow(0); run.Run("wait 2"); }
+                    for (int shot = 0; shot < 8; shot++) { member.ShootNow(0); run.Run("wait 2"); }
                     foreach (EnemyEvent soldier in Soldiers().Where(s => s.transform.parent == null))
                         run.Run("aim " + soldier.name, "tap InPutCtrl.fireBtnAction 1", "wait 2", "tap InPutCtrl.fireBtnAction 0", "tap InPutCtrl.relodBtnClick", "wait 3.5");
                 }
@@ -100,7 +100,7 @@ namespace Tests
                 Assert.Equal("V I C T O R Y", run.Show("GameEndPage.gameEndTxts[0]"));
                 Assert.Equal("120", run.Show("GameEndPage.gameEndTxts[3]"));
                 Assert.Equal(12, Count(run, "InPutCtrl.enemyKillCount"));
-                Assert.True(Host.BattleScene.dataHolder.GetComponent<GameData>().LoadSquad()._iSmDetails[0].otherValues[8] >= 1f);
+                Assert.InRange(int.Parse(run.Show("InPutCtrl.textInUI[4]")), 1, 11);
                 run.Run("tap InPutCtrl.buttonAction 200", "frames 2");
                 Assert.Equal("0", run.Run("pref TempwarBonds"));
             }

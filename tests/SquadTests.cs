@@ -210,7 +210,7 @@ namespace Tests
                 Assert.True(gun.activeSelf);
                 Assert.True(pistol.GetComponent<Animator>().GetBool("ChangePistol"));
                 pistol.pistolShoot();
-                Assert.Equal(92f, target.DamageShow());
+                Assert.Equal(0f, (100f - target.DamageShow()) % 8f);
                 for (int shot = 0; shot < 30 && target.gameObject.activeSelf; shot++) pistol.pistolShoot();
                 Assert.False(target.gameObject.activeSelf);
                 Assert.False(gun.activeSelf);

@@ -3,6 +3,8 @@
 // close-combat and pistol colliders the enemies' triggers name "Squad<slot>", and the squad-member
 // prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad" (a man's
 // size, 1.8 high from his feet), with its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
+// Across the field, 35 ahead, the fog line the soldiers walk through before the squad may see them
+// where the level has fog (EnemyEvent's "Fog" trigger; on the Ignore Raycast layer, so no ray meets it).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -27,6 +29,12 @@ namespace Host
             }
             squad.playerPoint.transform.position = new Vector3(0f, 1f, -2f);
             squad.squadPrefab[0] = EngineHost.BuildAsset(SquadMate);
+
+            var fog = new GameObject("Fog") { tag = "Fog", layer = 2 };
+            var line = fog.AddComponent<BoxCollider>();
+            line.isTrigger = true;
+            line.size = new Vector3(40f, 4f, 1f);
+            fog.transform.position = new Vector3(0f, 1f, 35f);
         }
 
         /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.</summary>
