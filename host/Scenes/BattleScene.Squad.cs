@@ -1,8 +1,10 @@
 // The squad in a battle scene: SquadCtrl on the GameCtrl object (GameCtrl.InitSM looks for it
 // there), eight trench slots with their spawn points, the enemy start points ahead of them and the
 // close-combat and pistol colliders the enemies' triggers name "Squad<slot>", and the squad-member
-// prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad", with
-// its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
+// prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad" (a man's
+// size, 1.8 high from his feet), with its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
+// Across the field, 35 ahead, the fog line the soldiers walk through before the squad may see them
+// where the level has fog (EnemyEvent's "Fog" trigger; on the Ignore Raycast layer, so no ray meets it).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -27,6 +29,12 @@ namespace Host
             }
             squad.playerPoint.transform.position = new Vector3(0f, 1f, -2f);
             squad.squadPrefab[0] = EngineHost.BuildAsset(SquadMate);
+
+            var fog = new GameObject("Fog") { tag = "Fog", layer = 2 };
+            var line = fog.AddComponent<BoxCollider>();
+            line.isTrigger = true;
+            line.size = new Vector3(40f, 4f, 1f);
+            fog.transform.position = new Vector3(0f, 1f, 35f);
         }
 
         /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.</summary>
@@ -45,7 +53,7 @@ namespace Host
             var body = new GameObject("SquadMate") { tag = "Squad" };
             var box = body.AddComponent<BoxCollider>();
             box.center = new Vector3(0f, 0.9f, 0f);
-            box.size = new Vector3(1f, 1.8f, 1f);
+            box.size = new Vector3(0.6f, 1.8f, 0.6f);
             body.AddComponent<Animator>();
             // Made before the placeholders, so SquadCtrl's GetComponentInChildren finds these first.
             new GameObject("GunAudio").AddComponent<AudioSource>().transform.SetParent(body.transform, false);
