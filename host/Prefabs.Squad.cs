@@ -17,7 +17,10 @@ namespace Host
         {
             var grenade = new GameObject(name);
             grenade.AddComponent<Rigidbody>();
-            grenade.AddComponent<SphereCollider>().isTrigger = true;
+            var trigger = grenade.AddComponent<SphereCollider>();
+            trigger.isTrigger = true;
+            // A hand grenade is small: thrown from the hand, it clears the thrower's body.
+            if (largerOne == 0) trigger.radius = 0.1f;
             grenade.AddComponent<Grenade>().largerOne = largerOne;
             return grenade;
         }

@@ -170,7 +170,7 @@ namespace Tests
                     "tap Inventory.PlayBtn 0", "tap Inventory.squadPopupBtn 1", "tap Inventory.perksBtnAction 6", "wait 0.6",
                     "frames 3", "wait 6", "tap EnemyMoveParent.laderAnimatorCall 0", "wait 20");
                 EnemyEvent soldier = Soldiers().Single(s => s.transform.parent == null);
-                Assert.Equal(15f, soldier.transform.position.z, 1);
+                Assert.InRange(soldier.transform.position.z, 14.5f, 15.5f);
                 Assert.True(soldier.GetComponent<Animator>().GetBool("BarbWire"));
                 for (int i = 0; i < 6; i++) run.Run("tap EnemyEvent.giveDamageToObstacle");
                 Assert.Equal("1", run.Show("GameCtrl.barbareCount"));

@@ -53,7 +53,7 @@ namespace Host
             var body = new GameObject("SquadMate") { tag = "Squad" };
             var box = body.AddComponent<BoxCollider>();
             box.center = new Vector3(0f, 0.9f, 0f);
-            box.size = new Vector3(0.6f, 1.8f, 0.6f);
+            box.size = new Vector3(1f, 1.8f, 1f);
             body.AddComponent<Animator>();
             // Made before the placeholders, so SquadCtrl's GetComponentInChildren finds these first.
             new GameObject("GunAudio").AddComponent<AudioSource>().transform.SetParent(body.transform, false);
