@@ -48,10 +48,10 @@ namespace Host
 
         /// <summary>A barrier the grid places (GridCtrl): Obstacle with its tag and the trigger the
         /// soldiers walk into, 2 high and nearly a grid cell (2.8) wide, so that neighbours don't
-        /// touch.</summary>
+        /// touch; on the "Ignore Raycast" layer, as the shots at the soldiers caught in it pass it.</summary>
         static GameObject Obstacle(string name, string tag, int type)
         {
-            var obstacle = new GameObject(name) { tag = tag };
+            var obstacle = new GameObject(name) { tag = tag, layer = 2 };
             var box = obstacle.AddComponent<BoxCollider>();
             box.isTrigger = true;
             box.size = new Vector3(2.6f, 2f, 1f);
