@@ -23,6 +23,8 @@ namespace Tests
             Console.SetOut(output);
             EngineHost.SaveFolder = SaveFolder;
             EngineHost.Reset();
+            // The engine's random numbers start alike in every test, whatever ran before it.
+            UnityEngine.Random.InitState(1);
             if (setup != null)
             {
                 // A save with progress has had its first sign-in: its currency is not seeded again.
