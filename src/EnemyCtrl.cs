@@ -136,13 +136,12 @@ public class EnemyCtrl : MonoBehaviour
         if (typeInLevel(11))
             enDelegate7(2);
         // The Elder God the scene holds takes the boss values (health, smash damage, speed, range,
-        // attack rate) and, like the bosses made at the pillar, is waited for.
+        // attack rate); like the bosses made at the pillar, no wave names it, so no wave waits for it.
         ElderGodController elderGod = FindObjectOfType<ElderGodController>();
         if (elderGod != null)
         {
             float[] bossValues = valuesOf(12);
-            waitCount++;
-            elderGod.gameValuesSet(new float[] { bossValues[0], bossValues[1], bossValues[3], bossValues[4], bossValues[10] }, true);
+            elderGod.gameValuesSet(new float[] { bossValues[0], bossValues[1], bossValues[3], bossValues[4], bossValues[10] }, false);
         }
         StartCoroutine(spawnWave(0));
     }
@@ -428,8 +427,7 @@ public class EnemyCtrl : MonoBehaviour
     {
         if (prefab == null || gameStatus != 1)
             return;
-        isTempWaitValue = true;
-        waitCount++;
+        isTempWaitValue = false;
         GameObject obj = Instantiate(prefab);
         if (pillarPoint != null)
         {

@@ -461,12 +461,11 @@ public class StarVampireController : MonoBehaviour
             if ((this.transform.position.y > yValue))
             {
                 ReduceAltitude();
-                if (!isCQCStart)
+                // The close-combat call is for squad members; the player's "4P" is attacked below.
+                if (!isCQCStart && whichSM.name != "4P")
                 {
                     string SquadNumber = null;
-                    // Reads the sixth character of the squad member's name as its number, so every
-                    // name must have at least 6 characters with a digit there. Otherwise Substring
-                    // or ToInt32 throws.
+                    // Reads the sixth character of the squad member's name as its number.
                     SquadNumber = whichSM.name.Substring(5, 1);
                     ctrlScript.CqcFunctionCall(System.Convert.ToInt32(SquadNumber), this.gameObject, 6);
                     isCQCStart = true;

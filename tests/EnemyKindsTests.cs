@@ -12,14 +12,14 @@ namespace Tests
     public class EnemyKindsTests
     {
         // Level 0 of a battle scene (Std_Env_1 unless given) whose wave object is the named wave;
-        // three squad members in slots 0-2.
-        static GameRun Battle(string wave, int scene = 2, string objList = "")
+        // three squad members in slots 0-2 unless given.
+        static GameRun Battle(string wave, int scene = 2, string objList = "", string squad = "x-0,0-1,1-2,2")
         {
             var run = new GameRun(() =>
             {
                 PlayerPrefs.SetInt("GamePlayTut", 1);
                 PlayerPrefs.SetInt("levelSelected", 0);
-                PlayerPrefs.SetString("SMOrderList", "x-0,0-1,1-2,2");
+                PlayerPrefs.SetString("SMOrderList", squad);
                 PlayerPrefs.SetString("objList", objList);
             });
             run.Run("frames 3");
@@ -263,7 +263,7 @@ namespace Tests
 
         // E9: in the ruins the star vampire flies in, EnemyCtrl makes it at the pillar; it comes at
         // a squad member through its flaring portals, its attack events kill him; shot down, it
-        // counts as the kill its wave waited for.
+        // counts as a kill, though no wave waits for it.
         [Fact]
         public void StarVampireFliesInKillsAndIsShotDown()
         {
@@ -283,9 +283,20 @@ namespace Tests
                 Assert.True(animator.GetBool("death"));
                 run.Run("wait 3.5");
                 Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
-                Assert.Equal(waiting - 1, Count(run, "EnemyCtrl.waitCount"));
+                Assert.Equal(waiting, Count(run, "EnemyCtrl.waitCount"));
                 run.Run("wait 2");
                 Assert.False(vampire.gameObject.activeSelf);
+                NoExceptions(run);
+            }
+        }
+
+        // E9 with no squad: the star vampire comes down on the player ("4P") and attacks him.
+        [Fact]
+        public void StarVampireWithNoSquadAttacksThePlayer()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey, squad: ""))
+            {
+                Until(run, () => All<StarVampireController>().Length == 1 && run.Show("StarVampireController.isAttacking") == "True", 60, "attack");
                 NoExceptions(run);
             }
         }
@@ -318,7 +329,7 @@ namespace Tests
         }
 
         // E11: the Elder God walks up and attacks: its event takes a squad member into its hand (a
-        // ragdoll), the smash lands 8 s on; shot down, it counts as the kill its wave waited for.
+        // ragdoll), the smash lands 8 s on; shot down, it counts as a kill, though no wave waits for it.
         [Fact]
         public void ElderGodGrabsSmashesAndDies()
         {
@@ -340,7 +351,7 @@ namespace Tests
                 god.Damage(5000f, 1, god.transform.position, 9);
                 run.Run("wait 5.5");
                 Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
-                Assert.Equal(waiting - 1, Count(run, "EnemyCtrl.waitCount"));
+                Assert.Equal(waiting, Count(run, "EnemyCtrl.waitCount"));
                 NoExceptions(run);
             }
         }

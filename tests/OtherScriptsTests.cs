@@ -70,7 +70,6 @@ namespace Tests
                 Assert.True(squad.GetComponent<Animator>().GetBool("Shoot"));
 
                 // The shoot animation's event fires the gun; the enemy walks in its line of fire.
-                Physics.RaycastHandler = ray => new RaycastHit { collider = enemy.GetComponent<Collider>(), distance = 27f };
                 var events = squad.GetComponent<AnimatorEvents>();
                 events.ShootNow(0);
                 Assert.Equal(9f, enemy.GetComponent<Health>().healthSlider.value);
@@ -81,7 +80,6 @@ namespace Tests
                 Assert.True(enemy.activeSelf);
                 int mark = run.Output.Length;
                 events.ShootNow(0);
-                Physics.RaycastHandler = null;
                 Assert.False(enemy.activeSelf);
                 Assert.False(squad.GetComponent<Animator>().GetBool("MyTarget"));
                 Assert.Contains("Call from wepon 5", run.Output.Substring(mark));
@@ -238,7 +236,6 @@ namespace Tests
                 EnemyEvent soldier = BattleTests.Soldiers().First(s => s.transform.parent == null);
                 Physics.RaycastHandler = ray => new RaycastHit { collider = soldier.GetComponent<Collider>(), distance = 20f };
                 run.Run("frames 1");
-                Physics.RaycastHandler = null;
                 Assert.True(soldier.healthSlider.GetComponent<Animator>().GetBool("ShowSlider"));
 
                 Live<EffectCtrl>().shootEffectsAt(new Vector3(0, 0, 10), "BarbWireAnim", null, 0);

@@ -122,7 +122,7 @@ namespace Tests
         }
 
         // B7: grenade, mask and bayonet orders reach only the members who carry the item; the
-        // grenade thrown carries the damage of the member's grenade type.
+        // grenade thrown carries the damage of the member's grenade type to the soldiers.
         [Fact]
         public void ItemOrdersGoOnlyToMembersWhoCarryTheItem()
         {
@@ -140,6 +140,8 @@ namespace Tests
                 Assert.Equal(new[] { 60f, 20f, 10f }, new[] { grenade.grenadeDamage, grenade.grenadeOuterDamage, grenade.radiusValue });
                 Assert.NotEqual(Vector3.zero, grenade.GetComponent<Rigidbody>().velocity);
                 Assert.False(carrier.grenadeObj.activeSelf);
+                run.Run("wait 3");
+                Assert.Contains(BattleTests.Soldiers(), e => e.EnemyHelathText.text != "100"); // it flies off his hand to them
                 carrier.animationEventCall(4);
 
                 run.Run("tap InPutCtrl.OrderAction 4", "wait 2");

@@ -66,7 +66,7 @@ namespace Host
             SceneBuilder.Fill(smEvent, new Dictionary<string, int> { { "maskObj", 4 }, { "squadBodyMesh", 2 }, { "materialType", 2 } });
             // The health bar counts tenths of full health (SquadEvent.healthInSlider).
             smEvent.healthSlider.maxValue = 10f;
-            smEvent.grenadeObj.transform.localPosition = new Vector3(0.3f, 1.6f, 0.2f);
+            smEvent.grenadeObj.transform.localPosition = new Vector3(0.3f, 1.6f, 0.7f);
             smEvent.hitEffect.SetActive(false);
             smEvent.armourHitEffect.SetActive(false);
             smEvent.acidSmokeEffect.SetActive(false);

@@ -78,13 +78,15 @@ namespace Host
             manager.enCtrlObj = en.gameObject;
         }
 
-        /// <summary>A fighter: animator, collider, Health (its bar counts 0 to 10), Wepon with its
-        /// tracer, AnimatorEvents, and the gun tip with its audio and flash.</summary>
+        /// <summary>A fighter: animator, collider of a man's height, Health (its bar counts 0 to
+        /// 10), Wepon with its tracer, AnimatorEvents, and the gun tip with its audio and flash.</summary>
         static GameObject Character(string name)
         {
             var go = new GameObject(name);
             go.AddComponent<Animator>();
-            go.AddComponent<BoxCollider>();
+            var box = go.AddComponent<BoxCollider>();
+            box.center = new Vector3(0f, 0.9f, 0f);
+            box.size = new Vector3(1f, 1.8f, 1f);
             Health health = SceneBuilder.Add<Health>(go);
             health.healthSlider.maxValue = 10;
             health.healthSlider.gameObject.AddComponent<Animator>();
