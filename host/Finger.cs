@@ -6,7 +6,9 @@
 // `tap Finger.Swipe DX DY` drags a finger DX, DY pixels from the screen's centre (`tap Finger.Swipe
 // X Y DX DY` from that point) over seven frames: a touch that begins, moves five times by a fifth
 // (deltaPosition) and ends, the mouse held meanwhile, and the "Mouse X"/"Mouse Y" axes giving each
-// frame's move in tenths of a pixel (the engine's default axis sensitivity).
+// frame's move in tenths of a pixel (the engine's default axis sensitivity). `tap Finger.Pinch D`
+// spreads two fingers D pixels further apart (closer if D is negative) over seven frames the same
+// way: the first from a quarter of the screen's width, the second mirrored across its centre.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -21,12 +23,15 @@ namespace Host
         public void Touch(string first, string second) { Press(first + " " + second); }
         public void Swipe(float dx, float dy) { Swipe(Screen.width / 2f, Screen.height / 2f, dx, dy); }
 
-        public void Swipe(float x, float y, float dx, float dy)
+        public void Swipe(float x, float y, float dx, float dy) { Drag(new Vector2(x, y), new Vector2(dx, dy), false); }
+        public void Pinch(float d) { Drag(new Vector2(Screen.width / 4f, Screen.height / 2f), new Vector2(-d / 2f, 0f), true); }
+
+        static void Drag(Vector2 at, Vector2 move, bool pinch)
         {
-            Vector2 at = new Vector2(x, y), step = new Vector2(dx, dy) / Moves;
-            Frame(TouchPhase.Began, at, Vector2.zero);
-            for (int i = 0; i < Moves; i++) Frame(TouchPhase.Moved, at += step, step);
-            Frame(TouchPhase.Ended, at, Vector2.zero);
+            Vector2 step = move / Moves;
+            Frame(TouchPhase.Began, at, Vector2.zero, pinch);
+            for (int i = 0; i < Moves; i++) Frame(TouchPhase.Moved, at += step, step, pinch);
+            Frame(TouchPhase.Ended, at, Vector2.zero, pinch);
         }
 
         static void Press(string name)
@@ -39,16 +44,18 @@ namespace Host
             Physics.RaycastHandler = ray => new RaycastHit { collider = target, point = target.transform.position, distance = 1f };
             try
             {
-                Frame(TouchPhase.Began, at, Vector2.zero);
-                Frame(TouchPhase.Ended, at, Vector2.zero);
+                Frame(TouchPhase.Began, at, Vector2.zero, false);
+                Frame(TouchPhase.Ended, at, Vector2.zero, false);
             }
             finally { Physics.RaycastHandler = before; }
         }
 
-        /// <summary>Runs one frame with the finger in that phase: its touch, the mouse button and the mouse axes.</summary>
-        static void Frame(TouchPhase phase, Vector2 at, Vector2 delta)
+        /// <summary>Runs one frame with the finger in that phase: its touch (and in a pinch the second finger's,
+        /// mirrored across the screen's centre), the mouse button and the mouse axes.</summary>
+        static void Frame(TouchPhase phase, Vector2 at, Vector2 delta, bool pinch)
         {
             Input.Touches.Add(new Touch { phase = phase, position = at, deltaPosition = delta, deltaTime = Time.unscaledDeltaTime, tapCount = 1 });
+            if (pinch) Input.Touches.Add(new Touch { fingerId = 1, phase = phase, position = new Vector2(Screen.width, Screen.height) - at, deltaPosition = -delta, deltaTime = Time.unscaledDeltaTime, tapCount = 1 });
             Input.mousePosition = at;
             if (phase == TouchPhase.Began) Input.MouseDown.Add(0);
             if (phase == TouchPhase.Ended) Input.MouseUp.Add(0); else Input.MouseButtons.Add(0);

@@ -101,8 +101,8 @@ namespace Tests
 
         // X2: scene 15's menu camera orbits and its sign faces the player's camera; the cameras of
         // the hospital, the store and its sub-categories follow drags within their limits; the
-        // grid's camera pans and zooms; the trench's gestures, scroll and loadout camera event; the
-        // map camera's event.
+        // grid's camera zooms under a pinch, then pans; the trench's gestures, scroll and loadout
+        // camera event; the map camera's events and its swipe.
         [Fact]
         public void CamerasAndGesturesFollowTouches()
         {
@@ -153,9 +153,10 @@ namespace Tests
                 CameraPan pan = Live<CameraPan>();
                 Transform grid = pan.transform;
                 Camera cam = pan.GetComponent<Camera>();
-                cam.fieldOfView = 40f;
-                Drag(30, 0);
-                Assert.Equal(-1f, grid.localPosition.x, 3); // one finger pans against the drag
+                run.Run("tap Finger.Pinch 300");
+                Assert.Equal(50f, cam.fieldOfView, 3);
+                run.Run("tap Finger.Swipe 100 0");
+                Assert.Equal(-100f * 50f / 60f / 30f, grid.localPosition.x, 3); // against the drag, at 50/60 speed
                 Drag(-3000, 0);
                 Assert.Equal(10f, grid.localPosition.x, 3); // kept within the limit
                 run.Run("tap CameraPan.MovePosition 4");
@@ -204,6 +205,8 @@ namespace Tests
                 PlayerPrefs.SetInt("MapTut", 3);
                 run.Run("tap MapCameraEvents.eventCall 1"); // the camera animation's event
                 Assert.Equal("0", run.Run("pref MapTut"));
+                run.Run("tap MapCameraEvents.scrollInMap 1", "tap Finger.Swipe 100 0");
+                Assert.Equal(0.266f, Live<MapCameraEvents>().scrollObj.transform.localPosition.x, 3);
             }
         }
 

@@ -3,8 +3,10 @@
 // slots "S,position", each a Slot, and the bin), the inventory slots holding the draggable items
 // (named by item type), the wave preview rows (enemyDetailScript), the roster (InventerySMList with
 // TrenchUI and its draggable portraits "10"), EnLevelDetailsInUI with CallXML, and the GameData holder.
-// The main camera pans and zooms over the grid (CameraPan, and MoveObjectOnScreen moving the camera).
+// The main camera pans and zooms over the grid (CameraPan, and MoveObjectOnScreen moving the camera),
+// under the player's Finger (a pinch zooms, a swipe pans).
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -117,7 +119,16 @@ namespace Host
             var mover = camGo.AddComponent<MoveObjectOnScreen>();
             Prefabs.SetSerialized(mover, "UICamera", cam);
             Prefabs.SetSerialized(mover, "LocalCamera", camGo);
-            mover.speed = mover.speedControlFactor = 1f;
+            mover.speed = mover.speedControlFactor = mover.zoomSpeed = 1f;
+            // The pan limits, ±10 at the start, narrow to the centre as the view zooms out.
+            foreach (var side in new[] { ("left", -10f, 0f), ("right", 0f, 10f), ("up", 0f, 10f), ("down", -10f, 0f) })
+            {
+                object bounds = typeof(MoveObjectOnScreen).GetField(side.Item1, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(mover);
+                bounds.GetType().GetField("lower").SetValue(bounds, side.Item2);
+                bounds.GetType().GetField("higher").SetValue(bounds, side.Item3);
+                Prefabs.SetSerialized(mover, side.Item1, bounds);
+            }
+            SceneBuilder.Root<Finger>();
         }
     }
 }

@@ -1,6 +1,7 @@
 // The Map scene (5): the campaign map. MapPage with its UI, MapLevels (the 23 territories) with the
-// GameData holder, MapCameraEvents, whose camera animation events call back into MapPage, and
-// ZwarJsonReciver, which no other script names: it downloads its two payloads when the map opens.
+// GameData holder, MapCameraEvents, whose camera animation events call back into MapPage and which
+// moves its camera (scrollObj) under the player's Finger, and ZwarJsonReciver, which no other script
+// names: it downloads its two payloads when the map opens.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -54,6 +55,9 @@ namespace Host
 
             var cameraEvents = SceneBuilder.Root<MapCameraEvents>();
             cameraEvents.mapObj = map.gameObject;
+            cameraEvents.scrollObj.AddComponent<Camera>();
+            cameraEvents.scrollObj.tag = "MainCamera";
+            SceneBuilder.Root<Finger>();
 
             SceneBuilder.Root<ZwarJsonReciver>();
         }
