@@ -271,7 +271,9 @@ namespace Host
             SetSerialized(controller, "isDumbHorror", dumb);
             controller.speed = 10f;
             controller.rotationSpeed = 2f;
-            controller.maxRoundsBeforeAttack = 1;
+            // A swoop each third decision, which falls on either side in turn: a squad standing on
+            // one side only (the right, slots 0-3) is reached too.
+            controller.maxRoundsBeforeAttack = 2;
             controller.Direction = dumb ? 1 : 0;
             BossSlider(root.transform, out controller.healthSlider, out _);
             SceneBuilder.Fill(controller);
@@ -290,13 +292,14 @@ namespace Host
             return root;
         }
 
-        /// <summary>The Elder God on the left of the lane: its animator child that relays the
-        /// attack events (EventsHandleEG), the hand it carries a squad member in, the squad ragdoll it
-        /// snaps into that hand, its health bar.</summary>
+        /// <summary>The Elder God right of the centre lane, on the side of the squad's slots 0-3 (it
+        /// takes the members on its own side): its animator child that relays the attack events
+        /// (EventsHandleEG), the hand it carries a squad member in, the squad ragdoll it snaps into
+        /// that hand, its health bar.</summary>
         static void ElderGod()
         {
             var root = new GameObject("ElderGod") { tag = "ElderGod" };
-            root.transform.position = new Vector3(-4f, 0f, 40f);
+            root.transform.position = new Vector3(4f, 0f, 40f);
             root.AddComponent<Rigidbody>().isKinematic = true;
             root.AddComponent<BoxCollider>();
             var body = new GameObject("Body");

@@ -395,7 +395,9 @@ public class EnemyCtrl : MonoBehaviour
         golemObjs.Add(obj);
         waitCount++;
         float[] golemValues = { values[0], values[1], values[3], values[4], values[10] };
-        obj.GetComponent<MudGolem>().showGolemWith(values[0], slot, targetPoint[slot], spawnPoint[slot].gameObject, golemValues, true);
+        // The leech's targets count the squad's slots, two rows of four: lanes 1-8 hold slots 0-7.
+        int position = type == 11 && slot > 0 ? slot - 1 : slot;
+        obj.GetComponent<MudGolem>().showGolemWith(values[0], position, targetPoint[slot], spawnPoint[slot].gameObject, golemValues, true);
     }
 
     /// <summary>

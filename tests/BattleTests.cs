@@ -177,7 +177,7 @@ namespace Tests
                 run.Run("wait 6");
                 Assert.Equal("75", soldier.EnemyHelathText.text);
                 Assert.Equal("1", run.Show("GameCtrl.mineCount"));
-                run.Run("wait 4");
+                run.Run("wait 7");
                 Assert.Equal("0", run.Run("pref lastLvlStatus"));
                 Assert.Equal("D E F E A T", run.Show("GameEndPage.gameEndTxts[0]"));
             }

@@ -37,9 +37,9 @@ namespace Tests
 
         static SquadEvent[] Squad() { return All<SquadEvent>(); }
 
-        static Collider Trigger(string tag, string name = "Trigger")
+        static Collider Trigger(string tag)
         {
-            var go = new GameObject(name) { tag = tag };
+            var go = new GameObject("Trigger") { tag = tag };
             return go.AddComponent<BoxCollider>();
         }
 
@@ -92,8 +92,9 @@ namespace Tests
             }
         }
 
-        // E5 rules: the centre lane's tunnel loses the level at once; in the close-combat zone a
-        // zombie seeing the squad member ahead starts the fight, and its attack event hurts him.
+        // E5 rules: the centre lane's tunnel loses the level at once; a zombie walking down a squad
+        // member's lane meets his close-combat zone before the trench, sees him ahead and starts
+        // the fight (the creeper's grapple), and its attack event hurts him.
         [Fact]
         public void ZombieInTheCentreLaneLosesAndOneInCloseCombatBites()
         {
@@ -108,16 +109,17 @@ namespace Tests
             }
             using (var run = Battle("AbbeySimple2"))
             {
-                run.Run("wait 1");
+                run.Run("wait 7", "tap creeper3/ZEnEvent.zEnCallFromAnimator 0", "wait 26");
                 ZEnEvent zombie = All<ZEnEvent>()[0];
                 SquadEvent squad = Squad()[1];
-                Physics.RaycastHandler = ray => new RaycastHit { collider = squad.GetComponent<Collider>(), point = squad.transform.position, distance = 2f };
-                try { zombie.SendMessage("OnTriggerEnter", Trigger("cqc", "Squad1")); }
-                finally { Physics.RaycastHandler = null; }
+                Assert.Equal(squad.transform.position.x, zombie.transform.position.x);
+                Assert.InRange(zombie.transform.position.z, 2f, 3f);
                 Assert.True(zombie.GetComponent<Animator>().GetBool("Attack"));
-                zombie.attackSM();
+                run.Run("tap creeper3/ZEnEvent.attackSM");
                 Assert.True(squad.isCQCAnimStart);
+                Assert.True(squad.GetComponent<Animator>().GetBool("Creeper"));
                 Assert.True(zombie.GetComponent<Animator>().GetBool("FinalAttack"));
+                Assert.Equal("0", run.Show("EnemyCtrl.breachCount"));
             }
         }
 
@@ -227,7 +229,7 @@ namespace Tests
             using (var run = Battle("AbbeyTough"))
             {
                 SquadEvent[] squad = Squad();
-                run.Run("wait 16");
+                run.Run("wait 21");
                 MudGolem golem = All<MudGolem>().Single();
                 Assert.True(golem.GetComponent<Animator>().GetBool("Catch"));
                 run.Run("tap MudGolem.callsFromAnimCtrl 3");
@@ -247,16 +249,19 @@ namespace Tests
             }
         }
 
-        // E8 rule: the leech gases 15 units before its range; the gas comes out 4 s into it.
+        // E8 rule: the leech gases 15 units before its range, the gas coming out 4 s into it; in
+        // range it catches the squad member of its own lane first (slot 2, lane 3 here).
         [Fact]
         public void LeechGasesBeforeItCatches()
         {
-            using (var run = Battle("AbbeyTough2"))
+            using (var run = Battle("AbbeyBoss"))
             {
-                run.Run("wait 18");
+                SquadEvent inLane = Squad()[2];
+                Until(run, () => All<MudGolem>().Any(g => g.typeOfEnemy == 1 && g.leechGas.activeSelf), 20, "gas");
                 MudGolem leech = All<MudGolem>().First(g => g.typeOfEnemy == 1);
                 Assert.True(leech.GetComponent<Animator>().GetBool("GasAttack"));
-                Assert.True(leech.leechGas.activeSelf);
+                Until(run, () => leech.GetComponent<Animator>().GetBool("Catch"), 30, "catch");
+                Assert.False(inLane.gameObject.activeSelf);
                 NoExceptions(run);
             }
         }

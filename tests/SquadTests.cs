@@ -203,7 +203,8 @@ namespace Tests
                 bare.animationEventCall(8);
                 Assert.Equal(80f, soldiers[1].DamageShow());
 
-                EnemyEvent target = soldiers[2];
+                // The soldier of the pistol member's lane: no one stands between them.
+                EnemyEvent target = soldiers.Single(s => Math.Abs(s.transform.position.x - pistol.transform.position.x) < 0.1f);
                 target.transform.position = squad.squadPistolCollider[1].transform.position;
                 target.SendMessage("OnTriggerEnter", squad.squadPistolCollider[1].GetComponent<Collider>());
                 GameObject gun = pistol.GetComponent<SquadWepon>().pistolPositions[0].GetChild(0).gameObject;

@@ -1,8 +1,10 @@
 // The squad in a battle scene: SquadCtrl on the GameCtrl object (GameCtrl.InitSM looks for it
-// there), eight trench slots with their spawn points, the enemy start points ahead of them and the
-// close-combat and pistol colliders the enemies' triggers name "Squad<slot>", and the squad-member
-// prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a body tagged "Squad" (a man's
-// size, 1.8 high from his feet), with its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
+// there), eight trench slots with their spawn points, one in each side lane of the enemy, the enemy
+// start points ahead of them and the close-combat and pistol colliders the enemies' triggers name
+// "Squad<slot>" (in the lane ahead of the member, before the lane's way into the trench behind
+// him), and the squad-member prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a
+// body tagged "Squad" (a man's size, 1.8 high from his feet), with its gun tip (tagged "Weapon"),
+// tracer, gun audio and shotgun pellet.
 // Across the field, 35 ahead, the fog line the soldiers walk through before the squad may see them
 // where the level has fog (EnemyEvent's "Fog" trigger; on the Ignore Raycast layer, so no ray meets it).
 using System.Collections.Generic;
@@ -22,7 +24,9 @@ namespace Host
             for (int i = 0; i < SquadSlots; i++)
             {
                 Transform spawn = squad.spawnPoint[i];
-                spawn.position = new Vector3(-7f + 2f * i, 0f, 0f);
+                // Slot i stands in enemy lane i + 1 (as the game's squad look-ups pair them): 0-3
+                // to the right of the centre lane, 4-7 to the left.
+                spawn.position = new Vector3(i < 4 ? 2.8f * (i + 1) : -2.8f * (i - 3), 0f, 0f);
                 squad.EnemyStartPoint[i].position = new Vector3(spawn.position.x, 0f, 40f);
                 squad.squadCQCCollider[i] = SlotCollider(spawn, i, "cqc", 1.5f);
                 squad.squadPistolCollider[i] = SlotCollider(spawn, i, "PistolCQC", 5f);
@@ -37,10 +41,11 @@ namespace Host
             fog.transform.position = new Vector3(0f, 1f, 35f);
         }
 
-        /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.</summary>
+        /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.
+        /// On the Ignore Raycast layer, so a zombie's ray from inside the zone passes it.</summary>
         static GameObject SlotCollider(Transform spawn, int slot, string tag, float ahead)
         {
-            var go = new GameObject("Squad" + slot) { tag = tag };
+            var go = new GameObject("Squad" + slot) { tag = tag, layer = 2 };
             go.AddComponent<BoxCollider>().isTrigger = true;
             go.transform.SetParent(spawn, false);
             go.transform.localPosition = new Vector3(0f, 0f, ahead);

@@ -2,10 +2,11 @@
 // the squad (BattleScene.Squad.cs), the player (BattleScene.Player.cs) and the end page
 // (BattleScene.End.cs) add theirs after it. The core: the object tagged "EnemyCtrl" holding GameCtrl,
 // EnemyCtrl, InitialMovement, GridCtrl, CallXML (with the level's WaveEditor), EffectCtrl and
-// InPutCtrl; the GameData holder; the nine enemy slots (spawn points 40 ahead, target points at the
-// trench line, each with its trigger into the trench) and the enemy prefabs EnemyCtrl clones, one a
-// type; the carrier prefab InitialMovement clones for each slot. The other enemy kinds' parts come
-// from Prefabs.AddEnemyKinds.
+// InPutCtrl; the GameData holder; the nine enemy slots, lanes 2.8 apart as the grid's columns (0 the
+// centre, 1-4 to the right, 5-8 to the left; spawn points 40 ahead, target points in the trench 1.5
+// behind the squad's line, each with its trigger into the trench) and the enemy prefabs EnemyCtrl
+// clones, one a type; the carrier prefab InitialMovement clones for each slot. The other enemy
+// kinds' parts come from Prefabs.AddEnemyKinds.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -46,13 +47,15 @@ namespace Host
             {
                 float x = slot <= 4 ? 2.8f * slot : -2.8f * (slot - 4);
                 enemyCtrl.spawnPoint[slot].position = new Vector3(x, 0f, 40f);
-                enemyCtrl.targetPoint[slot].position = new Vector3(x, 0f, 2f);
+                // In the trench, behind the squad's line (z 0): a zombie's ray towards it meets the
+                // squad member in the lane.
+                enemyCtrl.targetPoint[slot].position = new Vector3(x, 0f, -1.5f);
                 // The lane's way into the trench: its trigger ("Tunnel") lets the enemy through;
-                // narrow (the rats running at the squad pass beside it), low (the missiles and
-                // grenades fly over it), on the Ignore Raycast layer (shots pass it).
+                // behind the squad member (the rats climb on him before it), narrow, low (the
+                // missiles and grenades fly over it), on the Ignore Raycast layer (shots pass it).
                 var tunnel = new GameObject("Tunnel") { tag = "Tunnel", layer = 2 };
                 tunnel.transform.SetParent(enemyCtrl.targetPoint[slot], false);
-                tunnel.transform.localPosition = new Vector3(0f, -1f, 0.5f);
+                tunnel.transform.localPosition = new Vector3(0f, -1f, 0f);
                 var way = tunnel.AddComponent<BoxCollider>();
                 way.isTrigger = true;
                 way.size = new Vector3(0.2f, 2.4f, 1f);
@@ -175,14 +178,15 @@ namespace Host
         }
 
         /// <summary>The mud golem (typeOfEnemy 0) or the leech (1), tagged as the guns and blasts
-        /// that hit it look for.</summary>
+        /// that hit it look for; the leech's three gas emitters (its gas, its end gas, the gas of
+        /// its catch).</summary>
         static GameObject Golem(string name, int typeOfEnemy)
         {
             var body = Body(name, typeOfEnemy == 0 ? "MudGolem" : "LeechObj");
             var golem = body.AddComponent<MudGolem>();
             golem.typeOfEnemy = typeOfEnemy;
             HealthBar(body, out golem.healthSlider, out golem.EnemyHelathText);
-            SceneBuilder.Fill(golem, new Dictionary<string, int> { { "soundEffects", 4 }, { "leechGasEmitter", 2 }, { "rendLeech", 2 } });
+            SceneBuilder.Fill(golem, new Dictionary<string, int> { { "soundEffects", 4 }, { "leechGasEmitter", 3 }, { "rendLeech", 2 } });
             return body;
         }
 
