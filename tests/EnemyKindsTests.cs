@@ -238,10 +238,9 @@ namespace Tests
                 run.Run("tap MudGolem.callsFromAnimCtrl 4");
                 Assert.Equal(195f, squad[0].DamageShow());
                 int kills = Count(run, "EnemyCtrl.killCount");
-                // The player's gun, its aim on the golem, fires two magazines (it reloads between).
-                Physics.RaycastHandler = ray => new RaycastHit { collider = golem.GetComponent<Collider>(), point = golem.transform.position, distance = 20f };
-                try { for (int i = 0; i < 2; i++) run.Run("tap InPutCtrl.fireBtnAction 1", "wait 5", "tap InPutCtrl.fireBtnAction 0", "wait 3"); }
-                finally { Physics.RaycastHandler = null; }
+                // The player's gun, aimed at the golem, fires two magazines (it reloads between).
+                run.Run("aim " + golem.name);
+                for (int i = 0; i < 2; i++) run.Run("tap InPutCtrl.fireBtnAction 1", "wait 5", "tap InPutCtrl.fireBtnAction 0", "wait 3");
                 run.Run("wait 3");
                 Assert.Equal(kills + 1, Count(run, "EnemyCtrl.killCount"));
                 Assert.NotNull(GameObject.Find("GOLEMDEAD"));

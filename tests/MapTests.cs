@@ -108,11 +108,12 @@ namespace Tests
 
         static T[] All<T>() where T : Component { return UnityEngine.Object.FindObjectsOfType<T>(); }
 
-        /// <summary>Launches a territory's battle from the map and shoots down all that comes, every
-        /// 5 s, until the given kind has come (or 300 s have passed).</summary>
+        /// <summary>Launches a territory's battle from the map, a member in each side lane, and shoots
+        /// down all its waves bring (not the scene's bosses), every 5 s, until the given kind has
+        /// come (or 300 s have passed).</summary>
         static GameRun FightUntil(int level, Func<bool> came)
         {
-            GameRun run = OpenMap();
+            GameRun run = OpenMap(8, () => PlayerPrefs.SetString("SMOrderList", "x-0,0-1,1-2,2-3,3-4,4-5,5-6,6-7,7"));
             run.Run("tap MapPage.levelObjTapped " + level, "wait 1.2", "tap MapPage.mapButtonActions 0", "wait 1.5");
             for (int s = 0; s < 300 && !came(); s += 5)
             {
@@ -121,16 +122,13 @@ namespace Tests
                 foreach (EnemyEvent e in All<EnemyEvent>()) e.Damage(5000f, Vector3.forward, 0, e.transform.position);
                 foreach (ZEnEvent e in All<ZEnEvent>()) e.Damage(5000f, Vector3.forward, 0, e.transform.position);
                 foreach (MudGolem e in All<MudGolem>()) e.Damage(5000f, 1, e.transform.position, 9);
-                foreach (ElderGodController e in All<ElderGodController>()) e.Damage(5000f, 1, e.transform.position, 9);
-                foreach (StarVampireController e in All<StarVampireController>()) e.Damage(5000f, 1, e.transform.position, 9);
-                foreach (WingedHorrorController e in All<WingedHorrorController>().Where(w => w.name.StartsWith("WingedHorror("))) e.Damage(5000f, 1, e.transform.position, 9);
             }
             return run;
         }
 
         // E8: a territory's battle brings its level's own waves: the Abbey's (5) rats, creepers, the
-        // leech and, in its last wave, the mud golem; a neutral boss level (14) heavies and riders in
-        // its tough wave, after three others.
+        // leech and, in its last wave, the mud golem, while the ruins' bosses still fight; a neutral
+        // boss level (14) heavies and riders in its tough wave, after three others.
         [Fact]
         public void EachTerritoryBringsItsLevelsOwnWaves()
         {
