@@ -94,7 +94,8 @@ namespace Tests
 
         // E5 rules: the centre lane's tunnel loses the level at once; a zombie walking down a squad
         // member's lane meets his close-combat zone before the trench, sees him ahead and starts
-        // the fight (the creeper's grapple), and its attack event hurts him.
+        // the fight (the creeper's grapple), its attack event hurts him, and the player's aimed fire
+        // reaches it.
         [Fact]
         public void ZombieInTheCentreLaneLosesAndOneInCloseCombatBites()
         {
@@ -120,6 +121,9 @@ namespace Tests
                 Assert.True(squad.GetComponent<Animator>().GetBool("Creeper"));
                 Assert.True(zombie.GetComponent<Animator>().GetBool("FinalAttack"));
                 Assert.Equal("0", run.Show("EnemyCtrl.breachCount"));
+                float health = zombie.DamageShow();
+                run.Run("aim creeper3", "tap InPutCtrl.fireBtnAction 1", "wait 1", "tap InPutCtrl.fireBtnAction 0");
+                Assert.True(zombie.DamageShow() < health); // the player's aimed fire reaches it
             }
         }
 

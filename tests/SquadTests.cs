@@ -122,7 +122,7 @@ namespace Tests
         }
 
         // B7: grenade, mask and bayonet orders reach only the members who carry the item; the
-        // grenade thrown carries the damage of the member's grenade type to the soldiers.
+        // grenade thrown carries the damage of the member's grenade type to the soldiers, not to him.
         [Fact]
         public void ItemOrdersGoOnlyToMembersWhoCarryTheItem()
         {
@@ -130,6 +130,11 @@ namespace Tests
             {
                 SquadEvent carrier = Member(0), bare = Member(1);
                 Animator carrierAnim = carrier.GetComponent<Animator>(), bareAnim = bare.GetComponent<Animator>();
+                // The second wave's grenadiers close in to their throwing range, within his throw.
+                foreach (EnemyEvent soldier in BattleTests.Soldiers()) BattleTests.Hit(soldier, 1000f);
+                run.Run("wait 12");
+                BattleTests.ReleaseCarriers();
+                run.Run("wait 25");
 
                 run.Run("tap InPutCtrl.OrderAction 3", "wait 2");
                 Assert.Equal(0.5f, carrierAnim.GetFloat("OrderNo"));
@@ -140,8 +145,10 @@ namespace Tests
                 Assert.Equal(new[] { 60f, 20f, 10f }, new[] { grenade.grenadeDamage, grenade.grenadeOuterDamage, grenade.radiusValue });
                 Assert.NotEqual(Vector3.zero, grenade.GetComponent<Rigidbody>().velocity);
                 Assert.False(carrier.grenadeObj.activeSelf);
+                float health = carrier.DamageShow();
                 run.Run("wait 3");
                 Assert.Contains(BattleTests.Soldiers(), e => e.EnemyHelathText.text != "100"); // it flies off his hand to them
+                Assert.Equal(health, carrier.DamageShow());
                 carrier.animationEventCall(4);
 
                 run.Run("tap InPutCtrl.OrderAction 4", "wait 2");

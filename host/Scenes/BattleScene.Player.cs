@@ -1,9 +1,10 @@
 // The player in a battle scene: the camera rig (RotateCamera, InPutCtrl.otherObjs[4]) with the main
 // camera at eye height over the trench (1.9), and the player's gun (ShootCtrl, InPutCtrl.otherObjs[2])
 // with Optics, TrenchCamera turning it with the view, the four machine-gun models Optics looks into,
-// the hands (AnimatorEvent) and the body (PlayerCtrl on "Player", a man's size below the view, found
-// by name under the root as the enemies' weapons look for it), and the air strike's aircraft
-// (Aircraft on InPutCtrl.otherObjs[5], which the perk turns on, 30 up over the field).
+// the hands (AnimatorEvent) and the body (PlayerCtrl on "Player", a man's size below and behind the
+// view, so the gun's rays through the screen never meet it, found by name under the root as the
+// enemies' weapons look for it), and the air strike's aircraft (Aircraft on InPutCtrl.otherObjs[5],
+// which the perk turns on, 30 up over the field).
 // The voice-over player (SoundCtrlScript) sits on the GameCtrl object, where GameCtrl looks for it.
 // RayViewerComplete on the gun shows the health bar of the enemy it points at; the player's Finger
 // turns the camera by a swipe.
@@ -57,6 +58,7 @@ namespace Host
 
             var body = new GameObject("Player") { tag = "Player" };
             body.transform.SetParent(player.transform, false);
+            body.transform.localPosition = new Vector3(0f, 0f, -0.5f);
             var box = body.AddComponent<BoxCollider>();
             box.center = new Vector3(0f, 0.9f, 0f);
             box.size = new Vector3(0.6f, 1.8f, 0.6f);

@@ -263,13 +263,14 @@ namespace UnityEngine
         public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
         /// <summary>The collider's box in its own space.</summary>
         internal virtual Bounds Local { get { return new Bounds(Vector3.zero, Vector3.one); } }
-        /// <summary>The world box that holds the local one, turned and scaled with the transform.</summary>
+        /// <summary>The world box that holds the local one, turned (a sphere's does not grow as it
+        /// turns) and scaled with the transform.</summary>
         public Bounds bounds
         {
             get
             {
                 Bounds b = Local;
-                Quaternion r = transform.rotation;
+                Quaternion r = this is SphereCollider ? Quaternion.identity : transform.rotation;
                 Vector3 h = Vector3.Scale(transform.lossyScale, b.extents);
                 Vector3 x = Abs(r * Vector3.right) * Math.Abs(h.x), y = Abs(r * Vector3.up) * Math.Abs(h.y), z = Abs(r * Vector3.forward) * Math.Abs(h.z);
                 return new Bounds(transform.TransformPoint(b.center), (x + y + z) * 2f);
