@@ -56,7 +56,8 @@ public class EnemyCtrl : MonoBehaviour
     public Transform pillarPoint;
 
     /// <summary>
-    /// The wait-for-death flag of the boss being made now; the bosses read it when they wake.
+    /// The wait-for-death flag the bosses read when they wake; no wave names the scene's bosses,
+    /// so it stays false.
     /// </summary>
     [HideInInspector]
     public bool isTempWaitValue;
@@ -429,7 +430,6 @@ public class EnemyCtrl : MonoBehaviour
     {
         if (prefab == null || gameStatus != 1)
             return;
-        isTempWaitValue = false;
         GameObject obj = Instantiate(prefab);
         if (pillarPoint != null)
         {
