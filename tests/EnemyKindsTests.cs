@@ -12,8 +12,8 @@ namespace Tests
     public class EnemyKindsTests
     {
         // Level 0 of a battle scene (Std_Env_1 unless given) whose wave object is the named wave;
-        // three squad members in slots 0-2 unless given.
-        static GameRun Battle(string wave, int scene = 2, string objList = "", string squad = "x-0,0-1,1-2,2")
+        // three squad members in slots 0-2 unless given, their kit changed by equip.
+        internal static GameRun Battle(string wave, int scene = 2, string objList = "", string squad = "x-0,0-1,1-2,2", Action<SquadData> equip = null)
         {
             var run = new GameRun(() =>
             {
@@ -23,6 +23,7 @@ namespace Tests
                 PlayerPrefs.SetString("objList", objList);
             });
             run.Run("frames 3");
+            SquadTests.Kit(equip);
             SceneManager.LoadScene(scene);
             run.Run("frames 1");
             UnityEngine.Object.FindObjectOfType<WaveEditor>().LevelWaveObj[0] = Resources.Load<GameObject>("WaveEditor/" + wave);
@@ -45,7 +46,7 @@ namespace Tests
 
         static int Count(GameRun run, string member) { return int.Parse(run.Show(member)); }
 
-        static void Until(GameRun run, Func<bool> done, float seconds, string what)
+        internal static void Until(GameRun run, Func<bool> done, float seconds, string what)
         {
             for (float t = 0f; !done(); t += 0.5f)
             {

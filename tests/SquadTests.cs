@@ -13,7 +13,6 @@ namespace Tests
 {
     public class SquadTests
     {
-        /// <summary>equip changes the members' saved records first, as the loadout does.</summary>
         static GameRun Battle(Action<SquadData> equip = null)
         {
             var run = new GameRun(() =>
@@ -23,18 +22,22 @@ namespace Tests
                 PlayerPrefs.SetString("SMOrderList", "x-0,0-1,1-2,2");
             });
             run.Run("frames 3");
-            if (equip != null)
-            {
-                var data = UnityEngine.Object.FindObjectOfType<GameData>();
-                SquadData squad = data.LoadSquad();
-                equip(squad);
-                data.saveSMDetails(1, squad);
-            }
+            Kit(equip);
             SceneManager.LoadScene(2);
             run.Run("frames 3", "wait 8");
             BattleTests.ReleaseCarriers();
             run.Run("wait 30");
             return run;
+        }
+
+        /// <summary>equip changes the members' saved records before the battle, as the loadout does.</summary>
+        internal static void Kit(Action<SquadData> equip)
+        {
+            if (equip == null) return;
+            var data = UnityEngine.Object.FindObjectOfType<GameData>();
+            SquadData squad = data.LoadSquad();
+            equip(squad);
+            data.saveSMDetails(1, squad);
         }
 
         static SquadEvent Member(int slot)
@@ -191,38 +194,48 @@ namespace Tests
             }
         }
 
-        // Close combat (B8): an enemy at a member's trench is met with the bayonet (a fixed bayonet
-        // kills, a bare rifle deals the gun's damage); an enemy inside pistol range makes a member
-        // with a pistol draw it and fire its rounds (8 damage) until the enemy falls, then put it away.
+        // Close combat (E1, L5, B8): the trench rider charging down a member's lane enters his
+        // bayonet zone ahead of his close-combat zone; a member with a fixed bayonet strikes him
+        // there and the strike kills; one without meets him only at the close-combat zone, where
+        // his bare strike deals the gun's damage.
         [Fact]
-        public void CloseCombatWithBayonetAndPistol()
+        public void AChargingRiderMeetsAFixedBayonetAheadOfCloseCombat()
         {
-            using (var run = Battle(squad => { Equip(squad, 0, 7, 1); Equip(squad, 1, 6, 1); }))
+            foreach (bool bayonet in new[] { true, false })
             {
-                var squad = (SquadCtrl)Host.Session.Find("SquadCtrl");
-                EnemyEvent[] soldiers = BattleTests.Soldiers();
-                SquadEvent bayonet = Member(0), pistol = Member(1), bare = Member(2);
+                using (var run = EnemyKindsTests.Battle("NeutralTough", squad: "x-0,0-1,1-2,2-3,3-4,4-5,5-6,6-7,7",
+                    equip: bayonet ? squad => Equip(squad, 3, 7, 1) : (Action<SquadData>)null))
+                {
+                    SquadEvent member = Member(3);
+                    EnemyKindsTests.Until(run, () => { BattleTests.ReleaseCarriers(); return member.GetComponent<Animator>().GetBool("BayonetAttack"); }, 60, "close combat");
+                    EnemyEvent rider = BattleTests.Soldiers().Single(s => run.Show(s.name + "/EnemyEvent.enemyType") == "4");
+                    Assert.Equal(member.transform.position.x, rider.transform.position.x);
+                    Assert.Equal(bayonet, rider.transform.position.z > 2.5f);
+                    member.animationEventCall(8);
+                    if (bayonet) Assert.False(rider.gameObject.activeSelf);
+                    else Assert.Equal(80f, rider.DamageShow());
+                }
+            }
+        }
 
-                soldiers[0].SendMessage("OnTriggerEnter", squad.squadCQCCollider[0].GetComponent<Collider>());
-                Assert.True(bayonet.GetComponent<Animator>().GetBool("BayonetAttack"));
-                bayonet.animationEventCall(8);
-                Assert.False(soldiers[0].gameObject.activeSelf);
-
-                soldiers[1].SendMessage("OnTriggerEnter", squad.squadCQCCollider[2].GetComponent<Collider>());
-                bare.animationEventCall(8);
-                Assert.Equal(80f, soldiers[1].DamageShow());
-
-                // The soldier of the pistol member's lane: no one stands between them.
-                EnemyEvent target = soldiers.Single(s => Math.Abs(s.transform.position.x - pistol.transform.position.x) < 0.1f);
-                target.transform.position = squad.squadPistolCollider[1].transform.position;
-                target.SendMessage("OnTriggerEnter", squad.squadPistolCollider[1].GetComponent<Collider>());
+        // L5, B8: a zombie walking down a pistol carrier's lane enters his pistol zone, the pistol's
+        // range ahead of him: he draws it, its rounds hurt the zombie until it falls, and he puts
+        // the pistol away.
+        [Fact]
+        public void AZombieWalkingIntoAPistolCarriersZoneIsShotWithThePistol()
+        {
+            using (var run = EnemyKindsTests.Battle("AbbeySimple2", equip: squad => Equip(squad, 1, 6, 1)))
+            {
+                SquadEvent pistol = Member(1);
                 GameObject gun = pistol.GetComponent<SquadWepon>().pistolPositions[0].GetChild(0).gameObject;
-                Assert.True(gun.activeSelf);
+                run.Run("wait 7", "tap creeper3/ZEnEvent.zEnCallFromAnimator 0");
+                ZEnEvent zombie = UnityEngine.Object.FindObjectsOfType<ZEnEvent>().Single(z => z.name == "creeper3");
+                EnemyKindsTests.Until(run, () => gun.activeSelf, 30, "pistol drawn");
+                Assert.Equal(pistol.transform.position.x, zombie.transform.position.x);
+                Assert.InRange(zombie.transform.position.z, 9f, 12f);
                 Assert.True(pistol.GetComponent<Animator>().GetBool("ChangePistol"));
-                pistol.pistolShoot();
-                Assert.Equal(0f, (100f - target.DamageShow()) % 8f);
-                for (int shot = 0; shot < 30 && target.gameObject.activeSelf; shot++) pistol.pistolShoot();
-                Assert.False(target.gameObject.activeSelf);
+                for (int shot = 0; shot < 30 && zombie.gameObject.activeSelf; shot++) pistol.pistolShoot();
+                Assert.False(zombie.gameObject.activeSelf);
                 Assert.False(gun.activeSelf);
             }
         }

@@ -1,10 +1,10 @@
 // The squad in a battle scene: SquadCtrl on the GameCtrl object (GameCtrl.InitSM looks for it
 // there), eight trench slots with their spawn points, one in each side lane of the enemy, the enemy
-// start points ahead of them and the close-combat and pistol colliders the enemies' triggers name
-// "Squad<slot>" (in the lane ahead of the member, before the lane's way into the trench behind
-// him), and the squad-member prefab SquadCtrl clones: SquadEvent, SquadWepon and the animator on a
-// body tagged "Squad" (a man's size, 1.8 high from his feet), with its gun tip (tagged "Weapon"),
-// tracer, gun audio and shotgun pellet.
+// start points ahead of them and the close-combat, bayonet and pistol colliders the enemies'
+// triggers name "Squad<slot>" (in the lane ahead of the member, in that order, before the lane's
+// way into the trench behind him), and the squad-member prefab SquadCtrl clones: SquadEvent,
+// SquadWepon and the animator on a body tagged "Squad" (a man's size, 1.8 high from his feet),
+// with its gun tip (tagged "Weapon"), tracer, gun audio and shotgun pellet.
 // Across the field, 35 ahead, the fog line the soldiers walk through before the squad may see them
 // where the level has fog (EnemyEvent's "Fog" trigger; on the Ignore Raycast layer, so no ray meets it).
 using System.Collections.Generic;
@@ -30,6 +30,9 @@ namespace Host
                 squad.EnemyStartPoint[i].position = new Vector3(spawn.position.x, 0f, 40f);
                 squad.squadCQCCollider[i] = SlotCollider(spawn, i, "cqc", 1.5f);
                 squad.squadPistolCollider[i] = SlotCollider(spawn, i, "PistolCQC", 5f);
+                // The bayonet zone, held by no array: a child of the close-combat zone, so it is
+                // on where and while that zone is (a slot with a living member).
+                SlotCollider(squad.squadCQCCollider[i].transform, i, "BayonetCQCStart", 1.5f).SetActive(true);
             }
             squad.playerPoint.transform.position = new Vector3(0f, 1f, -2f);
             squad.squadPrefab[0] = EngineHost.BuildAsset(SquadMate);
