@@ -239,6 +239,7 @@ namespace Tests
                 EnemyEvent soldier = BattleTests.Soldiers().First(s => s.transform.parent == null);
                 Physics.RaycastHandler = ray => new RaycastHit { collider = soldier.GetComponent<Collider>(), distance = 20f };
                 run.Run("frames 1");
+                Physics.RaycastHandler = null;
                 Assert.True(soldier.healthSlider.GetComponent<Animator>().GetBool("ShowSlider"));
 
                 Live<EffectCtrl>().shootEffectsAt(new Vector3(0, 0, 10), "BarbWireAnim", null, 0);
