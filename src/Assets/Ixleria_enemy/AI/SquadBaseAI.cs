@@ -268,10 +268,9 @@ namespace Assets.Ixleria_enemy.AI
                     if (count < points.Count)
                     {
                         gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, new Vector3(points[count].transform.position.x, gameObject.transform.position.y, points[count].transform.position.z), Time.deltaTime * movementSpeed);
-                        // The distance uses the waypoint's real y while the move keeps its own y,
-                        // so a height gap of 0.5 or more means the waypoint is never counted as
-                        // reached.
-                        if (Vector3.Distance(gameObject.transform.position, points[count].transform.position) < 0.5f)
+                        // The distance, like the move, keeps the enemy's own y, so only the
+                        // horizontal gap to the waypoint counts.
+                        if (Vector3.Distance(gameObject.transform.position, new Vector3(points[count].transform.position.x, gameObject.transform.position.y, points[count].transform.position.z)) < 0.5f)
                         {
                             count++;
                         }
