@@ -56,7 +56,7 @@ namespace Assets.SolvaVel.AI
             else
             {
                 // Player-ordered throw: target z is clamped to 3..15, e.g. 20 becomes 15. The
-                // clamped z then replaces the z part of the computed velocity.
+                // velocity is then computed toward the clamped target.
                 float randomYPos = 0;
                 float xPos = myTarget.x;
                 float yPos = myTarget.y;
@@ -74,7 +74,6 @@ namespace Assets.SolvaVel.AI
                 grenade.transform.eulerAngles = new Vector3(dummyGrenade.eulerAngles.x, dummyGrenade.eulerAngles.y, dummyGrenade.eulerAngles.z);
                 grenadeScript.targetMyEnemyGrenade(targetVec3);
                 Vector3 projectileXZPos = GrenadeVel(targetVec3, shootAngle, dummyGrenade);
-                projectileXZPos = new Vector3(projectileXZPos.x, projectileXZPos.y, zPos);
                 grenade.GetComponent<Rigidbody>().velocity = projectileXZPos;
             }
 
