@@ -274,6 +274,11 @@ public class CameraEvent : MonoBehaviour
                 doubleTapTimer = 0;
                 tapCount = 0;
                 DoubleClickAnimFn();
+                if (PlayerPrefs.GetInt("ttLevel") == 3 && homeUIScript.doubleTapPopUp.activeSelf)
+                {
+                    homeUIScript.doubleTapPopUp.SetActive(false);
+                    homeUIScript.LodOutTutStart(2);
+                }
             }
 
             // Checked after the double-tap test, so a second tap in the same frame that crosses

@@ -79,6 +79,15 @@ namespace Tests
                 Assert.Equal("100", run.Run("pref ttLevel"));
                 Assert.Equal("1", run.Run("pref ttFinished"));
             }
+            // At the loadout step a double tap closes its hint and the squad-mate hint follows.
+            using (var run = new GameRun(() => { PlayerPrefs.SetInt("ttLevel", 3); PlayerPrefs.SetInt("storeTut", 3); }))
+            {
+                run.Run("wait 1", "tap HomeUI.uiObjectBtnAction 4", "wait 1");
+                Assert.Equal("active", run.Show("HomeUI.doubleTapPopUp"));
+                run.Run("tap Finger.Swipe 1 0", "tap Finger.Swipe 1 0", "wait 1.5");
+                Assert.Equal("inactive", run.Show("HomeUI.doubleTapPopUp"));
+                Assert.Equal("active", run.Show("HomeUI.ttObjects[6]"));
+            }
         }
 
         [Fact]
