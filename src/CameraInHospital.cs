@@ -60,13 +60,13 @@ public class CameraInHospital : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Only one full turn is folded back, so 400 becomes 40 before clamping.
+		/// Angles above 180 are folded back one turn, so 340 becomes -20 and 400 becomes 40 before clamping.
 		/// </summary>
 		public float ClampAngle (float angle, float min, float max)
 		{
 				if (angle < -360)
 						angle += 360;
-				if (angle > 360)
+				if (angle > 180)
 						angle -= 360;
 				return Mathf.Clamp (angle, min, max);
 		}
@@ -84,7 +84,7 @@ public class CameraInHospital : MonoBehaviour
 						x = ClampAngle (x, -20f, 10);
 				// Moving about half the remaining gap each frame smooths the motion: at 0 with
 				// target 10 the view goes to 4.89.
-				xTouchValue = Mathf.Lerp(xTouchValue, x, 0.489f);
+				xTouchValue = Mathf.LerpAngle(xTouchValue, x, 0.489f);
 				yTouchValue = Mathf.Lerp(yTouchValue, y, 0.489f);
 				
 				

@@ -119,6 +119,10 @@ namespace Tests
                 run.Run("wait 1.5");
                 for (int i = 0; i < 10; i++) Drag(100, 0);
                 Assert.Equal(20f, ward.localEulerAngles.y, 1);
+                for (int i = 0; i < 20; i++) Drag(-100, 0);
+                run.Run("tap CameraInHospital.setTouchValue true 0"); // touch back on, the view turned left of its start
+                Drag(-1, 0);
+                Assert.Equal(350f, ward.localEulerAngles.y, 1);
 
                 run.Run("load 4", "frames 1");
                 Transform store = CameraInStore.CamScript.transform;

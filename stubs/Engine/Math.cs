@@ -480,6 +480,9 @@ namespace UnityEngine
             float delta = Repeat(target - current, 360f);
             return delta > 180f ? delta - 360f : delta;
         }
+
+        // Lerp along the shortest way round from one angle to another.
+        public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
     }
 
     public struct Color : IEquatable<Color>
