@@ -70,8 +70,8 @@ public class CameraInStore : MonoBehaviour {
         isYFixed = 0;
         if (touchEnabled) {
             // Yaw (local y) drives x and pitch (local x) drives y.
-            xTouchValue = transform.localEulerAngles.y;
-            yTouchValue = transform.localEulerAngles.x;
+            xTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.y);
+            yTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
             x = xTouchValue;
             y = yTouchValue;
         }
@@ -222,8 +222,8 @@ public class CameraInStore : MonoBehaviour {
         if (deleteAfter == 1) {
             xClampTo = 90f;
 
-            xTouchValue = transform.localEulerAngles.y;
-            yTouchValue = transform.localEulerAngles.x;
+            xTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.y);
+            yTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
             x = xTouchValue;
             y = yTouchValue;
         } else if (deleteAfter == 2) {
