@@ -51,8 +51,8 @@ public class CameraInSubCatStore : MonoBehaviour {
         isXFixed = 0;
         isYFixed = 0;
         if (touchEnabled) {
-            xTouchValue = transform.localEulerAngles.y;
-            yTouchValue = transform.localEulerAngles.x;
+            xTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.y);
+            yTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
             x = xTouchValue;
             y = yTouchValue;
         }
@@ -209,8 +209,8 @@ public class CameraInSubCatStore : MonoBehaviour {
         if (deleteAfter == 1) {
             xClampTo = 90f;
 
-            xTouchValue = transform.localEulerAngles.y;
-            yTouchValue = transform.localEulerAngles.x;
+            xTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.y);
+            yTouchValue = Mathf.DeltaAngle(0f, transform.localEulerAngles.x);
             x = xTouchValue;
             y = yTouchValue;
         } else if (deleteAfter == 2) {
