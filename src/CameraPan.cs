@@ -135,17 +135,17 @@ public class CameraPan : MonoBehaviour
         // within each bound's lower and higher values.
         if (deltaMagnitudeDiff < 0)
         {
-            leftLimit = Mathf.Clamp(leftLimit + (zoomSpeedLocal * -1), left.lower, left.higher);
+            leftLimit = Mathf.Clamp(leftLimit + (zoomSpeedLocal * -1), Mathf.Min(left.lower, left.higher), Mathf.Max(left.lower, left.higher));
             rightLimit = Mathf.Clamp(rightLimit + (zoomSpeedLocal * 1), right.lower, right.higher);
             upperLimit = Mathf.Clamp(upperLimit + (zoomSpeedLocal * 1), up.lower, up.higher);
-            lowerLimit = Mathf.Clamp(lowerLimit + (zoomSpeedLocal * -1), down.lower, down.higher);
+            lowerLimit = Mathf.Clamp(lowerLimit + (zoomSpeedLocal * -1), Mathf.Min(down.lower, down.higher), Mathf.Max(down.lower, down.higher));
         }
         else
         {
-            leftLimit = Mathf.Clamp(leftLimit + (zoomSpeedLocal * 1), left.lower, left.higher);
+            leftLimit = Mathf.Clamp(leftLimit + (zoomSpeedLocal * 1), Mathf.Min(left.lower, left.higher), Mathf.Max(left.lower, left.higher));
             rightLimit = Mathf.Clamp(rightLimit + (zoomSpeedLocal * -1), right.lower, right.higher);
             upperLimit = Mathf.Clamp(upperLimit + (zoomSpeedLocal * -1), up.lower, up.higher);
-            lowerLimit = Mathf.Clamp(lowerLimit + (zoomSpeedLocal * 1), down.lower, down.higher);
+            lowerLimit = Mathf.Clamp(lowerLimit + (zoomSpeedLocal * 1), Mathf.Min(down.lower, down.higher), Mathf.Max(down.lower, down.higher));
         }
 
         // Integer math. With field of view 45 and reset 60, the ratio rounds up to 8 tenths, so
