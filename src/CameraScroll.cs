@@ -204,7 +204,7 @@ public class CameraScroll : MonoBehaviour {
             x = tempX;
             y = tempY;
 
-            yTempRotation = scrollObj.transform.localEulerAngles.y;
+            yTempRotation = Mathf.DeltaAngle(0f, scrollObj.transform.localEulerAngles.y);
             yRotation = yTempRotation;
         }
         else
