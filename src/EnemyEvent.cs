@@ -155,6 +155,7 @@ public class EnemyEvent : MonoBehaviour
 		lastHitDir = Vector3.zero;
 		isCollisionCall = false;
 		IsCqcCall = false;
+		isBayonetCQCStart = false;
 		isSquadKilled = false;
 		isEnemyInTrench = false;
 		isHitFog = false;
@@ -912,6 +913,8 @@ public class EnemyEvent : MonoBehaviour
 			killedWhenParentSupports();
 			// The object is deactivated before the kill is reported, so handlers see an inactive
 			// enemy; running coroutines stop here too.
+			if(enemyAnimator != null)
+				lastInfo = enemyAnimator.GetCurrentAnimatorStateInfo(0);
 			this.gameObject.SetActive(false);
 			checkStuck(false);
 			// sendMessageToCtrl parses the number from the object name, which must be "Fighter"
@@ -1043,7 +1046,7 @@ public class EnemyEvent : MonoBehaviour
 		{
 			// A killedBy of -100 reports the removal without the death callback, so no death
 			// effect is played for that kill type.
-			enEventDelegate0(gameObject.transform.position,enemyAnimator.GetCurrentAnimatorStateInfo(0),enemyType,lastHitDir,killedBy);
+			enEventDelegate0(gameObject.transform.position,lastInfo,enemyType,lastHitDir,killedBy);
 		}
 	}
 
@@ -1472,8 +1475,8 @@ public class EnemyEvent : MonoBehaviour
 			}
 		}
 
-		// isBayonetCQCStart is never cleared in reSetEnemy, so after the first bayonet start a
-		// reused enemy skips this branch.
+		// isBayonetCQCStart is cleared in reSetEnemy, so each life starts bayonet close combat
+		// only once.
 		if(gameStatus == 1 && other.tag == "BayonetCQCStart" && isBayonetCQCStart == false && isSquadKilled == false)
 		{
 			switch(other.gameObject.name)
