@@ -439,14 +439,14 @@ public class GameCtrl : ZWarAnalytics
             KillValue = KillCount;
         }
 
-        // sMXP holds 20 entries, so a stored level of 20 or more goes past the end of the array
-        // here.
+        // sMXP holds 20 entries, so the level stops at 19, the last one (the loadout reads
+        // sMXP at the stored level).
         currentXPLevel = System.Convert.ToInt32(localData._iSmDetails[index].otherValues[9]);
 
         // Each kill is worth 10 XP, compared with the threshold for the current level. Example: at
         // level 0 with 40 XP and 7 kills, 40 + 70 = 110 is at least 100, so the level becomes 1
         // with 10 XP carried over. Only one level is gained per call, however large the surplus.
-        if (localData._iSmDetails[index].otherValues[6] + 10 * KillValue >= sMXP[currentXPLevel])
+        if (currentXPLevel + 1 < sMXP.Length && localData._iSmDetails[index].otherValues[6] + 10 * KillValue >= sMXP[currentXPLevel])
         {
             currentXPCount = localData._iSmDetails[index].otherValues[6] + 10 * KillValue - sMXP[currentXPLevel];
             currentXPLevel++;
@@ -509,9 +509,9 @@ public class GameCtrl : ZWarAnalytics
             if (System.Convert.ToInt32(localData._iSmDetails[i].otherValues[5]) == 1 && localData._iSmDetails[i].otherValues[4] > 0)
             {
                 currentXPLevel = System.Convert.ToInt32(localData._iSmDetails[i].otherValues[9]);
-                // Reading currentXPLevel + 1 needs the stored level to be at most 18, because sMXP
-                // has only 20 entries.
-                if (localData._iSmDetails[i].otherValues[6] + xp * localData._iSmDetails[i].otherValues[8] >= sMXP[currentXPLevel + 1])
+                // Reading currentXPLevel + 1 is only done while the stored level is at most 18,
+                // because sMXP has only 20 entries.
+                if (currentXPLevel + 1 < sMXP.Length && localData._iSmDetails[i].otherValues[6] + xp * localData._iSmDetails[i].otherValues[8] >= sMXP[currentXPLevel + 1])
                 {
                     currentXPCount = localData._iSmDetails[i].otherValues[6] + xp * localData._iSmDetails[i].otherValues[8] - sMXP[currentXPLevel + 1];
                     currentXPLevel++;

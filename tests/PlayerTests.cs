@@ -297,12 +297,15 @@ namespace Tests
                 GameData data = Data();
                 SquadData squad = data.LoadSquad();
                 squad._iSmDetails[5].otherValues[7] = 4;
+                squad._iSmDetails[2].otherValues[6] = 3300f; // the last level's XP at the last level
+                squad._iSmDetails[2].otherValues[9] = 19f;
                 data.saveSMDetails(1, squad);
                 SceneManager.LoadScene(2);
                 run.Run("frames 3", "wait 2");
                 UnityEngine.Object.FindObjectsOfType<SquadEvent>().First(m => m.name == "Squad1").Damage(250f, Vector3.back, 0, true);
                 run.Run("frames 2", "tap GameCtrl.sendMessageToInPut 102 won", "wait 1");
                 Assert.Equal("V I C T O R Y", run.Show("GameEndPage.gameEndTxts[0]"));
+                Assert.Equal(19f, data.LoadSquad()._iSmDetails[2].otherValues[9]); // no level past the XP table
 
                 run.Run("tap InPutCtrl.buttonAction 200", "frames 2");
                 Assert.Equal(new[] { "101", "90", "0", "0" }, run.Run("pref warBonds", "pref soverigns", "pref TempwarBonds", "pref Tempsoverigns").Split('\n'));
