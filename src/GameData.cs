@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 /// <summary>
 /// Saves and loads each kind of progress as its own XML file in persistentDataPath. Option and type
-/// numbers 0 to 6 pick the file and the serializer.
+/// numbers 0 to 7 pick the file and the serializer.
 /// </summary>
 public class GameData : MonoBehaviour {
   string          _FileLocation;
@@ -42,6 +42,8 @@ public class GameData : MonoBehaviour {
       _FileName = "perksData.xml";
     }else if (option==6){
       _FileName = "defenceItemData.xml";
+    }else if (option==7){
+      _FileName = "subWaveData.xml";
     }
     // Every save and load must call this first; _FileLocation is shared state for the next read or
     // write.
@@ -63,7 +65,7 @@ public class GameData : MonoBehaviour {
   }
  
   /// <summary>
-  /// UserData is the default serializer; typeBy 1 to 6 picks the other types. An unknown typeBy
+  /// UserData is the default serializer; typeBy 1 to 7 picks the other types. An unknown typeBy
   /// falls back to UserData.
   /// </summary>
   string SerializeObject(object pObject, int typeBy) {
@@ -82,6 +84,8 @@ public class GameData : MonoBehaviour {
       xs = new XmlSerializer(typeof(PerksData));
     }if (typeBy==6){
       xs = new XmlSerializer(typeof(DefenceItemData));
+    }if (typeBy==7){
+      xs = new XmlSerializer(typeof(SubWaveData));
     }
     XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
     xs.Serialize(xmlTextWriter, pObject);
@@ -104,6 +108,8 @@ public class GameData : MonoBehaviour {
       xs = new XmlSerializer(typeof(PerksData));
     }if (typeBy==6){
       xs = new XmlSerializer(typeof(DefenceItemData));
+    }if (typeBy==7){
+      xs = new XmlSerializer(typeof(SubWaveData));
     }
     MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
     XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8); 
@@ -224,17 +230,17 @@ public class GameData : MonoBehaviour {
       _iSubDetails = setThisData;
 
     }
-    string temp                 = SerializeObject(_iSubDetails, 5);
-    setFileNeeded(5);
+    string temp                 = SerializeObject(_iSubDetails, 7);
+    setFileNeeded(7);
     CreateXML(temp);
   }
   public SubWaveData LoadSubWave(){
     SubWaveData _iSubDetails       = new SubWaveData();
-    // Selects file 1 but reads with index 5 and the type-5 serializer.
-    setFileNeeded(1);
-    string load_saveSub_string       = loadXml(5);
+    // Selects file 7 and reads with index 7 and the type-7 serializer.
+    setFileNeeded(7);
+    string load_saveSub_string       = loadXml(7);
     if (load_saveSub_string.ToString()!=string.Empty){
-      _iSubDetails                = (SubWaveData)DeserializeObject(load_saveSub_string,5);
+      _iSubDetails                = (SubWaveData)DeserializeObject(load_saveSub_string,7);
     }
     return _iSubDetails;
   }
