@@ -160,6 +160,10 @@ public class InventerySMList : MonoBehaviour
             //check SM is dead or alive
             if ((System.Convert.ToInt32(allSMs._iSmDetails[i].otherValues[5]) == 1) && (System.Convert.ToInt32(allSMs._iSmDetails[i].otherValues[4]) >= hospitalHealthValue))
             {
+                if (squadIndex >= 8 || arryIndex >= SMTempPos.Length)
+                {
+                    break;
+                }
                 sMListBox[squadIndex].SetActive(true);
                 smImages[squadIndex].sprite = squadSprite[i];
                 sMBgImages[squadIndex].sprite = squadSprite[i];
