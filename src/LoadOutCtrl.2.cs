@@ -77,7 +77,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
                     allSMs._iSmDetails[i].equipItemValues = allSMs._iSmDetails[i].equipItemValues;
                     // The stamp is reset on every pass. Without it, the same elapsed time would be
                     // credited again on the next call.
-                    allSMs._iSmDetails[i].TimeValue = System.DateTime.Now.ToString();
+                    allSMs._iSmDetails[i].TimeValue = UnbiasedTime.Instance.Now().ToString();
                     gameInData.saveSMDetails(1, allSMs);
                 }
                 else
@@ -565,6 +565,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
             if (PlayerPrefs.GetInt("RosterTut") == 0 && PlayerPrefs.GetInt("ttLevel") >= 6 && !isHospitalTutActive && activeSMCount < 8)
             {
                 allSMs = gameInData.LoadSquad();
+                activeSMCount = 0;
                 for (int i = 0; i < 32; i++)
                 {
                     if (Convert.ToInt32(allSMs._iSmDetails[i].otherValues[5]) == 1)
