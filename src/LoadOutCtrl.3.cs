@@ -238,9 +238,8 @@ public partial class LoadOutCtrl : ZWarAnalytics
     }
 
     /// <summary>
-    /// Previews a gun model at smTempPos while browsing. Cases 0 to 4 switch only the first five
-    /// models and leave the other nine as they are. Cases 5 to 13 switch all fourteen. Knife models
-    /// are not changed here.
+    /// Previews a gun model at smTempPos while browsing. Every case from 0 to 13 switches all
+    /// fourteen models. Knife models are not changed here.
     /// </summary>
     void TempSMGunSelection(int Type)
     {
@@ -251,6 +250,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
         {
             case 0:
                 SMLFGun[smTempPos].SetActive(true);
+                HideTempLaterGuns();
                 SMFHGun[smTempPos].SetActive(false);
                 SMMPGun[smTempPos].SetActive(false);
                 SMMUERGun[smTempPos].SetActive(false);
@@ -260,12 +260,14 @@ public partial class LoadOutCtrl : ZWarAnalytics
                 SMLFGun[smTempPos].SetActive(false);
                 SMFHGun[smTempPos].SetActive(false);
                 SMMPGun[smTempPos].SetActive(true);
+                HideTempLaterGuns();
                 SMMUERGun[smTempPos].SetActive(false);
                 SMWnGun[smTempPos].SetActive(false);
                 break;
             case 2:
                 SMLFGun[smTempPos].SetActive(false);
                 SMFHGun[smTempPos].SetActive(true);
+                HideTempLaterGuns();
                 SMMPGun[smTempPos].SetActive(false);
                 SMMUERGun[smTempPos].SetActive(false);
                 SMWnGun[smTempPos].SetActive(false);
@@ -275,6 +277,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
                 SMFHGun[smTempPos].SetActive(false);
                 SMMPGun[smTempPos].SetActive(false);
                 SMMUERGun[smTempPos].SetActive(true);
+                HideTempLaterGuns();
                 SMWnGun[smTempPos].SetActive(false);
                 break;
             case 4:
@@ -283,6 +286,7 @@ public partial class LoadOutCtrl : ZWarAnalytics
                 SMMPGun[smTempPos].SetActive(false);
                 SMMUERGun[smTempPos].SetActive(false);
                 SMWnGun[smTempPos].SetActive(true);
+                HideTempLaterGuns();
                 break;
             case 5:
                 SMLFGun[smTempPos].SetActive(false);
@@ -442,6 +446,19 @@ public partial class LoadOutCtrl : ZWarAnalytics
                 break;
 
         }
+    }
+
+    private void HideTempLaterGuns()
+    {
+        SMHelgriegal[smTempPos].SetActive(false);
+        SMSpringfield[smTempPos].SetActive(false);
+        SMMosin[smTempPos].SetActive(false);
+        SMHowell[smTempPos].SetActive(false);
+        SMSHoutRoss[smTempPos].SetActive(false);
+        SMChauchat[smTempPos].SetActive(false);
+        SMBurton[smTempPos].SetActive(false);
+        SMBeretta[smTempPos].SetActive(false);
+        SMRemmingtion[smTempPos].SetActive(false);
     }
 
     /// <summary>
