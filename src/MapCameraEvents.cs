@@ -178,7 +178,7 @@ public class MapCameraEvents : MonoBehaviour
             tempY = scrollObj.transform.localPosition.z;
             x = tempX;
             y = tempY;
-            yTempRotation = scrollObj.transform.localEulerAngles.y;
+            yTempRotation = Mathf.DeltaAngle(0f, scrollObj.transform.localEulerAngles.y);
             yRotation = yTempRotation;
         }
         else
