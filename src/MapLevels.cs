@@ -167,12 +167,14 @@ public class MapLevels : MonoBehaviour {
             playerPlayableEffects[i].gameObject.SetActive(false);
         }
 
-        // Enemy icons are not pooled: a refresh only hides them and showEnIconAtIndex instantiates
-        // new ones, so iconList keeps growing across refreshes.
+        // Enemy icons are not pooled: a refresh destroys them and showEnIconAtIndex instantiates
+        // new ones, so iconList is emptied on each refresh.
         for (int i = 0; i < iconList.Count; i++)
         {
             iconList[i].SetActive(false);
+            Destroy(iconList[i]);
         }
+        iconList.Clear();
 
         for (int i = 0; i < territoryImgs.Length; i++)
         {

@@ -76,6 +76,8 @@ namespace Tests
                 Assert.Equal("FIGHT", run.Run("tap MapPage.levelObjTapped 9", "show MapPage.textInMapUI[1]"));
                 Play(run, 9, 0);
                 Assert.Equal(Red, run.Show("MapLevels.levelImages[9].color"));
+                // Each enemy territory holds one icon, the last refresh's.
+                Assert.All(UnityEngine.Object.FindObjectOfType<MapLevels>().lvlBtnMasks, mask => Assert.InRange(mask.Cast<Transform>().Count(child => child.name.StartsWith("enIconPrefab")), 0, 1));
                 Play(run, 1, 1);
                 Assert.Equal("0", run.Run("pref fightLvl"));
                 Assert.Equal("1", run.Run("pref turnOfPlay"));
