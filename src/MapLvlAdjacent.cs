@@ -20,13 +20,13 @@ public class MapLvlAdjacent {
 		int[] indexMap7 	 	= new int[] { 5, 7, 15, 16 };
 		int[] indexMap8 	 	= new int[] { 3, 4, 5, 6, 8, 14, 15 };
 		int[] indexMap9 	 	= new int[] { 3, 7, 9, 12, 13, 14 };
-		int[] indexMap10 		= new int[] { 0, 1, 2, 3, 10, 12 };
+		int[] indexMap10 		= new int[] { 0, 1, 2, 3, 8, 10, 12 };
 		int[] indexMap11 		= new int[] { 9, 11, 12, 22 };
 		int[] indexMap12 		= new int[] { 10, 12, 13, 20, 21, 22 };
 		int[] indexMap13 	 	= new int[] { 8, 9, 10, 11, 13 };
 		int[] indexMap14 	 	= new int[] { 8, 11, 12, 14, 19, 20 };
-		int[] indexMap15 	 	= new int[] { 7, 13, 15, 18, 19 };
-		int[] indexMap16 	 	= new int[] { 6, 7, 14, 16, 17, 18 };
+		int[] indexMap15 	 	= new int[] { 7, 8, 13, 15, 18, 19 };
+		int[] indexMap16 	 	= new int[] { 5, 6, 7, 14, 16, 17, 18 };
 		int[] indexMap17 	 	= new int[] { 6, 15, 17 };
 		int[] indexMap18 	 	= new int[] { 15, 16, 18 };
 		int[] indexMap19 	 	= new int[] { 14, 15, 17, 19 };
