@@ -48,11 +48,24 @@ public class MyMove : MonoBehaviour
         }
     }
 
+    bool LaddersClimb()
+    {
+        for (int i = 0; i < LIndexs.Length; i++)
+        {
+            if (LIndexs[i] >= LEndsIndexs[i])
+                return false;
+        }
+        return true;
+    }
+
     void Start()
     {
 
         // Only the ladder starts are shuffled, so the start-to-end pairs change each game.
-        Shuffle(LIndexs);
+        do
+        {
+            Shuffle(LIndexs);
+        } while (!LaddersClimb());
         for (int i = 0; i < 100; i++)
         {
             // Each square holds a flag in [0,0] and its own index in [0,1].
@@ -81,7 +94,6 @@ public class MyMove : MonoBehaviour
             nextGridGot = player0GridIndex;
             nextGridGot = nextGridGot + getDice;
         }
-        nextGridGot = 3;
         // Stopping by name first keeps a single moveIt running.
         StopCoroutine("moveIt");
         StartCoroutine("moveIt");
@@ -135,8 +147,8 @@ public class MyMove : MonoBehaviour
             }
             else
             {
+                timeCheck = new WaitForSeconds(getTimeNeeds(player0GridIndex, nextGridGot));
                 player0GridIndex = nextGridGot;
-                timeCheck = new WaitForSeconds(getTimeNeeds(player1GridIndex, nextGridGot));
             }
             yield return timeCheck;
         }

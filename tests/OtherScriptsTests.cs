@@ -329,7 +329,7 @@ namespace Tests
 
                 run.Run("wait 14");
                 int square = int.Parse(run.Run("show MyMove.player0GridIndex"));
-                Assert.Contains(square, new[] { 13, 30, 37, 83, 58, 80, 90 }); // square 3 holds a ladder
+                Assert.Contains(square, new[] { 1, 2, 4, 5, 13, 30, 37, 83, 58, 80, 90 }); // a throw of 1 to 5; square 3 holds a ladder
                 Assert.True(Vector3.Distance(GameObject.Find("Token").transform.position, GameObject.Find("Square" + square).transform.position) < 0.7f);
 
                 int errors = EngineHost.Errors.Count;

@@ -43,7 +43,7 @@ namespace Host
 
             var board = new GameObject("Board").AddComponent<MyMove>();
             board.gridPositions = new Transform[100];
-            for (int i = 0; i < 100; i++) board.gridPositions[i] = Point("Square" + i, i % 10, i / 10, 0f);
+            for (int i = 0; i < 100; i++) board.gridPositions[i] = Point("Square" + i, i % 10 * 0.2f, i / 10 * 0.2f, 0f); // a square each 0.2 s at the token's speed
             board.playerIcons = new[] { new GameObject("Token") };
 
             new GameObject("Walker").AddComponent<TestMove>();
