@@ -36,8 +36,12 @@ public class Obstacle : MonoBehaviour {
 		if(!value)
 		{
 			// Deactivates the whole root, so every part of the barrier disappears together; true
-			// does nothing.
+			// reactivates it.
 			transform.root.gameObject.SetActive(false);
+		}
+		else
+		{
+			transform.root.gameObject.SetActive(true);
 		}
 	}
 	/// <summary>
