@@ -164,6 +164,7 @@ public class SquadCtrl : MonoBehaviour {
                 }
            
             }
+            squadPoss = testSquadPos[i];
 
              GameObject    myTarget = smDelegate5(0, testSquadPos[i], 0,squadBehaviors[i].GetSquadObj().transform);
              int allowToShootPara = 0;
@@ -811,7 +812,7 @@ public class SquadCtrl : MonoBehaviour {
     
     /// <summary>
     /// Like checkSquadStatusAt, but it also requires the alive flag. The flag is read from the row
-    /// at the creation-order index, not at the spawn slot.
+    /// at the spawn slot, not at the creation-order index.
     /// </summary>
     public int checkSquadStatusAtTank(int index)
     {
@@ -830,7 +831,7 @@ public class SquadCtrl : MonoBehaviour {
                 {
                     indexTest = j;
                     isSquadIsActive = true;
-                    if (SQdetails[indexTest][0, 0] == 1)
+                    if (SQdetails[index][0, 0] == 1)
                     {
                         return 1;
                     }
@@ -950,6 +951,7 @@ public class SquadCtrl : MonoBehaviour {
                     }
                 }
 
+                squadPoss = testSquadPos[i];
                 squadBehaviors[i].squadTarget(enObj[1].gameObject, spawnPoint[squadPoss].position, false, 0);
             }
         }
@@ -972,6 +974,7 @@ public class SquadCtrl : MonoBehaviour {
                             squadPoss = testSquadPos[index];
                         }
                     }
+                    squadPoss = testSquadPos[index];
                     if (PlayerPrefs.GetInt("AttackMyTarget") == 0)
                     {
                         squadBehaviors[index].squadTarget(playerTargets[1].gameObject, spawnPoint[squadPoss].position, false, 0);
@@ -1002,6 +1005,7 @@ public class SquadCtrl : MonoBehaviour {
                             squadPoss = testSquadPos[i];
                         }
                     }
+                    squadPoss = testSquadPos[i];
                     squadBehaviors[i].squadTarget(sqTag, spawnPoint[squadPoss].position, false, 0);
                 }
             }
