@@ -273,7 +273,7 @@ public class SquadRagDoll : MonoBehaviour
                 } 
                 if (!isReachPos)
                 {
-                    gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, new Vector3(startPos.x,startPos.y,startPos.z), Time.deltaTime * moveSpeed);
+                    gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, hamdObj != null ? new Vector3(startPos.x,startPos.y,startPos.z) : moveToGolem, Time.deltaTime * moveSpeed);
                 }
                 if (ragdolType == 1)
                 {
