@@ -266,7 +266,7 @@ public class SquadRagDollMudGolem : MonoBehaviour
                 }
                 if (!isReachPos)
                 {
-                    gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, new Vector3(startPos.x, startPos.y, startPos.z), Time.deltaTime * moveSpeed);
+                    gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, hamdObj != null ? new Vector3(startPos.x, startPos.y, startPos.z) : moveToGolem, Time.deltaTime * moveSpeed);
                 }
                 if (ragdolType == 1)
                 {
