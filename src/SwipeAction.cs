@@ -91,14 +91,15 @@ public class SwipeAction : MonoBehaviour
                     //Is CALLED only once when you touch the surface
                     xPosition = touch.position.x;
                     firstPressPos = new Vector2(touch.position.x, touch.position.y);
+                    secondPressPos = firstPressPos;
                 }
                 else if (touch.phase == TouchPhase.Moved)
                 {
                     //Is CALLED ONCE PER TOUCH when you move your finger around the surface
                     float xValueInMove = touch.position.x;
 
-                    // secondPressPos holds the last Moved position. A tap without movement reuses
-                    // the previous value.
+                    // secondPressPos holds the last Moved position. A tap without movement keeps
+                    // the start position.
                     secondPressPos = new Vector2(touch.position.x, touch.position.y);
                 }
                 else if (touch.phase == TouchPhase.Ended)
@@ -145,6 +146,7 @@ public class SwipeAction : MonoBehaviour
             }
             else
             {              
+                CancelInvoke("afterDelay");
                 swipeStatus = value;
             }
         }
