@@ -247,9 +247,10 @@ public class TrenchCamera : MonoBehaviour
 				tempX = Mathf.Lerp (tempX, x, 0.489f);
 				tempY = Mathf.Lerp (tempY, y, 0.489f);
 
-				// The French Town branch here computes a rotation but never applies it to the
+				// The French Town branch here computes a rotation and applies it to the
 				// transform.
 				Quaternion rotation = Quaternion.Euler (tempY, tempX, 0);
+				transform.eulerAngles = rotation.eulerAngles;
 			}
 		}
     }
