@@ -156,8 +156,8 @@ public class Wepon : MonoBehaviour
             closeRange = 1;
         }
 
-        // Action 1 is sent once, when the target first comes within range; enemyInRange is not
-        // cleared here.
+        // Action 1 is sent once a target, when it first comes within range; changeTarget clears
+        // enemyInRange.
         if(targetKilled != 1 && dist <= weaponRange && enemyInRange == 0 && targetObj!= null && targetObj.activeSelf)
         {
             enemyInRange = 1;
@@ -196,6 +196,8 @@ public class Wepon : MonoBehaviour
         targetObj = targetObject;
         // A new target starts with closeRange 1, so every shot can deal damage.
         closeRange = 1;
+        targetKilled = 0;
+        enemyInRange = 0;
     }
 
     void initGunObj(GameObject gun)
