@@ -30,14 +30,22 @@ public class ZwarJsonReciver : MonoBehaviour {
             // Yielding the WWW object suspends the coroutine until the download finishes, so
             // listeners only get completed text.
             yield return www;
-            riffleDBEvent(www.text);
+            if (string.IsNullOrEmpty(www.error)) {
+                riffleDBEvent(www.text);
+            } else {
+                Debug.LogError(www.error);
+            }
         }
     }
 
     IEnumerator JsonFetchCall() {
         using (WWW www = new WWW("https://jsonplaceholder.typicode.com/posts/1")) {
             yield return www;
-            testEventForDemo(www.text);
+            if (string.IsNullOrEmpty(www.error)) {
+                testEventForDemo(www.text);
+            } else {
+                Debug.LogError(www.error);
+            }
         }
     }
 
