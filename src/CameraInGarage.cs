@@ -22,8 +22,8 @@ public class CameraInGarage : MonoBehaviour
 				// Seeds the smoothed and target angles from the current rotation so enabling touch
 				// does not make the view jump.
 				if (touchEnabled) {
-						xTouchValue = transform.localEulerAngles.y;
-						yTouchValue = transform.localEulerAngles.x;
+						xTouchValue = Mathf.DeltaAngle (0f, transform.localEulerAngles.y);
+						yTouchValue = Mathf.DeltaAngle (0f, transform.localEulerAngles.x);
 						x = xTouchValue;
 						y = yTouchValue;
 				}
