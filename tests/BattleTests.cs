@@ -1,4 +1,4 @@
-// Battle: the level setup (B1) and the level won or lost (B11), run from the start through the
+// Battle: the level setup and the level won or lost, run from the start through the
 // host: sign-in, the trench home (whose loadout makes the squad's records), then the battle scene.
 // The carriers' and soldiers' animation events are fired as the engine would.
 using System;
@@ -56,7 +56,7 @@ namespace Tests
             return int.Parse(run.Show(member));
         }
 
-        // B1: the level's waves come from its wave object (CallXML's per-wave counts), the nine slot
+        // The level's waves come from its wave object (CallXML's per-wave counts), the nine slot
         // carriers are made, and the first wave's soldiers ride them in, one slot after another.
         [Fact]
         public void LevelSetupSpawnsTheFirstWaveOnTheSlotCarriers()
@@ -78,7 +78,7 @@ namespace Tests
             }
         }
 
-        // B2, B8, E2, B11, B12 won: each wave's soldiers, let go by their carriers, fall to the
+        // Won: each wave's soldiers, let go by their carriers, fall to the
         // player's aimed fire (typed `aim`) or to the squad's shots; the second wave comes once the
         // first is down; a pause after the last enemy the level is won: the victory page with the
         // level's rewards, the kills' XP and the map status, and collecting moves the rewards in.
@@ -126,8 +126,8 @@ namespace Tests
             }
         }
 
-        // B11 lost: soldiers that reach the trench line go through it; the third breach loses the
-        // level (defeat page, no rewards); one in the centre lane loses it at once. B12: on the
+        // Lost: soldiers that reach the trench line go through it; the third breach loses the
+        // level (defeat page, no rewards); one in the centre lane loses it at once. On the
         // squad page that follows, a fallen member is revived for war bonds.
         [Fact]
         public void TheThirdBreachLosesTheLevel()
@@ -156,7 +156,7 @@ namespace Tests
             }
         }
 
-        // E3, B15 and B11 from a new player's start: the grid's tutorial lays a row of barbed wire,
+        // From a new player's start: the grid's tutorial lays a row of barbed wire,
         // the player adds a mine in the centre lane and fights without a squad. The centre soldier,
         // off his carrier, charges: the wire holds him until his cuts (the clip's events) tear it,
         // the mine goes off under him, and at the trench line the level is lost.

@@ -7,7 +7,7 @@ namespace Tests
 {
     public class DataTests
     {
-        // S2: the data holders read the title data PlayFabLogin took (StoreJson in the trench home,
+        // The data holders read the title data PlayFabLogin took (StoreJson in the trench home,
         // the others kept from scene 0).
         [Fact]
         public void DataHoldersReadTheTitleData()

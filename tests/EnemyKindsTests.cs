@@ -1,4 +1,4 @@
-// The other enemy kinds (E5-E14) and the battle hazards (B15), from the start through the host:
+// The other enemy kinds and the battle hazards, from the start through the host:
 // sign-in, then a battle whose level wave object is a WaveEditor/ wave holding the kinds under
 // test. Animation events are taps (or calls); collisions are sent as the engine would.
 using System;
@@ -62,7 +62,7 @@ namespace Tests
             Assert.Empty(run.Output.Split('\n').Where(l => l.StartsWith("Exception")));
         }
 
-        // E5: zombies walk once their animation lets them; a side-lane one through the tunnel is a
+        // Zombies walk once their animation lets them; a side-lane one through the tunnel is a
         // breach; the others are shot: each kill counts and the wave (and level) ends with them.
         [Fact]
         public void ZombiesWalkBreachAndDie()
@@ -93,7 +93,7 @@ namespace Tests
             }
         }
 
-        // E5 rules: the centre lane's tunnel loses the level at once; a zombie walking down a squad
+        // The centre lane's tunnel loses the level at once; a zombie walking down a squad
         // member's lane meets his close-combat zone before the trench, sees him ahead and starts
         // the fight (the creeper's grapple), its attack event hurts him, and the player's aimed fire
         // reaches it.
@@ -128,7 +128,7 @@ namespace Tests
             }
         }
 
-        // E6: rats run at their lanes' squad members, climb on and bite (their event); a shot rat
+        // Rats run at their lanes' squad members, climb on and bite (their event); a shot rat
         // counts as a kill and leaves its body.
         [Fact]
         public void RatsClimbOnTheSquadBiteAndDie()
@@ -162,7 +162,7 @@ namespace Tests
             throw new Xunit.Sdk.XunitException("no rat reached the squad");
         }
 
-        // E6 rule: when his squad member falls, the rat goes for the next one in its row.
+        // When his squad member falls, the rat goes for the next one in its row.
         [Fact]
         public void RatMovesOnWhenItsSquadMemberFalls()
         {
@@ -183,7 +183,7 @@ namespace Tests
             }
         }
 
-        // E7: the tank rolls in and fires missiles at the squad; a missile's hit leaves a blast that
+        // The tank rolls in and fires missiles at the squad; a missile's hit leaves a blast that
         // hurts the squad member; the tank, shot down, counts as a kill and leaves its wreck.
         [Fact]
         public void TankFiresMissilesAndIsDestroyed()
@@ -211,7 +211,7 @@ namespace Tests
             }
         }
 
-        // E7 rule: a tank that reaches the tunnel loses the level, whatever its lane.
+        // A tank that reaches the tunnel loses the level, whatever its lane.
         [Fact]
         public void TankAtTheTunnelLosesTheLevel()
         {
@@ -225,7 +225,7 @@ namespace Tests
             }
         }
 
-        // E8: in range the mud golem catches a squad member (its event swaps him for a ragdoll in
+        // In range the mud golem catches a squad member (its event swaps him for a ragdoll in
         // its chain), its smash event hurts him; shot down by the player's gun, it falls and counts
         // as a kill.
         [Fact]
@@ -253,7 +253,7 @@ namespace Tests
             }
         }
 
-        // E8 rule: the leech gases 15 units before its range, the gas coming out 4 s into it; in
+        // The leech gases 15 units before its range, the gas coming out 4 s into it; in
         // range it catches the squad member of its own lane first (slot 2, lane 3 here).
         [Fact]
         public void LeechGasesBeforeItCatches()
@@ -270,7 +270,7 @@ namespace Tests
             }
         }
 
-        // E9: in the ruins the star vampire flies in, EnemyCtrl makes it at the pillar; it comes at
+        // In the ruins the star vampire flies in, EnemyCtrl makes it at the pillar; it comes at
         // a squad member through its flaring portals, its attack events kill him; shot down, it
         // counts as a kill, though no wave waits for it.
         [Fact]
@@ -299,7 +299,7 @@ namespace Tests
             }
         }
 
-        // E9 with no squad: the star vampire comes down on the player ("4P") and attacks him.
+        // With no squad: the star vampire comes down on the player ("4P") and attacks him.
         [Fact]
         public void StarVampireWithNoSquadAttacksThePlayer()
         {
@@ -310,7 +310,7 @@ namespace Tests
             }
         }
 
-        // E10: after its fly-in EnemyCtrl makes the winged horror; it circles, spits (its event),
+        // After its fly-in EnemyCtrl makes the winged horror; it circles, spits (its event),
         // swoops at a squad member whom its tail kills; shot down, it counts as a kill.
         [Fact]
         public void WingedHorrorSpitsSwoopsAndFalls()
@@ -337,7 +337,7 @@ namespace Tests
             }
         }
 
-        // E11: the Elder God walks up and attacks: its event takes a squad member into its hand (a
+        // The Elder God walks up and attacks: its event takes a squad member into its hand (a
         // ragdoll), the smash lands 8 s on; shot down, it counts as a kill, though no wave waits for it.
         [Fact]
         public void ElderGodGrabsSmashesAndDies()
@@ -365,7 +365,7 @@ namespace Tests
             }
         }
 
-        // E12: the dragon circles the ruins, turns to dive at the squad line biting, and flies back.
+        // The dragon circles the ruins, turns to dive at the squad line biting, and flies back.
         [Fact]
         public void DragonCirclesDivesAndBites()
         {
@@ -385,7 +385,7 @@ namespace Tests
             }
         }
 
-        // E13 and B9: in the war factory the pillboxes come up and fire (type 0 at the enemies, type
+        // In the war factory the pillboxes come up and fire (type 0 at the enemies, type
         // 1 at the squad, whose members it wears down until they fall); a shot-up one goes down.
         [Fact]
         public void PillboxesComeUpAndFire()
@@ -410,7 +410,7 @@ namespace Tests
             }
         }
 
-        // E14: a shot shambler leaves its ragdoll (EffectCtrl's pool) where it fell: animated, then
+        // A shot shambler leaves its ragdoll (EffectCtrl's pool) where it fell: animated, then
         // falling 0.1 s on, put away 7 s on; a fallen squad member leaves his own.
         [Fact]
         public void RagdollsFallWhereTheyDiedAndArePutAway()
@@ -434,7 +434,7 @@ namespace Tests
             }
         }
 
-        // E14 rule: a burning kill (type 2) burns the body 5 s before it falls.
+        // A burning kill (type 2) burns the body 5 s before it falls.
         [Fact]
         public void BurntZombieFallsOnlyAfterItBurns()
         {
@@ -453,7 +453,7 @@ namespace Tests
             }
         }
 
-        // B15: the grid's hazards (the mine: BattleTests): a wire shot through is gone (counted);
+        // The grid's hazards (the mine: BattleTests): a wire shot through is gone (counted);
         // the flame thrower burns for 15 s, then rests 5.
         [Fact]
         public void WireAndFlameThrowerHurtAndAreSpent()
@@ -479,7 +479,7 @@ namespace Tests
             }
         }
 
-        // B15 rule: blasts tear barb wire, a thrown grenade passes over it; a missile flies on
+        // Blasts tear barb wire, a thrown grenade passes over it; a missile flies on
         // through the squad line and the fog and bursts on anything else (the squad member).
         [Fact]
         public void BlastsTearWireWhileGrenadesAndMissilesPassTheLines()

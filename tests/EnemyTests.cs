@@ -1,5 +1,5 @@
-// Enemies: soldiers advance, climb, shoot, throw grenades and charge (E1); are hit, die and the
-// kill is reported (E2); ride the slot carriers in (E4); meeting obstacles (E3) is in BattleTests.
+// Enemies: soldiers advance, climb, shoot, throw grenades and charge; are hit, die and the
+// kill is reported; ride the slot carriers in; meeting obstacles is in BattleTests.
 // From the start through the host (BattleTests.Battle); animation events and collisions are fired
 // as the engine would, by calling the handler the clip or the physics would call.
 using System.Linq;
@@ -33,7 +33,7 @@ namespace Tests
             return new GameObject(tag) { tag = tag }.AddComponent<BoxCollider>();
         }
 
-        // E1: released by his carrier, the soldier walks in, stops within range of the squad member
+        // Released by his carrier, the soldier walks in, stops within range of the squad member
         // in his lane, plays his shot, and each shot's event may wound that squad member.
         [Fact]
         public void SoldierAdvancesStopsInRangeAndShootsTheSquad()
@@ -61,7 +61,7 @@ namespace Tests
             }
         }
 
-        // E1: a grenadier closes to his throwing range and his throw's event sends a grenade at the
+        // A grenadier closes to his throwing range and his throw's event sends a grenade at the
         // squad member.
         [Fact]
         public void GrenadierThrowsAGrenade()
@@ -89,7 +89,7 @@ namespace Tests
             }
         }
 
-        // E1: at the trench he climbs out on the climber and stands still; when the climb ends he
+        // At the trench he climbs out on the climber and stands still; when the climb ends he
         // walks on.
         [Fact]
         public void SoldierClimbsOutOfATrenchAndWalksOn()
@@ -113,7 +113,7 @@ namespace Tests
             }
         }
 
-        // E1: with no squad member left standing the soldiers charge on past their range.
+        // With no squad member left standing the soldiers charge on past their range.
         [Fact]
         public void SoldiersChargeWhenTheSquadIsDown()
         {
@@ -128,7 +128,7 @@ namespace Tests
             }
         }
 
-        // E2: a hit takes health and shows it; the lethal one takes him out of play, counts the kill
+        // A hit takes health and shows it; the lethal one takes him out of play, counts the kill
         // once (a second lethal hit adds nothing), shows his ragdoll and frees his wave's wait.
         [Fact]
         public void ShotSoldierDiesAndTheKillIsReportedOnce()
@@ -150,7 +150,7 @@ namespace Tests
             }
         }
 
-        // E4: each enemy stays hidden until his slot's carrier takes him, rides it without walking,
+        // Each enemy stays hidden until his slot's carrier takes him, rides it without walking,
         // and walks from where its climb ends; a rider shot on it frees the carrier.
         [Fact]
         public void EnemiesRideTheirSlotCarrierIn()

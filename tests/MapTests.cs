@@ -128,7 +128,7 @@ namespace Tests
             return run;
         }
 
-        // E8: a territory's battle brings its level's own waves: the Abbey's (5) rats, creepers, the
+        // A territory's battle brings its level's own waves: the Abbey's (5) rats, creepers, the
         // leech and, in its last wave, the mud golem, while the ruins' bosses still fight; a neutral
         // boss level (14) heavies and riders in its tough wave, after three others.
         [Fact]

@@ -1,4 +1,4 @@
-// The other scripts (JOBS.md X1-X5) run in the host's scenes through typed commands, frames and the
+// The other scripts run in the host's scenes through typed commands, frames and the
 // stand-in's input: the GameManager loop, the water and the prototypes in scene 15 (`load 15`), the
 // others in the scenes that hold them.
 using System;
@@ -56,7 +56,7 @@ namespace Tests
             Drag(0, 0, to, y, TouchPhase.Ended);
         }
 
-        // X1: the squad member aims and shoots at the enemy walking in until he falls; a grenade
+        // The squad member aims and shoots at the enemy walking in until he falls; a grenade
         // kills; opened again, the scene's second GameManager goes before it spawns anyone.
         [Fact]
         public void GameManagerLoopMovesAimsShootsAndKills()
@@ -97,7 +97,7 @@ namespace Tests
             }
         }
 
-        // X2: scene 15's menu camera orbits and its sign faces the player's camera; the cameras of
+        // Scene 15's menu camera orbits and its sign faces the player's camera; the cameras of
         // the hospital, the store and its sub-categories follow drags within their limits; the
         // grid's camera zooms under a pinch, then pans; the trench's gestures, scroll and loadout
         // camera event; the map camera's events and its swipe.
@@ -212,7 +212,7 @@ namespace Tests
             }
         }
 
-        // X3: the water's displacement is on, and the sea takes its light's direction each frame.
+        // The water's displacement is on, and the sea takes its light's direction each frame.
         [Fact]
         public void WaterScriptsSetTheirShaderValues()
         {
@@ -229,7 +229,7 @@ namespace Tests
             }
         }
 
-        // X4: in battle, the gun's sight shows the aimed-at soldier's bar, the wire an enemy is caught
+        // In battle, the gun's sight shows the aimed-at soldier's bar, the wire an enemy is caught
         // in settles, the wrecked tank's smoke goes; in the ruins the portal shows its sky and gives off
         // energy, and the star vampire's portal flares; scene 15's textures scroll, its wire follows
         // its posts and its box takes three hits; the trench squad takes its poses.
@@ -295,7 +295,7 @@ namespace Tests
             }
         }
 
-        // X5: the board game, the rat, the walker, the cannon, the tilting gun and sample.
+        // The board game, the rat, the walker, the cannon, the tilting gun and sample.
         [Fact]
         public void PrototypesRunTheirMoves()
         {

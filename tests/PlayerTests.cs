@@ -1,4 +1,4 @@
-// The player in battle (B2-B6, B10, B12-B14, B16): the battle of BattleTests.Battle, with the
+// The player in battle: the battle of BattleTests.Battle, with the
 // player's gun saved as the store saves it. The player aims with the typed `aim`, the gun's ray
 // meets what the view points at; a grenade reaching the player is its collision.
 using System;
@@ -40,7 +40,7 @@ namespace Tests
         static string Ammo(GameRun run) { return run.Show("InPutCtrl.textInUI[0]") + run.Show("InPutCtrl.textInUI[1]"); }
         static string FireButton(GameRun run) { return run.Show("InPutCtrl.InputBtn[0].interactable"); }
 
-        // B2: the fire button fires the saved gun at the rate of its level (450 a minute), each
+        // The fire button fires the saved gun at the rate of its level (450 a minute), each
         // round hits the aimed soldier for the gun's damage, and the kill is the player's.
         [Fact]
         public void FireButtonShootsTheAimedSoldierWithTheSavedGun()
@@ -83,7 +83,7 @@ namespace Tests
                 Assert.Equal("1", run.Show("InPutCtrl.textInUI[3]"));
             }
         }
-        // E14: hits below lethal show blood where the rounds strike, one effect every sixth hit
+        // Hits below lethal show blood where the rounds strike, one effect every sixth hit
         // (lodShootCount 5), on the soldier.
         [Fact]
         public void HitsBelowLethalShowBloodOnTheSoldier()
@@ -101,7 +101,7 @@ namespace Tests
             }
         }
 
-        // B3: the reload button turns the buttons off for the gun's reload time (3 s), then the
+        // The reload button turns the buttons off for the gun's reload time (3 s), then the
         // magazine is full again and the buttons come back.
         [Fact]
         public void ReloadButtonRefillsTheMagazineAfterTheReloadTime()
@@ -165,7 +165,7 @@ namespace Tests
                 Assert.Equal("True", FireButton(run));
             }
         }
-        // B4: special ammo comes as a fresh magazine (buttons off while it loads); armour-piercing
+        // Special ammo comes as a fresh magazine (buttons off while it loads); armour-piercing
         // rounds hit twice as hard, and the next reload brings normal rounds back. The ammo event
         // names the type chosen.
         [Fact]
@@ -190,7 +190,7 @@ namespace Tests
                 Assert.Equal("-100", run.Show("InPutCtrl.currentAmo"));
             }
         }
-        // B5: each perk uses one of the saved perks (three of each from the first run): the howitzer shell flies from the battery to
+        // Each perk uses one of the saved perks (three of each from the first run): the howitzer shell flies from the battery to
         // the aim point and is gone after 3 s, the flare rises at its point and burns 40 s, the air
         // strike's aircraft comes in and fires at a soldier.
         [Fact]
@@ -220,7 +220,7 @@ namespace Tests
                     (int)typeof(PerksData.perksDetails).GetField(f).GetValue(Data().Loadperks()._iPerksDetails[0])));
             }
         }
-        // B6: the mask takes the hands off the gun until the mask shows on screen (the hand
+        // The mask takes the hands off the gun until the mask shows on screen (the hand
         // animation, about 1.1 s); it then stays on for 8 s and comes off by itself.
         [Fact]
         public void GasMaskTakesTheHandsOffTheGunUntilItIsOnAndComesOffAfterEightSeconds()
@@ -248,7 +248,7 @@ namespace Tests
             run.Run("frames 1");
         }
 
-        // B10: the player's health is the game data's PlayerHealth (100) at the start; each hit
+        // The player's health is the game data's PlayerHealth (100) at the start; each hit
         // takes its damage off, shows it and plays the hit; at 0 the player dies: the gun stops and
         // the defeat page comes up.
         [Fact]
@@ -276,7 +276,7 @@ namespace Tests
                 Assert.DoesNotContain("Exception", run.Output);
             }
         }
-        // B12: after a win, collecting moves the level's rewards into the balances and opens the
+        // After a win, collecting moves the level's rewards into the balances and opens the
         // squad screen, fallen members first (their own portrait and name); reviving the selected
         // fallen member costs the instant price in war bonds and brings him back at 50 health, his
         // kills and XP as they were. Short of war bonds, the popup opens and nobody is revived.
@@ -328,7 +328,7 @@ namespace Tests
                 Assert.Equal("inactive", run.Show("InPutCtrl.sMReviveBtn"));
             }
         }
-        // B13: pause stops time on the pause page and resuming brings the battle back; retry
+        // Pause stops time on the pause page and resuming brings the battle back; retry
         // restarts the level's battle scene, exit goes to the map.
         [Fact]
         public void PauseResumeRetryAndExit()
@@ -358,7 +358,7 @@ namespace Tests
                 Assert.Equal("Map", run.Run("scene"));
             }
         }
-        // B14: the first battle walks through its tips: the fire button stays off until the swipe
+        // The first battle walks through its tips: the fire button stays off until the swipe
         // tip is done, the first shot moves on, the first enemy in range and the second wave bring
         // the order tips, and two orders finish the tutorial.
         [Fact]
@@ -398,7 +398,7 @@ namespace Tests
                 Assert.Contains(PlayFab.Internal.PlayFabServer.Events, e => e.EventName.EndsWith("FTUE_OrderGrenade"));
             }
         }
-        // B16: a typed swipe turns the battle camera and, with it, the player's gun (TrenchCamera),
+        // A typed swipe turns the battle camera and, with it, the player's gun (TrenchCamera),
         // within the level's yaw limit (65 degrees); a swipe on the fire button does not turn them.
         // In the editor the same swipe's mouse axes turn the camera, and
         // looking at the squad's side (yaw 200-300) shows the members' health bars once, until the

@@ -1,4 +1,4 @@
-// The squad in battle (B7 orders, B8 targets and shots, B9 wounds and death), run from the start
+// The squad in battle (orders, targets and shots, wounds and death), run from the start
 // through the host: sign-in, the trench home (whose loadout makes the squad's records), then level 0
 // of Std_Env_1 with members 0-2 in slots 0-2 and the first wave walked into range. The members'
 // animation events and the enemies' hits and triggers are fired here as the engine would; the
@@ -67,7 +67,7 @@ namespace Tests
             run.Run("wait 2");
         }
 
-        // B8: each member aims at the enemy nearest him; the shot animation's event fires a round (a
+        // Each member aims at the enemy nearest him; the shot animation's event fires a round (a
         // roll on the gun's accuracy: 20 damage or a miss), a full clip of 5 starts the reload, a
         // kill turns him to the next enemy, and the level's end saves his kills and health.
         [Fact]
@@ -100,7 +100,7 @@ namespace Tests
             }
         }
 
-        // B7: the player's target becomes every member's target (the nearest one no longer is), and
+        // The player's target becomes every member's target (the nearest one no longer is), and
         // cover keeps the squad from harm until its animation ends.
         [Fact]
         public void OrdersAttackThePlayersTargetAndTakeCover()
@@ -124,7 +124,7 @@ namespace Tests
             }
         }
 
-        // B7: grenade, mask and bayonet orders reach only the members who carry the item; the
+        // Grenade, mask and bayonet orders reach only the members who carry the item; the
         // grenade thrown carries the damage of the member's grenade type to the soldiers, not to him.
         [Fact]
         public void ItemOrdersGoOnlyToMembersWhoCarryTheItem()
@@ -167,7 +167,7 @@ namespace Tests
             }
         }
 
-        // B9: enemy fire wears a member down (the slider in tenths of full health); at zero he falls,
+        // Enemy fire wears a member down (the slider in tenths of full health); at zero he falls,
         // leaves the squad's count and his slot's close-combat trigger, and the level's end saves
         // him with no health while the others keep theirs.
         [Fact]
@@ -194,7 +194,7 @@ namespace Tests
             }
         }
 
-        // Close combat (E1, L5, B8): the trench rider charging down a member's lane enters his
+        // Close combat: the trench rider charging down a member's lane enters his
         // bayonet zone ahead of his close-combat zone; a member with a fixed bayonet strikes him
         // there and the strike kills; one without meets him only at the close-combat zone, where
         // his bare strike deals the gun's damage.
@@ -218,7 +218,7 @@ namespace Tests
             }
         }
 
-        // L5, B8: a zombie walking down a pistol carrier's lane enters his pistol zone, the pistol's
+        // A zombie walking down a pistol carrier's lane enters his pistol zone, the pistol's
         // range ahead of him: he draws it, its rounds hurt the zombie until it falls, and he puts
         // the pistol away.
         [Fact]

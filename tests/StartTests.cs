@@ -13,7 +13,7 @@ namespace Tests
 {
     public class StartTests
     {
-        // S1: scene 0 signs in, takes the title data into PlayFabLogin and the trench home loads.
+        // Scene 0 signs in, takes the title data into PlayFabLogin and the trench home loads.
         [Fact]
         public void StartSignsInTakesTheTitleDataAndLoadsTheTrench()
         {
@@ -62,7 +62,7 @@ namespace Tests
             finally { SystemInfo.deviceUniqueIdentifier = device; }
         }
 
-        // S3: every PlayFabEvent.OnEvent* writes its player event (version prefix) and, where the
+        // Every PlayFabEvent.OnEvent* writes its player event (version prefix) and, where the
         // code does, its Flurry event.
         [Fact]
         public void EveryPlayFabEventWritesItsPlayerEvent()
@@ -108,7 +108,7 @@ namespace Tests
             }
         }
 
-        // S5: the daily reward's claim hands its reminder to the device's notification service.
+        // The daily reward's claim hands its reminder to the device's notification service.
         [Fact]
         public void DailyRewardClaimSchedulesItsReminder()
         {
@@ -122,7 +122,7 @@ namespace Tests
             }
         }
 
-        // S6: GetEntityToken answers with a token issued to the signed-in player; after
+        // GetEntityToken answers with a token issued to the signed-in player; after
         // ForgetAllCredentials the call goes unauthenticated and is refused, and so are player events.
         [Fact]
         public void EntityTokenNeedsTheSignInThatForgetAllCredentialsDrops()

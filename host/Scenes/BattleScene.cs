@@ -1,4 +1,4 @@
-// The battle scenes (Std_Env_*, Special_*, ENV_FarmHouse2): issue 8 builds the core objects here;
+// The battle scenes (Std_Env_*, Special_*, ENV_FarmHouse2): this file builds the core objects;
 // the squad (BattleScene.Squad.cs), the player (BattleScene.Player.cs) and the end page
 // (BattleScene.End.cs) add theirs after it. The core: the object tagged "EnemyCtrl" holding GameCtrl,
 // EnemyCtrl, InitialMovement, GridCtrl, CallXML (with the level's WaveEditor), EffectCtrl and
