@@ -46,11 +46,11 @@ namespace Host
 
         /// <summary>A slot's trigger, named as the enemies' triggers read it; SquadCtrl switches it on.
         /// On the Ignore Raycast layer, so a zombie's ray from inside the zone passes it.</summary>
-        static GameObject SlotCollider(Transform spawn, int slot, string tag, float ahead)
+        static GameObject SlotCollider(Transform parent, int slot, string tag, float ahead)
         {
             var go = new GameObject("Squad" + slot) { tag = tag, layer = 2 };
             go.AddComponent<BoxCollider>().isTrigger = true;
-            go.transform.SetParent(spawn, false);
+            go.transform.SetParent(parent, false);
             go.transform.localPosition = new Vector3(0f, 0f, ahead);
             go.SetActive(false);
             return go;
