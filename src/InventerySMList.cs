@@ -160,7 +160,7 @@ public class InventerySMList : MonoBehaviour
             //check SM is dead or alive
             if ((System.Convert.ToInt32(allSMs._iSmDetails[i].otherValues[5]) == 1) && (System.Convert.ToInt32(allSMs._iSmDetails[i].otherValues[4]) >= hospitalHealthValue))
             {
-                if (squadIndex >= 8 || arryIndex >= SMTempPos.Length)
+                if (squadIndex >= 8)
                 {
                     break;
                 }

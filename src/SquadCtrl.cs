@@ -158,12 +158,11 @@ public class SquadCtrl : MonoBehaviour {
                 if (testSquadPos[j] == i)
                 {
                     indexTest = j;
-                    // Reads testSquadPos[i] even when the match was at a different j, so it throws
-                    // once more squadmates exist than entries in testSquadPos.
-                    squadPoss = testSquadPos[i];
                 }
            
             }
+            // Reads testSquadPos[i], so it throws once more squadmates exist than entries in
+            // testSquadPos.
             squadPoss = testSquadPos[i];
 
              GameObject    myTarget = smDelegate5(0, testSquadPos[i], 0,squadBehaviors[i].GetSquadObj().transform);
@@ -947,7 +946,6 @@ public class SquadCtrl : MonoBehaviour {
                 {
                     if (testSquadPos[j] == i) {
                         indexTest = j;
-                        squadPoss = testSquadPos[i];
                     }
                 }
 
@@ -971,7 +969,6 @@ public class SquadCtrl : MonoBehaviour {
                         if (testSquadPos[j] == index)
                         {
                             indexTest = j;
-                            squadPoss = testSquadPos[index];
                         }
                     }
                     squadPoss = testSquadPos[index];
@@ -1002,7 +999,6 @@ public class SquadCtrl : MonoBehaviour {
                     {
                         if (testSquadPos[j] == i) {
                             indexTest = j;
-                            squadPoss = testSquadPos[i];
                         }
                     }
                     squadPoss = testSquadPos[i];
