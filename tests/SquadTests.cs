@@ -146,7 +146,9 @@ namespace Tests
                 carrier.animationEventCall(7);
                 Grenade grenade = UnityEngine.Object.FindObjectsOfType<Grenade>().Single(g => g.name == "Robin");
                 Assert.Equal(new[] { 60f, 20f, 10f }, new[] { grenade.grenadeDamage, grenade.grenadeOuterDamage, grenade.radiusValue });
-                Assert.NotEqual(Vector3.zero, grenade.GetComponent<Rigidbody>().velocity);
+                // It leaves his hand at the 45 degrees of his throw, toward his target.
+                Vector3 velocity = grenade.GetComponent<Rigidbody>().velocity;
+                Assert.Equal(velocity.y, new Vector2(velocity.x, velocity.z).magnitude, 2);
                 Assert.False(carrier.grenadeObj.activeSelf);
                 float health = carrier.DamageShow();
                 run.Run("wait 3");

@@ -15,8 +15,8 @@ namespace Assets.SolvaVel.AI
             grenadeScript.radiusValue = radius;
             grenade.name = "Robin";
             
-            // With AttackMyTarget at 0 the throw ends up fixed: z is forced to 7 and the velocity
-            // to (-0.2, 9.4, 7) whatever the target is.
+            // With AttackMyTarget at 0 the throw aims a little past the target, its z clamped to
+            // 3..10 in the first fight and to at most 15 after it.
             if (PlayerPrefs.GetInt("AttackMyTarget") == 0)
             {
                 float randomOfset = 0.1f;
@@ -43,14 +43,11 @@ namespace Assets.SolvaVel.AI
                     }
                 }
 
-                randomZPos = 7;
-
                 Vector3 targetVec3 = new Vector3(randomXPos, randomYPos, randomZPos);
                 grenade.transform.position = dummyGrenade.position;
                 grenade.transform.eulerAngles = new Vector3(dummyGrenade.eulerAngles.x, dummyGrenade.eulerAngles.y, dummyGrenade.eulerAngles.z);
 
                 Vector3 projectileXZPos = GrenadeVel(targetVec3,shootAngle,dummyGrenade);
-                projectileXZPos = new Vector3(-0.2f, 9.4f, randomZPos);
                 grenade.GetComponent<Rigidbody>().velocity = projectileXZPos;
             }
             else
