@@ -2786,7 +2786,7 @@ public class StoreSubCategoryCtrl : MonoBehaviour
 
         /// <summary>
         /// Shows only the selected item's detail object. The loop bounds are the fixed item counts
-        /// per category (4, 6, 4, 3, 2, 4, 2), and each array needs at least that many entries.
+        /// per category (4, 6, 4, 4, 2, 4, 2), and each array needs at least that many entries.
         /// </summary>
         public void SelectedGunDetailView()
         {
@@ -2824,7 +2824,7 @@ public class StoreSubCategoryCtrl : MonoBehaviour
 
                 case 3: // SubMachine Guns
                     {
-                        for (int i = 0; i < 3; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             Detail_SubMachineGun[i].SetActive(false);
                         }

@@ -251,7 +251,9 @@ namespace Tests
                 Assert.Equal(100, Pref("soverigns"));
 
                 run.Run("tap StoreUICtrl.insufficientBtnClick 1", "tap StoreSubCategoryCtrl.BtnClick 0", "wait 1.5", "frames 2",
-                    "tap StoreCameraCtrl.BttnAction 3", "wait 1", "frames 3", "tap Finger.Touch MP18");
+                    "tap StoreCameraCtrl.BttnAction 3", "wait 1", "frames 3", "tap Finger.Touch proto thomson", "tap Finger.Touch MP18");
+                // The fourth sub-machine gun's details give way to the MP18's.
+                Assert.Equal("inactive", run.Show("StoreSubCategoryCtrl.Detail_SubMachineGun[3]"));
                 Assert.Equal("32", run.Show("StoreUICtrl.GunMagCapacity"));
                 run.Run("tap Finger.Touch mag", "tap Finger.Touch mag", "tap StoreUICtrl.BtnAction 12");
                 Assert.Equal(0, Pref("soverigns"));
