@@ -43,7 +43,7 @@ public class CallXML : MonoBehaviour {
 	List<string[]> playerDetails;		
 	
 	private string getPath(string fileName) {
-		return Application.persistentDataPath+fileName;
+		return Path.Combine(Application.persistentDataPath, fileName);
 	}
 
 	string GetiPhoneDocumentsPath() {
@@ -110,8 +110,7 @@ public class CallXML : MonoBehaviour {
 		XmlDocument xmlData = new XmlDocument(); ;
 		// No resolver, so external entities and DTDs in the file are not fetched.
 		xmlData.XmlResolver = null;
-		// A file in persistentDataPath overrides the bundled resource of the same name; the path
-		// is joined without a separator, so fileName must carry any leading slash.
+		// A file in persistentDataPath overrides the bundled resource of the same name.
 		if(File.Exists(getPath(fileName))) {
 			xmlData.LoadXml(File.ReadAllText(getPath(fileName)));		///load local file
 		}else{

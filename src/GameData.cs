@@ -17,8 +17,7 @@ public class GameData : MonoBehaviour {
   }
 
   string getPath(){
-    // No separator is added, so the name is joined directly onto the directory string.
-    return Application.persistentDataPath+_FileName;
+    return Path.Combine(Application.persistentDataPath, _FileName);
   }
   private string GetiPhoneDocumentsPath(){
     // Drops the last 5 characters and the final path segment, then points into a sibling Documents

@@ -26,6 +26,8 @@ namespace Tests
                 Assert.Equal(File.ReadAllText(Path.Combine(folder, "SquadmateDB.json")), run.Show("PlayFabLogin.SquadmateDB"));
                 Assert.Equal(File.ReadAllText(Path.Combine(folder, "E_HQLevel.json")), run.Show("PlayFabLogin.E_HQLevel"));
                 Assert.Equal("active", run.Show("PlayFabEvent.gameObject"));
+                // The first squad is saved in the game's save folder.
+                Assert.True(File.Exists(Path.Combine(run.SaveFolder, "smData.xml")));
             }
         }
 
