@@ -615,8 +615,8 @@ public class Inventory : MonoBehaviour, IHasChanged, INewObjToGrid
                             {
                                 if (subChild.name == "5")
                                 {
-                                    objList.Add("-" + grid.gameObject.name + "," + item.name);
-                                    sb.Append(item.name);
+                                    objList.Add("-" + grid.gameObject.name + "," + subChild.name);
+                                    sb.Append(subChild.name);
                                     sb.Append(" - ");
                                 }
                             }
