@@ -71,6 +71,7 @@ public class ZEnEvent : MonoBehaviour
         changeRigdBody(false);
         IsHotReaction = false;
         IsCqcCall = false;
+        isPistolCQC = false;
         isBayonetCQCStart = false;
         ISSquadKilled = true;
         ISSquadUnKnown = true;
