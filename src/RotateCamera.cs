@@ -248,9 +248,9 @@ public class RotateCamera : MonoBehaviour
     }
 
     /// <summary>
-    /// Touch and mouse are read here, in the fixed timestep.
+    /// Touch and mouse are read here, once a frame.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (touchEnabled)
         {
