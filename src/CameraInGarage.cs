@@ -12,9 +12,15 @@ public class CameraInGarage : MonoBehaviour
 		public float xTouchValue, yTouchValue;
 		public bool touchEnabled = true;
 		float highSpeedFactor = 1.7f;
-		float ShootBtnY = Screen.height * (0.3f);
-		float ShootBtnX = Screen.width * (0.75f);
+		float ShootBtnY;
+		float ShootBtnX;
 		float fingerSpeed = 3, swipeSpeed = 1;
+
+		void Start ()
+		{
+				ShootBtnY = Screen.height * (0.3f);
+				ShootBtnX = Screen.width * (0.75f);
+		}
 
 		public void setTouchValue (bool touchStatus, int option)
 		{

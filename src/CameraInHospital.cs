@@ -11,8 +11,8 @@ public class CameraInHospital : MonoBehaviour
 		int currentActionSelected = -100;
 		private float xClampTo = 90;
 		float highSpeedFactor;
-		float ShootBtnY = Screen.height * (0.3f);
-		float ShootBtnX = Screen.width * (0.75f);
+		float ShootBtnY;
+		float ShootBtnX;
 		Transform target = null;
 		float fingerSpeed = 3, swipeSpeed = 1;
 		public bool isMoveStart;
@@ -154,6 +154,8 @@ public class CameraInHospital : MonoBehaviour
 		}
 		void Start ()
 		{
+				ShootBtnY = Screen.height * (0.3f);
+				ShootBtnX = Screen.width * (0.75f);
 				CamScript = this;
 				// Input is ignored for the first 1.5 seconds after start.
 				Invoke ("CamStartMove", 1.5f);

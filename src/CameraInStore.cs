@@ -25,11 +25,11 @@ public class CameraInStore : MonoBehaviour {
     private bool isFinishCameraAnim;
     private int currentActionSelected = -100;
     /// <summary>
-    /// Evaluated once when the component is created. A touch in the right quarter and bottom 30% of
-    /// the screen at that size is ignored for rotation.
+    /// Evaluated once in Start. A touch in the right quarter and bottom 30% of the screen at that
+    /// size is ignored for rotation.
     /// </summary>
-    private readonly float ShootBtnY = Screen.height * 0.3f;
-    private readonly float ShootBtnX = Screen.width * 0.75f;
+    private float ShootBtnY;
+    private float ShootBtnX;
     private float fingerSpeed = 3.0f;
     private float swipeSpeed = 1f;
     private float speedOfGoingBack = 2f;
@@ -180,6 +180,8 @@ public class CameraInStore : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
+        ShootBtnY = Screen.height * 0.3f;
+        ShootBtnX = Screen.width * 0.75f;
         CamScript = this;
 
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {

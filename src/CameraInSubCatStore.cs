@@ -17,8 +17,8 @@ public class CameraInSubCatStore : MonoBehaviour {
     private float highSpeedFactor;
     public bool touchEnabled = true;
     private int currentActionSelected = -100;
-    private readonly float ShootBtnY = Screen.height * 0.3f;
-    private readonly float ShootBtnX = Screen.width * 0.75f;
+    private float ShootBtnY;
+    private float ShootBtnX;
     private float fingerSpeed = 3.0f;
     private float swipeSpeed = 1f;
     private float speedOfGoingBack = 2f;
@@ -181,6 +181,8 @@ public class CameraInSubCatStore : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
+        ShootBtnY = Screen.height * 0.3f;
+        ShootBtnX = Screen.width * 0.75f;
         SubCatCamScript = this;
 
         IsIpad = false;

@@ -13,11 +13,11 @@ public class RotateCamera : MonoBehaviour
     [HideInInspector]
     public bool touchEnabled=true;
     /// <summary>
-    /// Screen size is read once when the component is created, so a later resolution or orientation
-    /// change leaves the shoot-button area where it was.
+    /// Screen size is read once in Start, so a later resolution or orientation change leaves the
+    /// shoot-button area where it was.
     /// </summary>
-    private float ShootBtnY = Screen.height*0.3f;
-    private float ShootBtnX= Screen.width * 0.75f;
+    private float ShootBtnY;
+    private float ShootBtnX;
     private bool isAbbey;
     private int cameraLevel;
     private GameCtrl gameCtrlScript;
@@ -274,6 +274,8 @@ public class RotateCamera : MonoBehaviour
     }
     void Start()
     {
+        ShootBtnY = Screen.height*0.3f;
+        ShootBtnX= Screen.width * 0.75f;
         StoreJson.Instance.ProcessCameraDatList();
         // Start only handles LOD levels up to 3; StartFn also covers 4 and 5 and overwrites these
         // values.

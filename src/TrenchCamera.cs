@@ -24,11 +24,10 @@ public class TrenchCamera : MonoBehaviour
     private bool IsIpad = false;
 
 	/// <summary>
-	/// Read once at construction, so the shoot-button zone does not follow later screen size
-	/// changes.
+	/// Read once in Start, so the shoot-button zone does not follow later screen size changes.
 	/// </summary>
-	private float ShootBtnY = Screen.height * 0.3f;
-	private float ShootBtnX = Screen.width * 0.75f;
+	private float ShootBtnY;
+	private float ShootBtnX;
 
 	private float fingerSpeed = 3;
 	private float swipeSpeed = 1;
@@ -275,6 +274,8 @@ public class TrenchCamera : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+        ShootBtnY = Screen.height * 0.3f;
+        ShootBtnX = Screen.width * 0.75f;
         IsIpad = false;
         if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
         {
