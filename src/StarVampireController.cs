@@ -106,7 +106,8 @@ public class StarVampireController : MonoBehaviour
         whichSM = admin.RandomSM();
         this.transform.position = new Vector3(whichSM.position.x, yValue, this.transform.position.z);
         // The repeat period spans the switch gap plus the portal wait. With the defaults 1 + 1 a
-        // lane switch is tried every 2 seconds, and DoIt skips it once attacking.
+        // lane switch is tried every 2 seconds, and DoIt skips it once attacking or while a switch
+        // is still running.
         InvokeRepeating("DoIt", 1.0f, floatLineSwitchingTimeGap + portalTime);
         initIsDone = true;
     }
@@ -432,7 +433,7 @@ public class StarVampireController : MonoBehaviour
     }
     void DoIt()
     {
-        if (isAttacking == false)
+        if (isAttacking == false && isMovingBackwards == false && hiden == false)
         {
             StartCoroutine(lineSwitch());
         }

@@ -310,6 +310,19 @@ namespace Tests
             }
         }
 
+        // At the default switch gap a lane switch is tried every 2 s, though one takes 6 s: one
+        // still running is not started again, so the star vampire shows, comes on and attacks.
+        [Fact]
+        public void StarVampireSwitchingLanesAtTheDefaultGapStillAttacks()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey))
+            {
+                UnityEngine.Object.FindObjectOfType<EnemyCtrl>().starVampirePrefab.GetComponent<StarVampireController>().floatLineSwitchingTimeGap = 1f;
+                Until(run, () => All<StarVampireController>().Length == 1 && run.Show("StarVampireController.isAttacking") == "True", 60, "attack");
+                NoExceptions(run);
+            }
+        }
+
         // After its fly-in EnemyCtrl makes the winged horror; it circles, spits (its event),
         // swoops at a squad member whom its tail kills; shot down, it counts as a kill.
         [Fact]
