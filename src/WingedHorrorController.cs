@@ -804,6 +804,7 @@ public class WingedHorrorController : MonoBehaviour
             else
             {
                 TurnUsingLerp(UpPoints[UpCount].position - transform.position);
+                transform.position = Vector3.MoveTowards(transform.position, UpPoints[UpCount].position, speed * Time.deltaTime);
                 TowardsSM(UpPoints[UpCount].position);
             }
         }
@@ -831,6 +832,7 @@ public class WingedHorrorController : MonoBehaviour
             else
             {
                 TurnUsingLerp(DownPoints[DownCount].position - transform.position);
+                transform.position = Vector3.MoveTowards(transform.position, DownPoints[DownCount].position, speed * Time.deltaTime);
                 TowardsSM(DownPoints[DownCount].position);
             }
         }

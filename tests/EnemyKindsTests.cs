@@ -350,6 +350,21 @@ namespace Tests
             }
         }
 
+        // A dive whose first points are ordinary ones (no turns) is flown point by point to the swoop.
+        [Fact]
+        public void WingedHorrorFliesADiveOfOrdinaryPoints()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey))
+            {
+                Transform path = UnityEngine.Object.FindObjectOfType<EnemyCtrl>().wingedHorrorPrefab.transform.Find("WayPointsTransformParent");
+                path.Find("Down0").tag = path.Find("Up0").tag = "Untagged";
+                Until(run, () => All<WingedHorrorController>().Any(w => w.name.StartsWith("WingedHorror(")), 20, "winged horror");
+                Animator animator = All<WingedHorrorController>().Single().GetComponentsInChildren<Animator>().Single(a => a.name == "WHAnimator");
+                Until(run, () => animator.GetBool("BiteTrigger") || animator.GetBool("TailAttackTrigger"), 40, "swoop");
+                NoExceptions(run);
+            }
+        }
+
         // The Elder God walks up and attacks: its event takes a squad member into its hand (a
         // ragdoll), the smash lands 8 s on; shot down, it counts as a kill, though no wave waits for it.
         [Fact]
