@@ -89,7 +89,8 @@ public class ElderGodController : MonoBehaviour {
 		this.health = values[0];
 		this.startHealth = values[0];
 		this.damageCount = values[1];
-		// Truncated to whole seconds, so 2.9 becomes a 2-second delay in NextAttackDelay.
+		// Truncated to whole seconds, so 9.9 becomes a 9-second delay in NextAttackDelay (never
+		// less than the smash's 8).
 		this.attackRate = (int)values [4];
 		this.attackCount = 3;
 	}
@@ -427,7 +428,7 @@ public class ElderGodController : MonoBehaviour {
 
 	/// <summary>
 	/// Called from the attack animation event. The real squad object is hidden and a ragdoll copy
-	/// follows the hand; damage lands 8 seconds later.
+	/// follows the hand; damage lands 8 seconds later, and the next attack waits at least for it.
 	/// </summary>
 	public void SMAttackStart()
 	{
@@ -435,7 +436,7 @@ public class ElderGodController : MonoBehaviour {
 		createSquadRagdoll ();
 		Invoke ("killSquadOnSmash",8.0f);
 		idileanimCount = 0;
-		Invoke("NextAttackDelay",(float)attackRate);
+		Invoke("NextAttackDelay",Mathf.Max((float)attackRate,8.0f));
 		isAttckDone = true;
 	}
 

@@ -366,7 +366,9 @@ namespace Tests
         }
 
         // The Elder God walks up and attacks: its event takes a squad member into its hand (a
-        // ragdoll), the smash lands 8 s on; shot down, it counts as a kill, though no wave waits for it.
+        // ragdoll), the smash lands 8 s on, and only then (its attack rate, 5 s, being shorter)
+        // comes the next attack, whose grab is smashed once; shot down, it counts as a kill,
+        // though no wave waits for it.
         [Fact]
         public void ElderGodGrabsSmashesAndDies()
         {
@@ -382,8 +384,13 @@ namespace Tests
                 SquadRagDoll held = All<SquadRagDoll>().Single();
                 run.Run("wait 2");
                 Assert.Equal(god.handEnd, held.transform.parent);
-                run.Run("wait 6.5");
+                Until(run, () => Count(run, "ElderGodController.count") == 2, 10, "second attack");
                 Assert.Equal(195f, caught.DamageShow());
+                run.Run("tap EventsHandleEG.AttackStart", "frames 2");
+                SquadEvent second = squad.Single(s => s != caught && !s.gameObject.activeSelf);
+                run.Run("wait 8.5");
+                Assert.Equal(195f, caught.DamageShow());
+                Assert.Equal(195f, second.DamageShow());
                 int kills = Count(run, "EnemyCtrl.killCount"), waiting = Count(run, "EnemyCtrl.waitCount");
                 god.Damage(5000f, 1, god.transform.position, 9);
                 run.Run("wait 5.5");
