@@ -400,6 +400,22 @@ namespace Tests
             }
         }
 
+        // With the only member on its side already grabbed, the Elder God's next attack finds
+        // no one and starts no grab.
+        [Fact]
+        public void ElderGodGrabsNoOneWhenNoneIsLeftOnItsSide()
+        {
+            using (var run = Battle("AbbeySimple2", Abbey, squad: "x-0,0"))
+            {
+                Animator animator = All<ElderGodController>().Single().GetComponentInChildren<EventsHandleEG>().GetComponent<Animator>();
+                Until(run, () => animator.GetBool("attack"), 10, "attack");
+                run.Run("tap EventsHandleEG.AttackStart", "frames 2");
+                animator.ResetTrigger("attack");
+                Until(run, () => Count(run, "ElderGodController.count") == 2, 10, "second attack");
+                Assert.False(animator.GetBool("attack"));
+            }
+        }
+
         // The dragon circles the ruins, turns to dive at the squad line biting, and flies back.
         [Fact]
         public void DragonCirclesDivesAndBites()
