@@ -1893,6 +1893,9 @@ public class EffectCtrl : MonoBehaviour
 		}
 		else if (tagName == "ElderGod")
 		{
+			// Stored as for EnemyObj: the hideBffects run started below drains this medium blood
+			// for any calibre but 10.
+			caliberTypeTemp = caliberType;
 			if (BloodMediumEffects.Count > 0)
 			{
 				GameObject effect = BloodMediumEffects.Dequeue();

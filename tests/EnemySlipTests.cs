@@ -27,6 +27,21 @@ namespace Tests
             }
         }
 
+        // The Elder God's blood, shown before any soldier's hit has set a calibre, hides on time.
+        [Fact]
+        public void ElderGodBloodHidesOnTime()
+        {
+            using (var run = Start())
+            {
+                EffectCtrl effects = Spawn<EffectCtrl>("EffectCtrl");
+                run.Run("frames 1");
+                effects.shootEffectsAt(new Vector3(1, 0, 5), "ElderGod", null, 9);
+                Assert.NotNull(GameObject.Find("ElderGod"));
+                run.Run("wait 0.3");
+                Assert.Null(GameObject.Find("ElderGod"));
+            }
+        }
+
         [Fact]
         public void ShotRatRagdollSpins()
         {
