@@ -1039,7 +1039,8 @@ public class EffectCtrl : MonoBehaviour
 		else if (tagName == "EnemyObj")
 		{
 			// Calibre 101 and 10 both use the small blood prefab 1; every other calibre uses the
-			// medium prefab 37.
+			// medium prefab 37. Shown calibre-101 blood goes in the medium queue, which the drain
+			// empties for every calibre but 10.
 			if (caliberTypeTemp == 101)
 			{
 				// Blood is parented to the passed transform so it follows the hit target while
@@ -1047,7 +1048,7 @@ public class EffectCtrl : MonoBehaviour
 				GameObject effects15 = getNewEffect(pointToShow, tagName, needToShow, parent, 1);
 				if (needToShow)
 				{
-					activeBeffects.Enqueue(effects15);
+					activeBMedeffects.Enqueue(effects15);
 				}
 				else
 				{

@@ -42,6 +42,21 @@ namespace Tests
             }
         }
 
+        // Blood of calibre 101, made anew as the medium pool is empty, hides on time.
+        [Fact]
+        public void Calibre101BloodHidesOnTime()
+        {
+            using (var run = Start())
+            {
+                EffectCtrl effects = Spawn<EffectCtrl>("EffectCtrl");
+                run.Run("frames 1");
+                effects.shootEffectsAt(new Vector3(1, 0, 5), "EnemyObj", null, 101);
+                Assert.NotNull(GameObject.Find("EnemyObj"));
+                run.Run("wait 0.3");
+                Assert.Null(GameObject.Find("EnemyObj"));
+            }
+        }
+
         [Fact]
         public void ShotRatRagdollSpins()
         {
