@@ -307,7 +307,7 @@ public class ElderGodController : MonoBehaviour {
 	void attack(){
 		getAllActiveSquadMates ();
 		// The first attack uses the nearest-in-x target; later ones chain to the mate nearest the
-		// previous victim, and grab no one when none is left on the boss's side.
+		// previous victim. Either grabs no one when none is left on the boss's side.
 		if (count == 0) {
 			// The previous target may have been turned into a ragdoll or killed, so a fresh one is
 			// chosen.
@@ -322,7 +322,8 @@ public class ElderGodController : MonoBehaviour {
 				if(whichSM != mainPlayer)
 				{
 					myAttack = whichSM;
-					ElderGodAnimator.SetTrigger ("attack");
+					if (myAttack != null)
+						ElderGodAnimator.SetTrigger ("attack");
 				}
 				else{
 

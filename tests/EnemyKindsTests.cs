@@ -414,6 +414,16 @@ namespace Tests
                 Until(run, () => Count(run, "ElderGodController.count") == 2, 10, "second attack");
                 Assert.False(animator.GetBool("attack"));
             }
+            // Nor does its first, when the member on its side has fallen and the other stands across.
+            using (var run = Battle("AbbeySimple2", Abbey, squad: "x-0,0-7,7"))
+            {
+                Animator animator = All<ElderGodController>().Single().GetComponentInChildren<EventsHandleEG>().GetComponent<Animator>();
+                Until(run, () => run.Show("ElderGodController.elderGodState") == "entry", 5, "entry");
+                Squad().Single(s => s.name == "Squad0").Damage(1000f, Vector3.back, 0, true);
+                Until(run, () => Count(run, "ElderGodController.count") == 1, 10, "first attack");
+                Assert.False(animator.GetBool("attack"));
+                NoExceptions(run);
+            }
         }
 
         // The dragon circles the ruins, turns to dive at the squad line biting, and flies back.
