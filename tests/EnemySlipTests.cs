@@ -1,4 +1,4 @@
-// Issue 11's enemy slips whose own path is short: the hit effects hide on time, a shot rat's
+// Enemy slips whose own path is short: the hit effects hide on time, a shot rat's
 // ragdoll spins, a zombie's health bar shows the hit it just took.
 using UnityEngine;
 using Xunit;
