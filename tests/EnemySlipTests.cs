@@ -27,33 +27,21 @@ namespace Tests
             }
         }
 
-        // The Elder God's blood, shown before any soldier's hit has set a calibre, hides on time.
-        [Fact]
-        public void ElderGodBloodHidesOnTime()
+        // The Elder God's blood, shown before any soldier's hit has set a calibre, and blood of
+        // calibre 101, made anew as the medium pool is empty, hide on time.
+        [Theory]
+        [InlineData("ElderGod", 9)]
+        [InlineData("EnemyObj", 101)]
+        public void BloodHidesOnTimeWhateverItsCalibre(string tag, int calibre)
         {
             using (var run = Start())
             {
                 EffectCtrl effects = Spawn<EffectCtrl>("EffectCtrl");
                 run.Run("frames 1");
-                effects.shootEffectsAt(new Vector3(1, 0, 5), "ElderGod", null, 9);
-                Assert.NotNull(GameObject.Find("ElderGod"));
+                effects.shootEffectsAt(new Vector3(1, 0, 5), tag, null, calibre);
+                Assert.NotNull(GameObject.Find(tag));
                 run.Run("wait 0.3");
-                Assert.Null(GameObject.Find("ElderGod"));
-            }
-        }
-
-        // Blood of calibre 101, made anew as the medium pool is empty, hides on time.
-        [Fact]
-        public void Calibre101BloodHidesOnTime()
-        {
-            using (var run = Start())
-            {
-                EffectCtrl effects = Spawn<EffectCtrl>("EffectCtrl");
-                run.Run("frames 1");
-                effects.shootEffectsAt(new Vector3(1, 0, 5), "EnemyObj", null, 101);
-                Assert.NotNull(GameObject.Find("EnemyObj"));
-                run.Run("wait 0.3");
-                Assert.Null(GameObject.Find("EnemyObj"));
+                Assert.Null(GameObject.Find(tag));
             }
         }
 
