@@ -15,8 +15,8 @@ namespace Assets.SolvaVel.AI
             grenadeScript.radiusValue = radius;
             grenade.name = "Robin";
             
-            // With AttackMyTarget at 0 the throw aims a little past the target, its z clamped to
-            // 3..10 in the first fight and to at most 15 after it.
+            // With AttackMyTarget at 0 the throw aims a little past the target: in the first fight
+            // a z under 3 becomes 3 and one past 15 becomes 10; after it one past 15 becomes 15.
             if (PlayerPrefs.GetInt("AttackMyTarget") == 0)
             {
                 float randomOfset = 0.1f;
